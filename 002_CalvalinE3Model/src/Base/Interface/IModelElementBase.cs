@@ -1,0 +1,13 @@
+using Calvalin.Util;
+
+namespace Calvalin.E3.Model.Base.Interface
+{
+    public interface IModelElementBase
+    {
+        string Name { get; set; }
+        Maybe<T> Get<TK, T>();
+        void Set<TK, T>(T value);
+        bool Has<TK>();
+        void Remove<TK, T>();
+    }
+}

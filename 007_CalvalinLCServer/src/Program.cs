@@ -1,0 +1,73 @@
+using System;
+using System.Dynamic;
+using System.Text;
+using System.Linq;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.Runtime.Serialization.Formatters;
+using System.Threading;
+using Calvalin.LC.Server.Util;
+using MathWorks.MATLAB.NET.Arrays;
+
+namespace Calvalin.LC.Server
+{
+    static class Program
+    {
+        private static IpcServerChannel _ipcCh;
+
+        public static readonly AutoResetEvent HeartBeat = new AutoResetEvent(false);
+        public static bool ShutDown;
+
+        static void Main()
+        {
+            string[] args = Environment.GetCommandLineArgs();
+            if (args.Length < 2)
+            {
+                Environment.Exit(1);
+            }
+            string connectionUri = args[1];
+
+            var provider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
+            _ipcCh = new IpcServerChannel("LCServerChannel", connectionUri, provider);
+            ChannelServices.RegisterChannel(_ipcCh, true);
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(ActionHolder), "ActionHolderRemoteObj", WellKnownObjectMode.Singleton);
+
+            AppDomain.CurrentDomain.ProcessExit += OnProcessExit;
+            AppDomain.CurrentDomain.UnhandledException += AppDomainUnhandledException;
+            _ipcCh.StartListening(null);
+            do
+            {
+                //ka timeout
+            } while (!ShutDown && HeartBeat.WaitOne(30000));
+            Environment.Exit(0);
+        }
+
+        private static void OnProcessExit(object sender, EventArgs e)
+        {
+            if (_ipcCh != null && ChannelServices.RegisteredChannels.Contains(_ipcCh))
+            {
+                _ipcCh.StopListening(null);
+                ChannelServices.UnregisterChannel(_ipcCh);
+            }
+        }
+
+        private static void AppDomainUnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            if (!(e.ExceptionObject is Exception ex))
+                return;
+
+            Log(ex);
+            Environment.Exit(-1);
+        }
+
+        private static void Log(Exception e)
+        {
+            var sb = new StringBuilder();
+            sb.AppendLine(e.GetType().Name);
+            sb.AppendLine(e.Message);
+            sb.AppendLine(e.StackTrace);
+            FileLog.Log("lc_error.log", sb.ToString());
+        }
+    }
+}

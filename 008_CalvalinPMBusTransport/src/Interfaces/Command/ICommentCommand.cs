@@ -1,0 +1,10 @@
+namespace Calvalin.PMBus.Transport.Interfaces.Command
+{
+  public interface ICommentCommand : ICommandElement
+  {
+    /// <summary>
+    /// Free text; it causes no bus traffic.
+    /// </summary>
+    string Comment { get; }
+  }
+}

@@ -481,7 +481,6 @@ namespace Calvalin.Util
 		    return max;
 	    }
 
-	    public static HashSet<T> ToHashSet<T>(this IEnumerable<T> input) => new HashSet<T>(input);
 
 		public static HashSet<TB> ToHashSet<TA, TB>(this IEnumerable<TA> input, Func<TA, TB> f) => new HashSet<TB>(input.Select(f));
 

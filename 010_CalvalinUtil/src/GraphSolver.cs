@@ -100,7 +100,7 @@ namespace Calvalin.Util
 
             switch (method)
             {
-                case PropagationMethod.AlwaysByIteration:
+                case PropagationMethod.OncePerIteration:
                     PropagateByIteration(maxIterations);
                     break;
                 case PropagationMethod.OnInputChanged:

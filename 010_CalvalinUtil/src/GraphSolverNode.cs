@@ -7,7 +7,7 @@ namespace Calvalin.Util
     /// Implements a node that is used to hold a name, value and function in the Propagator GraphSolver
     /// </summary>
     /// <typeparam name="T">The return type of the functions attached to this node. All functions must be of this type</typeparam>
-    internal class GraphSolverNode<T> : IGraphSolverNode<T>
+    internal class GraphSolverNode<T> : IGraphSolverNode<T>, IGraphSolverNode
     {
         /// <summary>
         /// Gets the name of this node

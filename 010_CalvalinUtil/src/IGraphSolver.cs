@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Calvalin.Util.Collection;
 using JetBrains.Annotations;
 
 namespace Calvalin.Util

@@ -39,7 +39,7 @@ namespace Calvalin.Util
             {
                 // A custom comparer overrides the IComparable constraint on TKey; the default is
                 // used only when none is supplied.
-                return (_comparer ?? Comparer<TKey>.Default).Compare(x.Key, y.Key);
+                return (_comparer ?? System.Collections.Generic.Comparer<TKey>.Default).Compare(x.Key, y.Key);
             }
         }
 

@@ -42,7 +42,7 @@ namespace Calvalin.Util
 
             public int Compare(Node x, Node y)
             {
-                return (_comparer ?? Comparer<TKey>.Default).Compare(x.Key, y.Key);
+                return (_comparer ?? System.Collections.Generic.Comparer<TKey>.Default).Compare(x.Key, y.Key);
             }
         }
 

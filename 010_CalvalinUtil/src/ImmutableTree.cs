@@ -34,13 +34,13 @@ namespace Calvalin.Util
         /// </summary>
         public ImmutableTree(IComparer<T> comparer)
         {
-            _comparer = comparer ?? Comparer<T>.Default;
+            _comparer = comparer ?? System.Collections.Generic.Comparer<T>.Default;
             _empty = this;
         }
 
         private ImmutableTree(IComparer<T> comparer, T value, ImmutableTree<T> empty, ImmutableTree<T> left, ImmutableTree<T> right)
         {
-            _comparer = comparer ?? Comparer<T>.Default;
+            _comparer = comparer ?? System.Collections.Generic.Comparer<T>.Default;
             if (left == null)
                 throw new ArgumentNullException("left");
             if (right == null)

@@ -3,7 +3,6 @@ namespace Calvalin.Util {
   using System.Collections.Generic;
   using System.Linq;
   using System.Text;
-  using Calvalin.MFT;
 
   /// <summary>
   /// Buffers bytes from a start address and cuts them into chunks of ChunkSize bytes whenever the

@@ -4,6 +4,14 @@ namespace Calvalin.Util {
   using System.Linq;
 
   public static class Maybe {
+    /// <summary>
+    /// An untyped Nothing that converts to Nothing of any Maybe&lt;T&gt;.
+    /// </summary>
+    public static NothingValue Nothing => default(NothingValue);
+
+    public struct NothingValue {
+    }
+
     public static IEnumerable<T> CatMaybes<T>(IEnumerable<Maybe<T>> input) {
       return input.Where(x => x.HasValue).Select(x => x.Value);
     }

@@ -41,6 +41,12 @@ namespace Calvalin.Util {
       _hasValue = true;
     }
 
+    public static Maybe<T> Nothing => new Maybe<T>();
+
+    public static implicit operator Maybe<T>(Maybe.NothingValue nothing) {
+      return new Maybe<T>();
+    }
+
     public Maybe<TR> Map<TR>(Func<T, TR> f) {
       return _hasValue ? new Maybe<TR>(f(_value)) : new Maybe<TR>();
     }
@@ -80,8 +86,8 @@ namespace Calvalin.Util {
       return _hasValue ? this : f();
     }
 
-    public T FromMaybe(T value) {
-      return HasValue ? Value : value;
+    public T FromMaybe(T defaultValue) {
+      return HasValue ? Value : defaultValue;
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 namespace Calvalin.Util {
   using System;
+  using System.Collections.Generic;
 
   public static class MaybeExtensions {
     /// <summary>
@@ -54,5 +55,29 @@ namespace Calvalin.Util {
       }
       return 0;
     }
+  
+    // Query operators, so that "from x in m ... select" stays a Maybe.
+    public static Maybe<TR> Select<T, TR>(this Maybe<T> maybe, Func<T, TR> f) {
+      return maybe.Map(f);
+    }
+
+    public static Maybe<TR> SelectMany<T, TC, TR>(this Maybe<T> maybe, Func<T, Maybe<TC>> f, Func<T, TC, TR> result) {
+      return maybe.Bind(x => f(x).Map(y => result(x, y)));
+    }
+
+    public static Maybe<T> Where<T>(this Maybe<T> maybe, Func<T, bool> predicate) {
+      return maybe.Filter(predicate);
+    }
+
+    public static Maybe<TV> Get<TK, TV>(this IReadOnlyDictionary<TK, TV> dictionary, TK key) {
+      TV value;
+      return dictionary.TryGetValue(key, out value) ? new Maybe<TV>(value) : new Maybe<TV>();
+    }
+
+    public static TV Get<TK, TV>(this IReadOnlyDictionary<TK, TV> dictionary, TK key, TV defaultValue) {
+      TV value;
+      return dictionary.TryGetValue(key, out value) ? value : defaultValue;
+    }
   }
+
 }

@@ -10,6 +10,11 @@ namespace Calvalin.Util
         /// <summary>
         /// The receiver is the delimiter, so it reads as ", ".Join(items).
         /// </summary>
+        public static Expression.INumExpression ParseNumExpression(this string input, IReadOnlyCollection<string> freeVariables)
+        {
+            return Expression.Parser.ParseNumExpression(input, freeVariables);
+        }
+
         public static string Join(this string delim, IEnumerable<string> elements)
         {
             IEnumerator<string> enumerator = elements.GetEnumerator();

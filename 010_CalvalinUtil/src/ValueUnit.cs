@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -36,11 +37,11 @@ namespace Calvalin.Util
             // to.
             if (si > 0 && si < SiPrefixes.Count - 1)
             {
-                // Rescales until the value is in [0.1, 1000), e.g. 1500 with "m" becomes "1.5km",
+                // Rescales until the magnitude is in [0.1, 1000), e.g. 1500 with "m" becomes "1.5km",
                 // and 0.05 with "V" becomes "50mV".
-                if (value >= 1000 || value < 1.0/10)
+                if (value != 0 && (Math.Abs(value) >= 1000 || Math.Abs(value) < 1.0/10))
                 {
-                    if (value >= 1)
+                    if (Math.Abs(value) >= 1)
                     {
                         return GetCorrectUnit(value/1000, ChangeUnitPrefix(unit, si - 1));
                     }

@@ -45,7 +45,7 @@ namespace Calvalin.E3.Model.Converters
 
     public void Evaluate()
     {
-      _graph.Traverse(PropagationMethod.BreadthFirst, 20);
+      _graph.Traverse(PropagationMethod.OnInputChanged, 20);
     }
 
     public void Connect(ISystemPowerSolverNodeData src, ISystemPowerSolverNodeData sink)

@@ -3,7 +3,6 @@ using JetBrains.Annotations;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Calvalin.Util.Collection;
 
 namespace Calvalin.Util.Expression
 {
@@ -243,7 +242,6 @@ namespace Calvalin.Util.Expression
 			Rule(TokenType.VerticleLine, @"\|");
 
 			Rule(TokenType.Plus, @"\+");
-			Rule(TokenType.Minus, @"-");
 			Rule(TokenType.Times, @"\*");
 			Rule(TokenType.Divide, @"/");
 
@@ -252,6 +250,7 @@ namespace Calvalin.Util.Expression
 			// between them.
 			Rule(TokenType.Real, @"-?[0-9]*\.[0-9]+");
 			Rule(TokenType.Integer, @"-?[0-9]+");
+			Rule(TokenType.Minus, @"-");
 			Rule(TokenType.Identifier, @"[A-Za-z_][A-Za-z0-9_]*");
 
 			Rule(TokenType.Skip, @"[ \t\r]+");

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Calvalin.Util.Collection;
 
 namespace Calvalin.Util.Expression
 {

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Calvalin.Cmm.Interface.Util;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -122,5 +126,141 @@ namespace Calvalin.Tests
             channel.Publish('y');
             Assert.Equal("x", order.ToString());
         }
+    
+        [Fact]
+        public void SequenceAndStringHelpers()
+        {
+            Assert.Equal(new[] { 2, 3 }, new[] { 1, 2, 3, 4 }.Slice(1, -1));
+            Assert.False(new int[0].MaybeFirst().HasValue);
+            Assert.Equal(4, new[] { 1, 4, 6 }.MaybeFirst(x => x % 2 == 0).Value);
+            Assert.Equal(2, new[] { 1, 2 }.Partitions().Count());
+            Assert.Equal("bb", new[] { "aaa", "bb", "cccc" }.MinBy(x => x.Length));
+            Assert.Equal(new[] { 0, 1, 2 }, 0.Cons(new[] { 1, 2 }.ToSList()));
+            Assert.Equal("a, b", ", ".Join(new[] { "a", "b" }));
+            Assert.Equal(3, "kitten".EditDistance("sitting"));
+        }
+
+        [Fact]
+        public void VersionsParseAndCompare()
+        {
+            var v = EVersion.Parse("4.9.0-beta");
+            Assert.Equal("beta", v.Suffix);
+            Assert.True(EVersion.Parse("4.10.0") > EVersion.Parse("4.9.3"));
+            Assert.True(EVersion.Parse("4.9.0") == EVersion.Parse("4.9.0"));
+            Assert.True(EVersion.Parse("4.9.1").FunctionEquals(EVersion.Parse("4.9.7")));
+        }
+
+        [Fact]
+        public void IntegralRangeForms()
+        {
+            Assert.Equal(new[] { 3 }, IntegralRange.Parse("3").All);
+            Assert.Equal(new[] { 1, 2, 3 }, IntegralRange.Parse("1-3").All);
+            Assert.Equal(new[] { 1, 2, 3 }, IntegralRange.Parse("1..3").All);
+            Assert.True(IntegralRange.Parse("x").IsEmpty);
+        }
+
+        [Fact]
+        public void GraphSolverPropagatesBothWays()
+        {
+            foreach (var method in new[] { PropagationMethod.OncePerIteration, PropagationMethod.OnInputChanged })
+            {
+                var g = new GraphSolver();
+                var a = g.CreateNode("a", v => 2.0, (x, y) => x == y, null, new Maybe<double>(2.0));
+                var b = g.CreateNode("b", v => v.Single<double>("a") * 3, (x, y) => x == y);
+                g.AddEdge(a, b);
+                g.Traverse(method, 20);
+                Assert.Equal(6.0, b.Cast<double>().Value.Value);
+            }
+        }
+
+        [Fact]
+        public void NelderMeadFindsMinimum()
+        {
+            var best = NelderMeadMethod<double>.FindMin((x, y) => (x - 1) * (x - 1) + (y + 2) * (y + 2),
+                new Options<double>(r => r) { NumberOfIterations = 200, Goal = 1e-8 }, r => { }, (p, i) => { }, () => false,
+                Tuple.Create(0.0, 0.0), Tuple.Create(1.0, 0.0), Tuple.Create(0.0, 1.0));
+            Assert.Equal(1.0, best.X, 2);
+            Assert.Equal(-2.0, best.Y, 2);
+        }
+
+        [Fact]
+        public void BinaryRecordRoundTripsThroughIntelHex()
+        {
+            var record = new LittleEndianBinaryRecord();
+            record.UInt16("a");
+            record.Int32("b");
+            record.Ascii(4, "c");
+            var writer = new LittleEndianBinaryWriter();
+            writer.Jump(0x10000);
+            record.Render(writer, f => f == "a" ? (object)(ushort)0x1234 : f == "b" ? (object)-5 : "ab");
+            writer.ResetChecksum();
+            var crc = writer.WriteChecksum();
+            var hex = IntelHex32Writer.Render(writer.GetChunks());
+            Assert.StartsWith(":020000040001F9", hex);
+            var chunks = IntelHex32Reader.Parse(new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(hex))));
+            var reader = new LittleEndianBinaryReader(chunks[0].StartAddress, chunks.SelectMany(c => c.Data).ToArray());
+            var fields = new Dictionary<string, object>();
+            record.Parse(reader, (name, value) => fields[name] = value);
+            Assert.Equal((ushort)0x1234, fields["a"]);
+            Assert.Equal(-5, fields["b"]);
+            Assert.Equal(crc, reader.UInt32());
+        }
+
+        [Fact]
+        public void ImmutableDictionaryKeepsOldVersions()
+        {
+            var d1 = new ImmutableDictionary<int, string>().Insert(2, "b").Insert(1, "a");
+            var d2 = d1.Delete(2);
+            Assert.Equal(new[] { 1, 2 }, d1.Keys);
+            Assert.Equal(new[] { 1 }, d2.Keys);
+            Assert.Equal("a", d2.Lookup(1));
+        }
+
+        [Fact]
+        public void FileLogAppendsEntries()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            var old = FileLog.AppDataDir;
+            FileLog.AppDataDir = dir;
+            FileLog.Log("t.log", "one");
+            FileLog.Log("t.log", "two");
+            FileLog.AppDataDir = old;
+            var text = File.ReadAllText(Path.Combine(dir, "t.log"));
+            Assert.Contains("one", text);
+            Assert.Contains("two", text);
+        }
+
+        [Fact]
+        public void CommandParserRunsMatchingBranch()
+        {
+            byte got = 0;
+            var root = CommandParser.Root(CommandParser.Word("set", CommandParser.HexByte("addr", CommandParser.Eof(ctx => got = ctx.Get<byte>("addr")))));
+            root.Parse(new[] { "set", "0x1a" });
+            Assert.Equal(0x1a, got);
+            Assert.Throws<CommandError>(() => root.Parse(new[] { "get" }));
+        }
+
+        [Fact]
+        public void NumericStringsSortByValue()
+        {
+            var sorted = new[] { "rail10", "rail2", "rail1" }.OrderBy(x => x, new NumericStringComparer()).ToArray();
+            Assert.Equal(new[] { "rail1", "rail2", "rail10" }, sorted);
+        }
+
+        [Fact]
+        public void WaitExUnwrapsTheException()
+        {
+            Assert.Throws<InvalidOperationException>(() => Task.Run(() => { throw new InvalidOperationException(); }).WaitEx());
+        }
+
+        [Fact]
+        public void MeasurePointsCarryUnitAndLabels()
+        {
+            Assert.Equal(Unit.Voltage, new MeasurePointVoltage().Unit);
+            Assert.Equal(Unit.Temperature, new MeasurePointTemperature().Unit);
+            Assert.False(string.IsNullOrEmpty(new MeasurePointPower().MonitorText));
+        }
     }
+
 }

@@ -1,3 +1,5 @@
+namespace Calvalin.E3.Model.Library
+{
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
 [System.SerializableAttribute()]
@@ -220,4 +222,5 @@ public class PMBusDevice
             this.itemsField = value;
         }
     }
+}
 }

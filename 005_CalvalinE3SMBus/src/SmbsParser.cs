@@ -86,9 +86,9 @@ namespace Calvalin.E3.SMBus
         ;
 
       Expect(TokenType.Linebreak, "end of line");
-      // Nested BEGIN blocks recurse through ParseStatement. An unterminated block reaches Eof and
-      // fails at the ParseStatement line-break check instead of looping.
-      while (!_lex.PeekToken().IsOfType(TokenType.End))
+      // Nested BEGIN blocks recurse through ParseStatement. An unterminated block stops at Eof and
+      // fails at the END check below instead of looping.
+      while (!_lex.PeekToken().IsOfType(TokenType.End) && !_lex.PeekToken().IsOfType(TokenType.Eof))
       {
         ParseStatement(blockStatement);
       }

@@ -1,3 +1,4 @@
+using Calvalin.Util;
 using Flex.Deployment.Updater.Enums;
 using System;
 using System.Collections.Generic;

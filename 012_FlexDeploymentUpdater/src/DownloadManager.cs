@@ -111,6 +111,14 @@ namespace Flex.Deployment.Updater
                 ? DefaultBufferLength
                 : contentLength;
 
+            // A server that ignores the range answers 200 with the whole file, which is then
+            // written from the start instead of appended.
+            if (offset > 0 && (response as HttpWebResponse)?.StatusCode != HttpStatusCode.PartialContent)
+            {
+                offset = 0;
+                _totalBytesReceived = 0;
+            }
+
             // only set the _totalBytesToReceive if it's the first write
             if (_totalBytesReceived == 0)
             {

@@ -15,8 +15,8 @@ namespace Flex.Deployment.Updater
         public WebRequest GetWebRequest(Uri address,
             HttpRequestCacheLevel cacheLevel = HttpRequestCacheLevel.Revalidate)
         {
-            if (!(GetWebRequest(address) is HttpWebRequest request))
-                return GetWebRequest(address);
+            if (!(base.GetWebRequest(address) is HttpWebRequest request))
+                return base.GetWebRequest(address);
 
             // Sets the process-wide default policy, so it affects every later HttpWebRequest, not
             // only this one.

@@ -218,3 +218,80 @@ public class deploymentConfigs {
         }
     }
 }
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+public class configuration {
+    
+    private string changelogUrlField;
+    
+    private release[] releasesField;
+    
+    private string idField;
+    
+    [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+    public string changelogUrl {
+        get {
+            return this.changelogUrlField;
+        }
+        set {
+            this.changelogUrlField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("release", IsNullable=false)]
+    public release[] releases {
+        get {
+            return this.releasesField;
+        }
+        set {
+            this.releasesField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string id {
+        get {
+            return this.idField;
+        }
+        set {
+            this.idField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=true)]
+public class checksum {
+    
+    private string hashingAlgorithmField;
+    
+    private string valueField;
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string hashingAlgorithm {
+        get {
+            return this.hashingAlgorithmField;
+        }
+        set {
+            this.hashingAlgorithmField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlTextAttribute()]
+    public string Value {
+        get {
+            return this.valueField;
+        }
+        set {
+            this.valueField = value;
+        }
+    }
+}

@@ -14,6 +14,7 @@ namespace Flex.PopupConverter
         static App()
         {
             // The error log uses a relative file name, so it is written into this directory.
+            Directory.CreateDirectory(AppDataDir);
             Directory.SetCurrentDirectory(AppDataDir);
             AppDomain.CurrentDomain.UnhandledException += AppDomainUnhandledException;
         }

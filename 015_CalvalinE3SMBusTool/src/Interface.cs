@@ -253,10 +253,10 @@ namespace Calvalin.E3.SMBusTool
         {
             var m = new Dictionary<string, BusSpeed>
             {
-                {"100", BusSpeed._100kHz},
-                {"100kHz", BusSpeed._100kHz},
-                {"400", BusSpeed._400kHz},
-                {"400kHz", BusSpeed._400kHz}
+                {"100", BusSpeed.Speed100kHz},
+                {"100kHz", BusSpeed.Speed100kHz},
+                {"400", BusSpeed.Speed400kHz},
+                {"400kHz", BusSpeed.Speed400kHz}
             };
             // Keys are case-sensitive, so "100KHZ" is rejected. The lookup after the check only
             // runs for known keys because Error exits.
@@ -268,14 +268,14 @@ namespace Calvalin.E3.SMBusTool
         {
             var m = new Dictionary<string, PullUpResistor>
             {
-                {"open", PullUpResistor.Open},
-                {"1k", PullUpResistor._1k},
-                {"2.2k", PullUpResistor._2_2k},
-                {"668", PullUpResistor._668},
-                {"499", PullUpResistor._499},
-                {"333", PullUpResistor._333},
-                {"407", PullUpResistor._407},
-                {"289", PullUpResistor._289}
+                {"open", PullUpResistor.OpenDrain},
+                {"1k", PullUpResistor.Ohm1K},
+                {"2.2k", PullUpResistor.Ohm2K2},
+                {"668", PullUpResistor.Ohm668},
+                {"499", PullUpResistor.Ohm499},
+                {"333", PullUpResistor.Ohm333},
+                {"407", PullUpResistor.Ohm407},
+                {"289", PullUpResistor.Ohm289}
             };
             var validValues = ", ".Join(m.Keys);
             if (!m.ContainsKey(s))
@@ -284,7 +284,7 @@ namespace Calvalin.E3.SMBusTool
             var res = m[s];
             // CLK and DATA get the chosen resistor. Alert is always fixed at 2.2k, whatever value
             // was passed.
-            return new PullUpResistorSettings {Alert = PullUpResistor._2_2k, Data = res, Clk = res};
+            return new PullUpResistorSettings {Alert = PullUpResistor.Ohm2K2, Data = res, Clk = res};
         }
 
         private static int TryParseAdapterNo(string s)

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using Calvalin.E3.FileElementReader.Exceptions;
 using Calvalin.E3.Model.Converters.Interface;
-using Calvalin.E3.Model.Converters.Landmarks;
 using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
@@ -117,7 +115,7 @@ namespace Calvalin.E3.Model.Converters
                             // An equal warning and fault limit counts as an error too.
                             if (fault2 >= fault1)
                             {
-                                oVOffsetWarnLimit.ValidationError().Set(
+                                ValidationError.Set(oVOffsetWarnLimit,
                                 string.Format("Warning limit should be less than Fault limit ({0} {1})", fault1, oVOffsetFaultLimit.ModelClass.Unit)
                             );
                             }
@@ -141,7 +139,7 @@ namespace Calvalin.E3.Model.Converters
                         {
                             if (fault2 <= fault1)
                             {
-                                uVOffsetWarnLimit.ValidationError().Set(
+                                ValidationError.Set(uVOffsetWarnLimit,
                                string.Format("Warning limit should be greater than Fault limit ({0} {1})", fault1, uVOffsetFaultLimit.ModelClass.Unit)
                            );
                             }
@@ -164,7 +162,7 @@ namespace Calvalin.E3.Model.Converters
                 {
                     if (value > max)
                     {
-                        p.ValidationError().Set(
+                        ValidationError.Set(p,
                             string.Format("Value is out of range. Max value is {0} {1}", max, p.ModelClass.Unit)
                         );
                         return true;
@@ -178,7 +176,7 @@ namespace Calvalin.E3.Model.Converters
                 {
                     if (value < min - diff)
                     {
-                        p.ValidationError().Set(
+                        ValidationError.Set(p,
                             string.Format("Value is out of range. Min value is {0} {1}", min, p.ModelClass.Unit)
                         );
                         return true;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Converters.Interface;
-using Calvalin.E3.Model.Catalog;
 using Calvalin.E3.Model.Utils;
 
 namespace Calvalin.E3.Model.Converters

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using Calvalin.E3.FileElementReader.Exceptions;
 using Calvalin.E3.Model.Converters.Interface;
-using Calvalin.E3.Model.Converters.Landmarks;
 using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
@@ -21,7 +19,7 @@ namespace Calvalin.E3.Model.Converters
         {
             // Only the first bit field is checked and written; any further fields of the parameter
             // are ignored.
-            if (parameter.GetBitFields().First().ModelClass.Format != BitFieldFormat.Enum)
+            if (parameter.GetBitFields().First().ModelClass.Format != DataFormat.Enum)
             {
                 throw new ArgumentException("Unsupported bitfield type. Only Enum is supported.");
             }
@@ -51,7 +49,7 @@ namespace Calvalin.E3.Model.Converters
                 return;
             }
 
-            if (bitField.ModelClass.Format != BitFieldFormat.Enum)
+            if (bitField.ModelClass.Format != DataFormat.Enum)
             {
                 throw new ArgumentException("Unsupported bitfield type. Only Enum is supported.");
             }

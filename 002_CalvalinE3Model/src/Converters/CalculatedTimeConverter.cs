@@ -4,7 +4,6 @@ using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
-using Calvalin.Util.Template;
 namespace Calvalin.E3.Model.Converters
 {
     /// <summary>

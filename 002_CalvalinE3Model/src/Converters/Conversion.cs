@@ -534,7 +534,7 @@ namespace Calvalin.E3.Model.Converters
 
             // zr is one root of A·z² + B·z + C. pr = C/(A·zr) is the other root, from the product
             // of roots C/A.
-            Complex zr = (((Complex)-1 * pt.B) - Complex.Sqrt((Complex)((pt.B * pt.B) - (4 * pt.A * pt.C)))) /
+            Complex zr = (((Complex)(-1) * pt.B) - Complex.Sqrt((Complex)((pt.B * pt.B) - (4 * pt.A * pt.C)))) /
                          (Complex)(2 * pt.A);
 
             Complex pr = ((Complex)pt.C) / (Complex)(pt.A * zr);

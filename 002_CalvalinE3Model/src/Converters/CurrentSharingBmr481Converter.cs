@@ -186,12 +186,12 @@ namespace Calvalin.E3.Model.Converters
 
                     break;
                 case "AUTO_CONFIG":
-                    IConverterParameterData<bool> autoConfigParam = parameter.Cast<bool>();
+                    IConverterParameterData<bool> autoConfigSetting = parameter.Cast<bool>();
                     int cellCount = parameter.RailFunction.GetFirstOrDefaultValue<int>("NUMBER_OF_CELL_DEVICES");
                     foreach (IConverterParameterData<int> usedNumberOfCellDevicesParam in parameter.GetParameterField<int>("USED_NUMBER_OF_CELLS"))
                     {
                         usedNumberOfCellDevicesParam.Value = cellCount;
-                        LockParameter(usedNumberOfCellDevicesParam, autoConfigParam.Value, true);
+                        LockParameter(usedNumberOfCellDevicesParam, autoConfigSetting.Value, true);
                     }
 
                     int defaultValue =
@@ -200,7 +200,7 @@ namespace Calvalin.E3.Model.Converters
                             .FromMaybe(0);
                     // Defaults are reapplied only when auto configuration is on, or when no cell
                     // devices are set and the model default for the count is positive.
-                    if (!autoConfigParam.Value && (cellCount != 0 || defaultValue <= 0))
+                    if (!autoConfigSetting.Value && (cellCount != 0 || defaultValue <= 0))
                     {
                         break;
                     }

@@ -61,7 +61,7 @@ namespace Calvalin.E3.Model.Converters
             if (model.UndoRedoInProgress || model.UnserialisationInProgress) return;
 
             // Force  to populate new register data and bit fields
-            rf.ForceToFields("AUTO_CONFIG");
+            rf.ForceToFields<bool>("AUTO_CONFIG");
             // The parallel device count always tracks the current number of phases.
             rf.SetParameterValue("NUMBER_OF_PARALLEL_DEVICES", rail.Phases.Count);
         }
@@ -83,7 +83,7 @@ namespace Calvalin.E3.Model.Converters
             if (rail.Phases.Any())
             {
                 // Force update to populate the register data and bit fields
-                rf.ForceToFields("AUTO_CONFIG");
+                rf.ForceToFields<bool>("AUTO_CONFIG");
             }
 
             // This also runs when no phases remain, setting the count to zero.

@@ -4,11 +4,7 @@ using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Converters.Types;
-using Calvalin.E3.Model.Catalog;
 using Calvalin.E3.Model.Utils;
-using Calvalin.E3.Model.Functions.PropertyError;
-using Calvalin.E3.Model.Functions.Query;
-using Calvalin.E3.Model.Functions.Validation;
 using Calvalin.Util;
 
 namespace Calvalin.E3.Model.Converters

@@ -107,7 +107,17 @@ namespace Calvalin.E3.Model.Converters
     /// <summary>
     /// Raw bytes.
     /// </summary>
-    Bytes
+    Bytes,
+
+    // Text and bit formats the Trim methods of the bit field classes handle; no product format
+    // name maps to them.
+    Utf8,
+
+    Unicode,
+
+    BitField,
+
+    BitPattern
   }
 
   public static class DataFormatExtensions

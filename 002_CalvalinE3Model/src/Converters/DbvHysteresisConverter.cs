@@ -2,7 +2,6 @@ using System;
 
 #region CROSS-PROJECT-IMPORTS
 
-using Calvalin.E3.Model.Constants;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;

@@ -1,6 +1,5 @@
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model.Interfaces;
-using Calvalin.E3.Model.Catalog;
 using Calvalin.E3.Model.Utils;
 using Calvalin.E3.Model.Converters.Types;
 

@@ -4,7 +4,7 @@ using Calvalin.E3.Model.Utils;
 using System;
 using System.Linq;
 
-using Conversion = Calvalin.E3.Model.Utils.Conversion;
+using Conversion = Calvalin.E3.Model.Converters.Conversion;
 
 namespace Calvalin.E3.Model.Converters
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Calvalin.E3.Model.Base.Interface;
-using Calvalin.E3.Model.Constraints;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Api;

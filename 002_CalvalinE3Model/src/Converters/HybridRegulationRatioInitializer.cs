@@ -85,7 +85,7 @@ namespace Calvalin.E3.Model.Converters
             bool isDefaultValidation = DefaultValidation(rf);
             if (!isDefaultValidation)
             {
-                this.Validate(rf, ValidationError.Set);
+                Validate(rf, ValidationError.Set);
             }
         }
 

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
-using Calvalin.E3.FileElementReader.Exceptions;
 using Calvalin.E3.Model.Base.Interface;
 using Calvalin.E3.Model.Converters.Interface;
-using Calvalin.E3.Model.Converters.Landmarks;
 using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Interfaces;
-using Calvalin.E3.Model.Model.Internal;
 using Calvalin.E3.Model.Utils;
 using Calvalin.Util;
 
@@ -53,13 +50,13 @@ namespace Calvalin.E3.Model.Converters
                         // user-configured, otherwise VIN_ON.
                         if (vinOff.UserConfigured)
                         {
-                            vinOff.ValidationError().Set(string.Format("{0} should be less than turn-on {1} V.",
+                            ValidationError.Set(vinOff, string.Format("{0} should be less than turn-on {1} V.",
                                 vinOff.ModelClass.FriendlyName, vinOn.Value));
                         }
                         else
                         {
-                            vinOn.ValidationError()
-                                .Set(string.Format("Turn-on input voltage should be greater than {0} {1} V.",
+                            ValidationError.Set(vinOn,
+                                string.Format("Turn-on input voltage should be greater than {0} {1} V.",
                                     vinOff.ModelClass.FriendlyName, vinOff.Value));
                         }
 
@@ -78,12 +75,12 @@ namespace Calvalin.E3.Model.Converters
                                 vinOff.ModelClass.FriendlyName, minDifference);
                             if (vinOn.UserConfigured)
                             {
-                                vinOn.ValidationError().Set(message);
+                                ValidationError.Set(vinOn,message);
                             }
 
                             if (vinOff.UserConfigured)
                             {
-                                vinOff.ValidationError().Set(message);
+                                ValidationError.Set(vinOff,message);
                             }
                         }
                     }

@@ -1,5 +1,4 @@
 using System;
-using Calvalin.E3.Model.Constants;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;

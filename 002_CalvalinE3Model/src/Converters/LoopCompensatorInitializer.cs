@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Model;
 using System;
 using System.Linq;
 using Calvalin.E3.Model.Converters.Interface;

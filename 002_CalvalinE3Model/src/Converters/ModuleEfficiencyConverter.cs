@@ -1,7 +1,6 @@
 #region CROSS-PROJECT-IMPORTS
 
 using System.Linq;
-using Calvalin.E3.Model.Constants;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;

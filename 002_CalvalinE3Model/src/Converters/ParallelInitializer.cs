@@ -45,12 +45,12 @@ namespace Calvalin.E3.Model.Converters
                 var rg = (IRailGroup)_rail.Parent;
                 switch (args.PropertyName)
                 {
-                    case nameof(IParameter.PinStrapDefaultValue):
+                    case nameof(Model.Parameter<object>.PinStrapDefaultValue):
                         // A new pin-strap default clears the explicit value so the parameter
                         // follows the strap again.
                         _parameter.Unset();
                         break;
-                    case nameof(IParameter.Value):
+                    case nameof(Model.Parameter<object>.Value):
                         // Any other enum value leaves the group layout as it is.
                         if (_parameter.IsEnumValue("SINGLE_DEVICE"))
                         {

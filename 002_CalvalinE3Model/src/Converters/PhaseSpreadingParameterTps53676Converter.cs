@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Model.Interfaces;
 using System;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Utils;

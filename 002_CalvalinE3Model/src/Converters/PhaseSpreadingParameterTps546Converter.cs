@@ -208,7 +208,7 @@ namespace Calvalin.E3.Model.Converters
                     {
                         if (freq < min)
                         {
-                            switchingFrequency.Set($"Value is out of range. Min value is {min} {switchingFrequency.ModelClass.Unit}");
+                            ValidationError.Set(switchingFrequency, $"Value is out of range. Min value is {min} {switchingFrequency.ModelClass.Unit}");
                             // The first out-of-range value ends validation of all values, not just
                             // this one.
                             return;
@@ -221,7 +221,7 @@ namespace Calvalin.E3.Model.Converters
                     {
                         if (freq > max)
                         {
-                            switchingFrequency.Set($"Value is out of range. Max value is {max} {switchingFrequency.ModelClass.Unit}");
+                            ValidationError.Set(switchingFrequency, $"Value is out of range. Max value is {max} {switchingFrequency.ModelClass.Unit}");
                             return;
                         }
 
@@ -243,7 +243,7 @@ namespace Calvalin.E3.Model.Converters
                     var suffix = rf.GetAncestor<IRail>().Map(r => " for " + r.Name).FromMaybe("");
                     var message = $"Unsupported Switching Frequency {suffix}.\n" +
                                   $"Closest supported frequency: {StringExtensions.Join(", ", closestFreq.Select(f => string.Format("{0:f0} {1}", f, switchingFrequency.ModelClass.Unit)))}";
-                    switchingFrequency.Set(message);
+                    ValidationError.Set(switchingFrequency, message);
                 }
             }
         }
@@ -343,7 +343,7 @@ namespace Calvalin.E3.Model.Converters
                         {
                             if (configuredValue < min)
                             {
-                                p.Set($"Value is out of range. Min supported value is {min} {p.ModelClass.Unit}");
+                                ValidationError.Set(p, $"Value is out of range. Min supported value is {min} {p.ModelClass.Unit}");
                             }
                         }
 
@@ -351,7 +351,7 @@ namespace Calvalin.E3.Model.Converters
                         {
                             if (configuredValue > max)
                             {
-                                p.Set($"Value is out of range. Max supported value is {max} {p.ModelClass.Unit}");
+                                ValidationError.Set(p, $"Value is out of range. Max supported value is {max} {p.ModelClass.Unit}");
                             }
                         }
                     }
@@ -453,7 +453,7 @@ namespace Calvalin.E3.Model.Converters
                 if (value.CompareTo(min) < 0)
                 {
                     // When a later check also fails, its message is set after this one.
-                    doubleParam.Set($"Value {value} {p.ModelClass.Unit} is out of range. Min value is {min} {p.ModelClass.Unit}");
+                    ValidationError.Set(doubleParam, $"Value {value} {p.ModelClass.Unit} is out of range. Min value is {min} {p.ModelClass.Unit}");
                 }
             }
 
@@ -461,7 +461,7 @@ namespace Calvalin.E3.Model.Converters
             {
                 if (value.CompareTo(max) > 0)
                 {
-                    doubleParam.Set($"Value {value} {p.ModelClass.Unit} is out of range. Max value is {max} {p.ModelClass.Unit}");
+                    ValidationError.Set(doubleParam, $"Value {value} {p.ModelClass.Unit} is out of range. Max value is {max} {p.ModelClass.Unit}");
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calvalin.E3.Model.Constants;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Interfaces;

@@ -7,7 +7,7 @@ using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
 using static Calvalin.E3.Model.Converters.DefaultConverter;
 using static Calvalin.E3.Model.Utils.ConverterParameterDataExtensions;
-using static Calvalin.E3.Model.Utils.ValidationError;
+using static Calvalin.E3.Model.ValidationError;
 
 namespace Calvalin.E3.Model.Converters
 {

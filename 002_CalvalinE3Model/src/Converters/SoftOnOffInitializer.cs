@@ -4,7 +4,6 @@ using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Api;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
-using Calvalin.E3.Model.Validator.Interface;
 
 namespace Calvalin.E3.Model.Converters
 {

@@ -3,13 +3,11 @@ using System.Linq;
 
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Model.Interfaces;
-using Calvalin.E3.Model.Catalog;
 
 using Calvalin.E3.Model.Utils;
 
 using System.Linq.Expressions;
 using Calvalin.E3.Model.Model;
-using Calvalin.E3.Model.Functions.Getter;
 using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Converters.Types;
 

@@ -98,5 +98,9 @@ namespace Calvalin.E3.Model.Meta
 
             _attributes.Remove(typeof(TK));
         }
+
+        public Maybe<T> Get<T>() => Get<T, T>();
+        public void Set<T>(T value) => Set<T, T>(value);
+        public void Remove<T>() => Remove<T, T>();
     }
 }

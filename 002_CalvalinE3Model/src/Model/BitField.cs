@@ -1,18 +1,15 @@
 using Calvalin.E3.Model.Meta.Interfaces;
-using Calvalin.E3.Model.Meta.RegisterClass;
+using static Calvalin.E3.Model.Meta.RegisterClass;
 using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Event;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
-using Calvalin.E3.Model.Xml;
 using Calvalin.Util;
-using Calvalin.Util.MaybeExceptions;
 using JetBrains.Annotations;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using static Calvalin.Util.WhenExtensions;
 
 namespace Calvalin.E3.Model.Model
 {
@@ -99,7 +96,7 @@ namespace Calvalin.E3.Model.Model
 			});
 		}
 
-		private void MemberOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
+		private void MemberOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args)
 		{
 			if(Root.UnserialisationInProgress)
 				return;

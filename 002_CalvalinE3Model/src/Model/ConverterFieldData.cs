@@ -2,7 +2,6 @@ using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
 using Calvalin.Util;
-using Calvalin.Util.Common;
 
 namespace Calvalin.E3.Model.Model
 {

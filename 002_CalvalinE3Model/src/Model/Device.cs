@@ -171,7 +171,7 @@ namespace Calvalin.E3.Model.Model {
 
         private void DeviceModelChanged(IModelChangedEvent evt) {
             // Only care about changes accompanied with a PropertyChangedEventArgs.
-            if (!(evt is System.ComponentModel.PropertyChangedEventArgs args)) {
+            if (!(evt is global::System.ComponentModel.PropertyChangedEventArgs args)) {
                 return;
             }
             if (evt.Element is IPinStrap) {
@@ -191,7 +191,7 @@ namespace Calvalin.E3.Model.Model {
 #endregion
 
 #region Address
-        private void AddressFieldOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args) {
+        private void AddressFieldOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args) {
             OnPropertyChanged("Address", Address);
         }
 
@@ -214,20 +214,20 @@ namespace Calvalin.E3.Model.Model {
 #endregion
 
 #region Base Address and Digital Address Offset
-        private void AddressOffsetFieldOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args) {
+        private void AddressOffsetFieldOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args) {
             this.Root.AddTransactionFinaliser(Priority.Field, OnAddressOffsetFieldChanged);
         }
 #endregion
 
 #region Pin Straps
-        private void AddressPinStrapLowOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args) {
+        private void AddressPinStrapLowOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args) {
             OnPropertyChanged("AddressPinStrapLow", AddressPinStrapLow);
             if (SetAddressFromPinStraps()) {
                 OnPropertyChanged("Address", Address);
             }
         }
 
-        private void AddressPinStrapHighOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args) {
+        private void AddressPinStrapHighOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args) {
             OnPropertyChanged("AddressPinStrapHigh", AddressPinStrapHigh);
             if (SetAddressFromPinStraps()) {
                 OnPropertyChanged("Address", Address);
@@ -269,7 +269,7 @@ namespace Calvalin.E3.Model.Model {
 
 #region Pin Detect Overrides
 
-        private void PinDetectFieldOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args) {
+        private void PinDetectFieldOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args) {
             this.Root.AddTransactionFinaliser(Priority.Field, OnPinDetectOverrideFieldChanged);
         }
 

@@ -161,6 +161,11 @@ namespace Calvalin.E3.Model.Model
 			OnAttributeChanged<TK, T>(oldValue.Value, null);
 		}
 
+		/// <summary>Attribute keyed by its own type.</summary>
+		public Maybe<T> Get<T>() => Get<T, T>();
+		public void Set<T>(T value) => Set<T, T>(value);
+		public void Remove<T>() => Remove<T, T>();
+
 		#endregion
 		#region Property change handling
 

@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Event;
 using Calvalin.E3.Model.Model.Interfaces;

@@ -51,28 +51,28 @@ namespace Calvalin.E3.Model.Model
         }
 
         private void RailFunctionsOnMemberAdded(IAssociation<IRailFunction> sender,
-            Model.Event.MemberAddedEventArgs<IRailFunction> args)
+            Calvalin.E3.Model.Model.Event.MemberAddedEventArgs<IRailFunction> args)
         {
             foreach (IRailFunctionInitializer i in args.Member.ModelClass.RailFunctionInitializers)
                 i.RailFunctionAdded(this, args.Member);
         }
 
         private void RailFunctionsOnRemovingMember(IAssociation<IRailFunction> sender,
-            Model.Event.RemovingMemberEventArgs<IRailFunction> args)
+            Calvalin.E3.Model.Model.Event.RemovingMemberEventArgs<IRailFunction> args)
         {
             foreach (IRailFunctionInitializer i in args.Member.ModelClass.RailFunctionInitializers)
                 i.RemovingRailFunction(this, args.Member);
         }
 
         private void RailFunctionsOnMemberRemoved(IAssociation<IRailFunction> sender,
-            Model.Event.MemberRemovedEventArgs<IRailFunction> args)
+            Calvalin.E3.Model.Model.Event.MemberRemovedEventArgs<IRailFunction> args)
         {
             foreach (IRailFunctionInitializer i in args.Member.ModelClass.RailFunctionInitializers)
                 i.RailFunctionRemoved(this, args.Member);
         }
 
         private void RailPhasesOnMemberAdded(IAssociation<IPhase> sender,
-            Model.Event.MemberAddedEventArgs<IPhase> args)
+            Calvalin.E3.Model.Model.Event.MemberAddedEventArgs<IPhase> args)
         {
             // Loaded or undone phases already carry initialised state, so initialisers run only
             // for live edits.
@@ -89,7 +89,7 @@ namespace Calvalin.E3.Model.Model
         }
 
         private void RailPhasesOnRemovingMember(IAssociation<IPhase> sender,
-            Model.Event.RemovingMemberEventArgs<IPhase> args)
+            Calvalin.E3.Model.Model.Event.RemovingMemberEventArgs<IPhase> args)
         {
             if (Root.UnserialisationInProgress || Root.UndoRedoInProgress)
                 return;
@@ -102,7 +102,7 @@ namespace Calvalin.E3.Model.Model
         }
 
         private void RailPhasesOnMemberRemoved(IAssociation<IPhase> sender,
-            Model.Event.MemberRemovedEventArgs<IPhase> args)
+            Calvalin.E3.Model.Model.Event.MemberRemovedEventArgs<IPhase> args)
         {
             if (Root.UnserialisationInProgress || Root.UndoRedoInProgress)
                 return;
@@ -115,7 +115,7 @@ namespace Calvalin.E3.Model.Model
         }
 
         private void PinStrapsOnMemberAdded(IAssociation<IPinStrap> sender,
-            Model.Event.MemberAddedEventArgs<IPinStrap> args)
+            Calvalin.E3.Model.Model.Event.MemberAddedEventArgs<IPinStrap> args)
         {
             // Only the OUTPUT_VOLTAGE strap is watched; a rail with several would subscribe to
             // each but copy from the first.
@@ -126,7 +126,7 @@ namespace Calvalin.E3.Model.Model
         }
 
         private void PinStrapsOnMemberRemoved(IAssociation<IPinStrap> sender,
-            Model.Event.MemberRemovedEventArgs<IPinStrap> args)
+            Calvalin.E3.Model.Model.Event.MemberRemovedEventArgs<IPinStrap> args)
         {
             if ("OUTPUT_VOLTAGE".Equals(args.Member.ModelClass.Name))
             {
@@ -176,7 +176,7 @@ namespace Calvalin.E3.Model.Model
         /// Structural priority, so phase notifications are queued under a different priority from
         /// the Field-priority voltage copy.
         /// </summary>
-        private void FinaliserAction(System.Action a)
+        private void FinaliserAction(global::System.Action a)
         {
             Root.AddTransactionFinaliser(Priority.Structural, a);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calvalin.E3.Model.Base.Interface;
-using Calvalin.E3.Model.Meta.Canned;
 using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Event;
 using Calvalin.E3.Model.Model.Interfaces;
@@ -50,7 +49,7 @@ namespace Calvalin.E3.Model.Model
         /// Lock changes raised while unserialising are ignored, so loading does not recompute or
         /// raise Locked events part way through.
         /// </summary>
-        private void MemberOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
+        private void MemberOnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs args)
         {
             if (Root.UnserialisationInProgress)
             {

@@ -14,5 +14,12 @@ namespace Calvalin.E3.Model.Utils
         /// </summary>
         Bmr492,
         Generic,
+
+        // The names the product importer uses: TI is the plain scheme with no family rules.
+        TI = None,
+        BMR453 = Bmr453,
+        BMR456 = Bmr456,
+        BMR458 = Bmr458,
+        BMR492 = Bmr492,
     }
 }

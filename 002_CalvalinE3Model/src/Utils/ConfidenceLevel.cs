@@ -11,6 +11,12 @@ namespace Calvalin.E3.Model.Utils
         Unspecified = 0,
         Low = 1,
         Medium = 2,
-        High = 3
+        High = 3,
+
+        // The names the power-estimator load importer uses.
+        undefined = Unspecified,
+        low = Low,
+        medium = Medium,
+        high = High
     }
 }

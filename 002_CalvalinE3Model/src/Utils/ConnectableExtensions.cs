@@ -67,7 +67,7 @@ namespace Calvalin.E3.Model.Utils
         {
             // Only power input sharing is resolved; every other connection type reports the
             // element on its own.
-            if(type != ConnectionType.PowerInput)
+            if(type != ConnectionType.Power)
                 return new[] { sink };
 
             switch (sink)

@@ -1,16 +1,11 @@
-using Calvalin.E3.Model.Attributes;
-using Calvalin.E3.Model.Base.Implementation;
 using Calvalin.E3.Model.Base.Interface;
 using Calvalin.E3.Model.Meta.Interfaces;
-using Calvalin.E3.Model.Meta.Interfaces.Association;
 using Calvalin.E3.Model.Model.Interfaces;
-using Calvalin.E3.Model.Static;
 using Calvalin.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using static Calvalin.E3.Model.Meta.Interfaces.IProductClass;
 
 namespace Calvalin.E3.Model.Utils
 {

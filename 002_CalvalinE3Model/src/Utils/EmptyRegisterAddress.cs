@@ -9,7 +9,7 @@ namespace Calvalin.E3.Model.Utils
     /// Null-object register address with no rules, standing in wherever an address is required but
     /// none applies.
     /// </summary>
-    public class EmptyRegisterAddress : IRegisterAddress
+    public class EmptyRegisterAddress : IRegisterAddress, IPartialRegisterAddress
     {
         public static readonly EmptyRegisterAddress Instance = new EmptyRegisterAddress();
         private readonly IRegisterAddressRule[] _emptyAddressRules = new IRegisterAddressRule[0];

@@ -4,6 +4,8 @@ namespace Calvalin.E3.Model.Utils {
     /// </summary>
     public enum Endianess {
         LittleEndian,
-        BigEndian
+        BigEndian,
+        Little = LittleEndian,
+        Big = BigEndian
     }
 }

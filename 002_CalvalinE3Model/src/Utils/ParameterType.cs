@@ -7,6 +7,11 @@ namespace Calvalin.E3.Model.Utils {
         Integer,
         Double,
         Boolean,
-        Object
+        Object,
+
+        // The names the product and load template importers use.
+        Int = Integer,
+        Bool = Boolean,
+        Identity = Object
     }
 }

@@ -46,7 +46,7 @@ namespace Calvalin.E3.Model.Utils
 
         public static Maybe<IBitField> FindBitField(this IPhase phase, IBitFieldClass bfc, IPartialRegisterAddress addr)
         {
-            return phase.FindRegister(bfc.Parent, addr).Bind(r => r.FindBitField(bfc));
+            return phase.FindRegister((IRegisterClass)bfc.Parent, addr).Bind(r => r.FindBitField(bfc));
         }
 
         public static Maybe<T> GetValue<T>(this IPhase phase, string rName, string bfName = null)

@@ -7,6 +7,11 @@ namespace Calvalin.E3.Model.Utils
     {
         Unspecified = 0,
         Typical,
-        Maximum
+        Maximum,
+
+        // The names the power-estimator load importer uses.
+        undefined = Unspecified,
+        typical = Typical,
+        max = Maximum
     }
 }

@@ -255,6 +255,11 @@ namespace Calvalin.E3.Model.Utils
                     .Select(rarc => rules[rarc].Value);
                 return rac.CreateInstance(values);
             }
+
+            public bool IsSubsetOf(IRegisterAddressBase other)
+            {
+                return _addressRules.All(r => other.AddressRules.Any(r.Equals));
+            }
         }
 
         private class TypeAndKeyComparer : IEqualityComparer<IRegisterAddressRuleClass>
@@ -296,7 +301,7 @@ namespace Calvalin.E3.Model.Utils
         {
             // A page rule class with only one possible value does not count as multi-page.
             return rc.AddressClass.AddressRuleClasses
-                .Any(rarc => rarc.Type == AddressRuleType.Page && rarc.PossibleValues.Count() > 1);
+                .Any(rarc => rarc.Type == AddressRuleType.PageAddressRule && rarc.PossibleValues.Count() > 1);
         }
 
         public static IPartialRegisterAddress MakePartialRegisterAddress(this IRegisterClass rc, AddressRuleType type, uint value)

@@ -15,6 +15,10 @@ namespace Calvalin.E3.Model.Utils {
         ReadWriteBlock,
         ProcessCall,
         BlockProcessCall,
-        SmbAlertMask
+        SmbAlertMask,
+        /// <summary>
+        /// Read only, of a size the register class does not fix.
+        /// </summary>
+        Read
     }
 }

@@ -6,6 +6,7 @@ namespace Calvalin.E3.Model.Utils
     public enum UnlockMethod
     {
         None = 0,
-        Stpddc2060 = 1
+        Stpddc2060 = 1,
+        StpDdc20_60 = Stpddc2060
     }
 }

@@ -7,6 +7,10 @@ namespace Calvalin.E3.Model.Utils
     {
         Information,
         Warning,
+        /// <summary>
+        /// A value the user set that is out of range: more than a warning, less than critical.
+        /// </summary>
+        Alarm,
         Critical
     }
 }

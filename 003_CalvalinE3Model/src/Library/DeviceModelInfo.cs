@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Library.Interfaces;
 using Calvalin.E3.Model.Meta;
 using Calvalin.E3.Model.Meta.Interfaces;

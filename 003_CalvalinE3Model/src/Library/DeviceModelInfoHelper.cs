@@ -3,6 +3,7 @@ namespace Calvalin.E3.Model.Library
     using System;
     using System.Linq;
     using System.Xml.Linq;
+    using Calvalin.E3.Model.Converters;
     using Calvalin.E3.Model.Library.Interfaces;
     using Calvalin.E3.Model.Meta;
     using Calvalin.E3.Model.Meta.Interfaces;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml;
-using Calvalin.E3.Model.File;
 using System.Xml.Schema;
 using Calvalin.E3.Model.Meta;
 using Calvalin.E3.Model;

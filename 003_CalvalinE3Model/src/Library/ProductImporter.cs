@@ -7,6 +7,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
+using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Converters.Interface;
 using Calvalin.E3.Model.Converters.Types;
 using Calvalin.E3.Model.Library.Interfaces;
@@ -15,7 +16,6 @@ using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
-using Calvalin.Logging;
 using Calvalin.Util;
 using Calvalin.Util.Expression;
 using PinStrapSetting = Calvalin.E3.Model.Meta.PinStrapSetting;
@@ -719,7 +719,7 @@ namespace Calvalin.E3.Model.Library
                 {
                     // For the linear VOUT formats a copy is made only when the exponent differs
                     // from the device exponent.
-                    if (format == DataFormat.vout_linear || format == DataFormat.voutwithtype_linear)
+                    if (format == DataFormat.VoutLinearSigned || format == DataFormat.VoutLinearUnsigned)
                     {
                         var exponent = Convert.ToSByte(bitfieldType.exponent);
                         if (exponent != parent.Coefficients.VoutLinearExponent)
@@ -728,9 +728,9 @@ namespace Calvalin.E3.Model.Library
                             actualCoefficients.VoutLinearExponent = exponent;
                         }
                     }
-                    else if (format == DataFormat.smallFloat)
+                    else if (format == DataFormat.Linear)
                     {
-                        // For smallFloat the exponent alone defines the coefficients and the
+                        // For Linear the exponent alone defines the coefficients and the
                         // method returns at once, ignoring m, b, r, offset, gain and base.
                         return new Coefficients(Convert.ToSByte(bitfieldType.exponent));
                     }

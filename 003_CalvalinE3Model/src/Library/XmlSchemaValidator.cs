@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
+using Calvalin.E3.Model.Library.Interfaces;
 
 namespace Calvalin.E3.Model.Library
 {

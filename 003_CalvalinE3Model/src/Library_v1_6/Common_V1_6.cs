@@ -1,4 +1,4 @@
-namespace Calvalin.E3.Model.Library_v1_6
+namespace Calvalin.E3.Model.Library
 {
     using System.Xml.Serialization;
     using System.ComponentModel;
@@ -238,7 +238,7 @@ namespace Calvalin.E3.Model.Library_v1_6
         [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public deviceInfoDesignSize designSize { get; set; }
         [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ControlPinLogic controlPinLogic { get; set; }
+        public controlPinLogicTypes controlPinLogic { get; set; }
         [System.Xml.Serialization.XmlIgnore()]
         public bool controlPinLogicSpecified { get; set; }
         public Empty noMatch { get; set; }

@@ -689,7 +689,7 @@ namespace Calvalin.E3.MSI.CustomBA.ViewModel
             }
             else
             {
-                this.ErrorMsg = ErrorMessage.GetErrorMessage(ErrorType.ProductVersionInstall);
+                this.ErrorMsg = ErrorMessage.GetErrorMessage(CustomBA.ErrorType.ProductVersionInstall);
                 this.InstallView = InstallViews.ErrorView;
             }
         }

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Calvalin.Util;
 
 namespace Calvalin.E3.SMBus.Statements
 {

@@ -376,8 +376,8 @@ namespace Calvalin.E3.SMBus.Statements
                         await s.RunAsync(context, executor);
                     }
 
-                    // Leaving here skips the reset of error below, so a failed earlier attempt
-                    // still throws even after a later success.
+                    // A later success clears the error of an earlier failed attempt.
+                    error = null;
                     break; //success
                 }
                 catch (CommandExecutionException ex)

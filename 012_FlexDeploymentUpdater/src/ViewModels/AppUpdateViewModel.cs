@@ -264,11 +264,11 @@ namespace Flex.Deployment.Updater.ViewModels
             // type is ignored.
             switch (args.Type)
             {
-                case ReleaseType.Application:
+                case ReleaseType.App:
                     OnDownloadAppProgressChanged(args);
                     break;
-                case ReleaseType.DocumentProductDefinition:
-                case ReleaseType.DocumentServiceDefinition:
+                case ReleaseType.Doc:
+                case ReleaseType.DocCompatible:
                     OnDownloadDocProgressChanged(args);
                     break;
             }

@@ -101,7 +101,7 @@ namespace Calvalin.E3.Model.Base.Serialisation
         /// <param name="clsComposite">The associated meta class composite</param>
         /// <param name="composite">The composite to add all similar elements to the model</param>
         /// <param name="unserialiseElement">Optional method to call to unserialise the individual XML element</param>
-        protected void Unserialise<TC, TE>(string containerName, string elementName, IClassComposite<TC> clsComposite, IComposite<TE> composite, Action<TE> unserialiseElement)
+        protected void Unserialise<TC, TE>(string containerName, string elementName, IClassComposite<TC> clsComposite, IComposite<TE> composite, Action<TE> unserialiseElement = null)
             where TC : IModelClassElement<TE>
             where TE : IModelHasClass<TC>
         {

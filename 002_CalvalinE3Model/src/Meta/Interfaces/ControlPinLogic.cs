@@ -8,5 +8,10 @@ namespace Calvalin.E3.Model.Meta.Interfaces
         None = 0,
         ActiveLow = 1,
         ActiveHigh = 2,
+
+        // The names the product importer and the product index use.
+        UNDEFINED = None,
+        Negative = ActiveLow,
+        Positive = ActiveHigh,
     }
 }

@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
 using Calvalin.Util;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Calvalin.E3.Model.Model.Interfaces;
-using Calvalin.Util.Reflection;
 
 namespace Calvalin.E3.Model.Meta.Interfaces
 {

@@ -1,5 +1,4 @@
 using Calvalin.E3.Model.Base.Interface;
-using Calvalin.E3.Model.Meta.Event;
 using Calvalin.E3.Model.Model.Interfaces;
 
 namespace Calvalin.E3.Model.Meta.Interfaces

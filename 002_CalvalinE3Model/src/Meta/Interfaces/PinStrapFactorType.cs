@@ -8,6 +8,7 @@ namespace Calvalin.E3.Model.Meta.Interfaces
         Normal,
         ZilkerLabs,
         TPS53676,
-        TPS546
+        TPS546,
+        ZL = ZilkerLabs
     }
 }

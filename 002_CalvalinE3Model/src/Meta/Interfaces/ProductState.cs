@@ -12,6 +12,14 @@ namespace Calvalin.E3.Model.Meta.Interfaces
         /// <summary>
         /// Used when no stage is given.
         /// </summary>
-        Undefined
+        Undefined,
+
+        // The names of the product definition files (deviceInfo state) and the product index.
+        DEVELOPMENT = Development,
+        PRODUCTION = Production,
+        PHASE_OUT = PhaseOut,
+        OBSOLETE = Obsolete,
+        UNDEFINED = Undefined,
+        InvalidState = Undefined
     }
 }

@@ -24,6 +24,23 @@ namespace Calvalin.E3.Model.Meta.Interfaces
         /// <summary>
         /// Used when the type cannot be determined.
         /// </summary>
-        Unknown
+        Unknown,
+
+        // The names of the product definition files (deviceInfo type) and the product index.
+        POL = PointOfLoad,
+        POL_AN = AnalogPointOfLoad,
+        POL_GENERIC = GenericPointOfLoad,
+        IBC_DI = DigitalIntermediateBusConverter,
+        IBC_DI_UNREG = DigitalUnregulatedIntermediateBusConverter,
+        IBC_DI_SCC = DigitalSwitchedCapacitanceConverter,
+        IBC_AN_FR = FullyRegulatedAnalogIntermediateBusConverter,
+        IBC_AN_HR = HybridRegulatedAnalogIntermediateBusConverter,
+        IBC_GENERIC = GenericIntermediateBusConverter,
+        PIM = PowerInterfaceModule,
+        GENERIC = GenericPMBusDevice,
+        LDO_GENERIC = GenericLdo,
+        LdoVrm = GenericLdo,
+        UNKNOWN = Unknown,
+        InvalidType = Unknown
     }
 }

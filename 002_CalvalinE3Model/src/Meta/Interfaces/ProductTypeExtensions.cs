@@ -16,7 +16,7 @@ namespace Calvalin.E3.Model.Meta.Interfaces
 		{
 			// Only the three point-of-load kinds count; every other product type, including the
 			// LDO and bus converter kinds, returns false.
-			return type == ProductType.TTPoL || type == ProductType.AnalogPointOfLoad || type == ProductType.GenericPointOfLoad;
+			return type == ProductType.PointOfLoad || type == ProductType.AnalogPointOfLoad || type == ProductType.GenericPointOfLoad;
 		}
 
 		/// <summary>

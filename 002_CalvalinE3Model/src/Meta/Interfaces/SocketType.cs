@@ -11,6 +11,14 @@ namespace Calvalin.E3.Model.Meta.Interfaces
         PMBusSlave,
         GCB,
         LogicOutput,
-        LogicInput
+        LogicInput,
+
+        // The names the product importer and the meta-model bootstrap use.
+        USB = PMBusMaster,
+        PMBus = PMBusSlave,
+        OutputVoltage = PowerOutput,
+        Pow = PowerInput,
+        SignalPin = LogicOutput,
+        ControlPin = LogicInput
     }
 }

@@ -146,7 +146,7 @@ namespace Calvalin.E3.Model.Model.Api
                 AddRailPhase(newRail, phase);
                 InitRail(newRail);
 
-                foreach (var source in rail.GetPowerSource())
+                foreach (var source in rail.GetPowerSource<IConnectable>())
                     Connect(ConnectionType.Power, source, newRail);
             }
 

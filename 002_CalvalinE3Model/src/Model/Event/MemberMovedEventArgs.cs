@@ -5,7 +5,7 @@ namespace Calvalin.E3.Model.Model.Event
     /// <summary>
     /// Base class for EventArgs that cannot be concluded, since they don't specify the member type.
     /// </summary>
-    public abstract class MemberMovedEventArgs : System.EventArgs, IModelChangedEvent
+    public abstract class MemberMovedEventArgs : global::System.EventArgs, IModelChangedEvent
     {
         /// <summary>
         /// The model element the list will belong to is accessed with this.

@@ -43,7 +43,7 @@ namespace Calvalin.E3.Model.Model.Event
     /// <summary>
     /// Event data type for events that are raised just before a member is being removed.
     /// </summary>
-    public class RemovingMemberEventArgs : System.EventArgs
+    public class RemovingMemberEventArgs : global::System.EventArgs
     {
     }
 

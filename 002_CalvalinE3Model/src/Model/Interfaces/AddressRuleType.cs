@@ -8,26 +8,26 @@ namespace Calvalin.E3.Model.Model.Interfaces
         /// <summary>
         /// Indicates a reference to a page command.
         /// </summary>
-        Page,
+        PageAddressRule,
 
         /// <summary>
         /// Indicates a reference to a phase targetted register.
         /// </summary>
-        Phase,
+        PhaseAddressRule,
 
         /// <summary>
         /// When writing, this indicates that the register use a specific write byte (currently just for FAULT_LOG_CLEAR).
         /// </summary>
-        WriteByte,
+        WriteByteAddressRule,
 
         /// <summary>
         /// Indicates a for block call reads for a register.
         /// </summary>
-        ProcessCallInput16,
+        ProcessCallInput16AddressRule,
 
         /// <summary>
         /// Indicates that the address is subject to having an SMBAlert Mask.
         /// </summary>
-        SMBAlertMask,
+        SmbAlertMaskAddressRule,
     }
 }

@@ -21,14 +21,15 @@ namespace Calvalin.E3.Model.Model.Interfaces
         {
             switch (addressRuleType)
             {
-                case AddressRuleType.Command:
-                // The two I2CEE bus variants count as command addresses along with Command.
-                case AddressRuleType.I2CEE_BUS_A0:
-                case AddressRuleType.I2CEE_BUS_A2:
+                // Rules whose value travels with the command itself.
+                case AddressRuleType.WriteByteAddressRule:
+                case AddressRuleType.ProcessCallInput16AddressRule:
+                case AddressRuleType.SmbAlertMaskAddressRule:
                     return true;
 
-                case AddressRuleType.MTP_MUX_COMPONENT:
-                case AddressRuleType.MTP_MUX_SWITCH:
+                // Rules whose value is selected beforehand by another command (PAGE, PHASE).
+                case AddressRuleType.PageAddressRule:
+                case AddressRuleType.PhaseAddressRule:
                     return false;
 
                 // Any value not listed, including values added to the enum later, throws. New

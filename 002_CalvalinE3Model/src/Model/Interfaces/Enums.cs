@@ -89,6 +89,11 @@ namespace Calvalin.E3.Model.Model.Interfaces
         /// </summary>
         Validation,
         /// <summary>
+        /// Used for model-wide refresh actions. This and the priorities after it may also run
+        /// outside a transaction, at once (a silent refresh).
+        /// </summary>
+        Model,
+        /// <summary>
         /// Used for Project actions
         /// </summary>
         Project,

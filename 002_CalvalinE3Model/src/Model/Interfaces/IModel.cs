@@ -46,6 +46,6 @@ namespace Calvalin.E3.Model.Model.Interfaces
         /// <summary>
         /// Errors from the latest validation pass.
         /// </summary>
-        System.Collections.Generic.IList<Calvalin.E3.Model.Utils.ValidationError> ValidationErrors { get; }
+        global::System.Collections.Generic.IList<Calvalin.E3.Model.ValidationError> ValidationErrors { get; }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using Calvalin.E3.Model.Base.Elements.Interfaces;
 using JetBrains.Annotations;
 
 using System.Diagnostics.CodeAnalysis;
@@ -10,7 +9,6 @@ using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Base.Serialisation;
 using Calvalin.E3.Model.Meta;
 using Calvalin.E3.Model.Meta.Interfaces;
-using Calvalin.E3.Model.Model.Impl;
 using Calvalin.E3.Model.Utils;
 using Calvalin.Util;
 

@@ -161,7 +161,7 @@ namespace Calvalin.E3.Model.Model.Serialisation
                 device.PinStraps,
                 Unserialise);
 
-            this.Unserialise(
+            this.Unserialise<IRegisterContext, IRegisterClass, IRegister>(
                 "registers",
                 "register",
                 device.ModelClass.RegisterClasses,
@@ -182,7 +182,7 @@ namespace Calvalin.E3.Model.Model.Serialisation
                 device.Sockets,
                 Unserialise);
 
-            this.Unserialise(
+            this.Unserialise<IPhaseContext, IPhaseClass, IPhase>(
                 "phases",
                 "phase",
                 device.ModelClass.PhaseClasses,

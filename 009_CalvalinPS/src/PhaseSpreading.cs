@@ -72,7 +72,7 @@ namespace Calvalin.PS
         /// Plain value holder that passes one rail's data to the solver; Dp is in 48ths of a
         /// switching period.
         /// </summary>
-        private class Device : IDevice
+        private class Device : Interfaces.IDevice
         {
             #region Public Properties
 

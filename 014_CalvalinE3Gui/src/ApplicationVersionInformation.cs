@@ -89,14 +89,14 @@ namespace Calvalin.E3Gui
         }
 
         /// <summary>
-        /// Per-user, per-machine folder for application state such as recent.xml; the path is only
-        /// built here and the folder is not created.
+        /// Per-user, per-machine folder for application state such as recent.xml and the logs;
+        /// created when missing.
         /// </summary>
         public string AppDataDir
         {
             get
             {
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Northwind", ApplicationName);
+                return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Northwind", ApplicationName)).FullName;
             }
         }
         /// <summary>

@@ -112,7 +112,7 @@ namespace Calvalin.E3Gui
     
     public class RecentProject
     {
-        public string Name { get { return Path.GetFileNameWithoutExtension(this.Path); } }
+        public string Name { get { return System.IO.Path.GetFileNameWithoutExtension(this.Path); } }
 
         /// <summary>
         /// Read each time the property is accessed, so the value follows the file on disk; a

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Media;
 using Calvalin.E3;
-using Calvalin.E3.Util;
 using Calvalin.Util.Fibers;
 
 namespace Calvalin.E3Gui

@@ -52,7 +52,7 @@ namespace Calvalin.E3.Model.Converters
         public void FromFields(IConverterParameterData parameter)
         {
             // A missing field reads as 0.0.
-            Func<string, double> getValue = x => parameter.GetFieldValue<double>(x).FromMaybe<double>(0.0);
+            Func<string, double> getValue = x => parameter.GetFieldValue<double>(x).FromMaybe(0.0);
 
             double vout = getValue("VOUT");
             double vref = getValue("REFERENCE_VOLTAGE");

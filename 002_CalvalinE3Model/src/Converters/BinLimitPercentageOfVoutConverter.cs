@@ -1,3 +1,4 @@
+using Calvalin.Util;
 using System;
 using System.Linq;
 using Calvalin.E3.Model.Model.Interfaces;

@@ -196,7 +196,7 @@ namespace Calvalin.E3.Model.Converters
         case DataFormat.Enum:
           // Enum range is from the lowest to the highest defined value; gaps between them are
           // accepted. With no enums, Min throws.
-          var values = bfc.BitFieldEnums.Select(en => (int)en.Value.ToUInt32()).ToList();
+          var values = bfc.BitFieldEnums.Select(en => (int)Conv.ToUInt32(en.Value)).ToList();
           min = values.Min();
           max = values.Max();
           break;

@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Converters;
 using System.Collections.Generic;
 using System.Linq;
 using Calvalin.E3.Model.Meta.Interfaces;
@@ -55,7 +56,7 @@ namespace Calvalin.E3.Model.Meta
 		/// Textuality is decided by the first bit field class only. A register with no bit fields
 		/// counts as numeric.
 		/// </summary>
-		private bool IsTextual()
+		public bool IsTextual()
 		{
 			return _bitFieldClasses.MaybeFirst().Any(bfc => bfc.Format.IsTextual());
 		}

@@ -1,3 +1,4 @@
+using Calvalin.Util;
 using System.Collections.Generic;
 using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Meta.Interfaces;

@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Converters;
 using Calvalin.E3.Model.Meta.Interfaces;
 using static Calvalin.E3.Model.Meta.RegisterClass;
 using Calvalin.E3.Model.Model;

@@ -1,3 +1,4 @@
+using Calvalin.Util;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,6 +61,8 @@ namespace Calvalin.E3.Model.Model
         }
 
         public bool IsMultiDevice => _rail.IsMultiDevice();
+
+        public bool IsCurrentSharing() => _rail.IsCurrentSharing();
 
         public int GetNumberOfPhases()
         {

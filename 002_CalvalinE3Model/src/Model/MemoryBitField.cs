@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Converters;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Calvalin.Util;
 using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Interfaces;
 

@@ -234,7 +234,7 @@ namespace Calvalin.E3.Model.Utils
 				foreach (IRail r in rg.Rails)
 				{
 					var minNumberOfDevices = product.GetMinNumberOfDevices();
-					if (!r.SupportsFunction(FunctionTypes.CurrentSharingFunction))
+					if (!r.SupportsFunction(FunctionTypes.CurrentSharingFunction, 0))
 					{
 						ModelApi.AdjustNumberOfRailPhases(r, minNumberOfDevices * product.NumberOfPhases);
 						

@@ -1,3 +1,4 @@
+using Calvalin.E3.Model.Converters;
 using System.Collections.Generic;
 using System.Linq;
 using Calvalin.E3.Model.Meta.Interfaces;

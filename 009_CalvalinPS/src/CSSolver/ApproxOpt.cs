@@ -35,9 +35,9 @@ namespace Calvalin.PS.CSSolver
 
                 if (railOffset.RailFunction.GetParameterValue<bool>("INTERLEAVE_ENABLED").FromMaybe(true))
                 {
-                    // The step comes from the first resolution only; a value that does not divide
+                    // The step comes from the first non-zero resolution only; a value that does not divide
                     // 48 gives a coarser, truncated step.
-                    var resolution = 48 / (railOffset.RailFunction.GetResolutions(railOffset.RailFunction.GetNumberOfPhases()).First());
+                    var resolution = 48 / (railOffset.RailFunction.GetResolutions(railOffset.RailFunction.GetNumberOfPhases()).First(r => r > 0));
                     var bestOffset = railOffset.Offset;
                     for (var i = resolution; i < 48; i += resolution)
                     {

@@ -128,8 +128,9 @@ namespace TIDP.SAA
         }
 
         /// <summary>
-        /// Whether a frame is an extended command (first byte FE or FF) ending in a PEC, and the
-        /// register it addresses: [extension]+command, or the first byte for a plain I2C frame.
+        /// Whether a frame's payload is an extended command (first byte FE or FF, PEC on), which
+        /// addresses the register [extension]+command and ends in a PEC; a plain I2C frame addresses
+        /// the register of its first byte.
         /// </summary>
         private bool IsExtended(IList<byte> payload) =>
             Pec && payload.Count >= 2 && (payload[0] == 0xFE || payload[0] == 0xFF);

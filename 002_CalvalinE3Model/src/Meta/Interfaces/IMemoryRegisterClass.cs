@@ -18,5 +18,10 @@ namespace Calvalin.E3.Model.Meta.Interfaces
         bool HasFirmwareDefault();
 
         bool IsInstance(IMemoryRegister register);
+
+        /// <summary>
+        /// True when the register holds text: its first bit field class has a textual format.
+        /// </summary>
+        bool IsTextual();
     }
 }

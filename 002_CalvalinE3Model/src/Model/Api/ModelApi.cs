@@ -264,7 +264,7 @@ namespace Calvalin.E3.Model.Model.Api
             InvalidateDeviceRamValuesWithFinaliser(rail.Root);
         }
 
-        internal static void InitRail(IRail rail, bool setRailColor = true)
+        internal static void InitRail(this IRail rail, bool setRailColor = true)
         {
             if (setRailColor)
                 SetRailColor(rail);
@@ -291,7 +291,7 @@ namespace Calvalin.E3.Model.Model.Api
             }
         }
 
-        public static void SetRailColor(IRail rail)
+        public static void SetRailColor(this IRail rail)
         {
             // The lowest colour index not used by any rail is chosen; with rails using 0, 1 and 3
             // the result is 2.
@@ -820,7 +820,7 @@ namespace Calvalin.E3.Model.Model.Api
         public static void RemoveRail([NotNull] IRail rail, ISystemFunction parent)
             => DeleteRailFunction(parent.RailFunctions.First(rf => rf.Parent == rail));
         
-        public static void AddRail([NotNull] IRail rail, ISystemFunction parent)
+        public static void AddRail([NotNull] this IRail rail, ISystemFunction parent)
         {
             var rf = FindOrCreateRailFunction(parent.ModelClass.FunctionType, rail);
             rf.SystemFunction = parent;
@@ -1113,7 +1113,7 @@ namespace Calvalin.E3.Model.Model.Api
             InstantiateAll(el.ModelClass.SocketClasses, el.Sockets);
         }
 
-        public static IConnection FindOrCreatePMBusConnection(IModel model)
+        public static IConnection FindOrCreatePMBusConnection(this IModel model)
         {
             foreach (var conn in model.FindConnection(ConnectionType.PMBus, "PMBUS"))
                 return conn;
@@ -1122,7 +1122,7 @@ namespace Calvalin.E3.Model.Model.Api
             return CreateConnection(model, cc);
         }
 
-        internal static IConnection FindOrCreateGCBConnection(IModel model)
+        internal static IConnection FindOrCreateGCBConnection(this IModel model)
         {
             foreach (var conn in model.FindConnection(ConnectionType.GCB, "GCB"))
                 return conn;
@@ -1352,13 +1352,13 @@ namespace Calvalin.E3.Model.Model.Api
             return CreateAndAddLoadInputGroup(model, load, groupName);
         }
 
-        public static ILoadInput CreateAndAddLoadInput(IModel model, ILoad load, ILoadInputClass modelClass = null)
+        public static ILoadInput CreateAndAddLoadInput(this IModel model, ILoad load, ILoadInputClass modelClass = null)
         {
             var loadInputGroup = CreateAndAddLoadInputGroup(model, load);
             return CreateAndAddLoadInput(model, loadInputGroup, modelClass);
         }
 
-        public static ILoadInput CreateAndAddLoadInput(IModel model, ILoadInputGroup loadInputGroup, ILoadInputClass modelClass = null)
+        public static ILoadInput CreateAndAddLoadInput(this IModel model, ILoadInputGroup loadInputGroup, ILoadInputClass modelClass = null)
         {
             var load = loadInputGroup.Load;
             var isGeneric = "generic".Equals(load.ModelClass.LoadTemplate.Type.ToLower());
@@ -1391,14 +1391,14 @@ namespace Calvalin.E3.Model.Model.Api
             AddInputFilterSettings(lig, ifscs, load.DeviceGroupId);
         }
 
-        public static void AddInputFilterSettings(ILoadInputGroup lig, IList<IInputFilterSettingClass> ifscs, int id)
+        public static void AddInputFilterSettings(this ILoadInputGroup lig, IList<IInputFilterSettingClass> ifscs, int id)
         {
             lig.InputFilterSettings.Clear();
             if (!ifscs.Any()) return;
             lig.InputFilterSettings.AddRange(ifscs.GetInputFilterSettings(lig, id));
         }
 
-        public static ILoad CreateLoad(IModel model, ILoadTemplate template, string name = null)
+        public static ILoad CreateLoad(this IModel model, ILoadTemplate template, string name = null)
         {
             // A null template throws right away.
             var loadClass = template?.LoadClass ?? throw new NullReferenceException();
@@ -1512,7 +1512,7 @@ namespace Calvalin.E3.Model.Model.Api
             model.Loads.Remove(load);
         }
 
-        public static void Disconnect(IConnectable connectable)
+        public static void Disconnect(this IConnectable connectable)
         {
             foreach (var socket in connectable.Sockets)
                 Disconnect(socket);
@@ -1611,7 +1611,7 @@ namespace Calvalin.E3.Model.Model.Api
                     Disconnect(so.Connection);
         }
 
-        public static void Disconnect(ISocket socket)
+        public static void Disconnect(this ISocket socket)
         {
             var conn = socket.Connection;
 

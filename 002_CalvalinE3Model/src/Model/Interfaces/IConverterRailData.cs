@@ -59,6 +59,11 @@ namespace Calvalin.E3.Model.Model.Interfaces
         bool IsMultiDevice { get; }
 
         /// <summary>
+        /// True when the rail's phases share current (cell devices, or more than one device).
+        /// </summary>
+        bool IsCurrentSharing();
+
+        /// <summary>
         /// Number of phases on the rail.
         /// </summary>
         int GetNumberOfPhases();

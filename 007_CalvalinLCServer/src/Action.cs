@@ -7,6 +7,7 @@ using Calvalin.LC.Server.Util;
 using Calvalin.Util;
 using MathWorks.MATLAB.NET.Arrays;
 using LcTool = LCDesignTool.LCDesignTool;
+using FileLog = Calvalin.LC.Server.Util.FileLog;
 
 namespace Calvalin.LC.Server
 {

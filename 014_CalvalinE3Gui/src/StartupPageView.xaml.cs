@@ -31,7 +31,7 @@ namespace Calvalin.E3Gui
                 _recentProjects = value;
                 // Only the recent-projects panel gets this context, so its ItemsControl bound to
                 // {Binding} lists these entries.
-                _recentProjectsStackPanel.DataContext = value;
+                _recentProjectsStackPanel.DataContext = value.Projects;
             }
         }
         public StartupPageView()

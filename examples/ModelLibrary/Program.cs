@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Calvalin.E3.Model;
 using Calvalin.E3.Model.Library;
+using Calvalin.E3.Model.Meta.Interfaces;
 using Calvalin.E3.Model.Model.Api;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Model.Serialisation;
@@ -18,7 +19,7 @@ class Program
         var libraryDir = Path.Combine(Path.GetTempPath(), "calvalin-example-library");
         var library = new ModelLibrary(libraryDir);
         library.ProductLoadError += (s, e) => Console.WriteLine($"not loaded: {e.Filepath}: {e.Message}");
-        library.ImportDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
+        library.ImportDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProductDefinitions"));
         Console.WriteLine("Products: " + string.Join(", ", library.GetLatestProductInfos().Select(p => p.Name)));
         Console.WriteLine("Loads:    " + string.Join(", ", library.GetLatestLoadInfos().Select(l => l.Name)));
 

@@ -257,9 +257,17 @@ namespace Calvalin.E3.Model.Utils
                 return rac.CreateInstance(values);
             }
 
+            /// <summary>
+            /// Rules of a type and key the other address does not have leave it open, so a
+            /// device-wide register (no rules) or a rail-level one (page only) belongs to every
+            /// phase of its rail, and a register of another page to none of them.
+            /// </summary>
             public bool IsSubsetOf(IRegisterAddressBase other)
             {
-                return _addressRules.All(r => other.AddressRules.Any(r.Equals));
+                var otherRules = other.AddressRules.ToList();
+                return _addressRules.All(r => otherRules
+                    .Where(o => o.AddressRuleType == r.AddressRuleType && o.Key == r.Key)
+                    .All(r.Equals));
             }
         }
 

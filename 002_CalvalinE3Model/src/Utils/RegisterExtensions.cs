@@ -36,16 +36,13 @@ namespace Calvalin.E3.Model.Utils
 
         /// <summary>
         /// The first phase of the register's device whose address does not contradict the
-        /// register's: every phase rule of a type and key the register address also has must be
-        /// equal to it. A register without address rules belongs to the device's first phase.
-        /// This is the reverse of PhaseExtensions.FindRegister.
+        /// register's (IPartialRegisterAddress.IsSubsetOf). A register without address rules
+        /// belongs to the device's first phase. This is the reverse of PhaseExtensions.FindRegister.
         /// </summary>
         public static Maybe<IPhase> FindPhase(this IRegister register)
         {
-            var rules = register.Address.AddressRules.ToList();
-            return register.GetAncestor<IDevice>().Bind(d => d.Phases.MaybeFirst(p =>
-                p.ModelClass.Address.AddressRules.All(pr =>
-                    rules.Where(rr => rr.AddressRuleType == pr.AddressRuleType && rr.Key == pr.Key).All(pr.Equals))));
+            return register.GetAncestor<IDevice>().Bind(d =>
+                d.Phases.MaybeFirst(p => p.ModelClass.Address.IsSubsetOf(register.Address)));
         }
     }
 }

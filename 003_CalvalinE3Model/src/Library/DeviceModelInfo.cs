@@ -23,6 +23,9 @@ namespace Calvalin.E3.Model.Library
     {
         private readonly T _modelInfo;
 
+        /// <summary> The wrapped product or load info. </summary>
+        public T Info => _modelInfo;
+
         #region IDeviceModelInfoBase implementation
         public string Name
         {

@@ -68,14 +68,10 @@ namespace Calvalin.E3.Model.Library
         {
             return _infos.OfType<DeviceModelInfo<T>>()
                 .GroupBy(info => info.DeviceID)
-                .Select(g => g.OrderByDescending(info => info.DocumentRevision).ThenByDescending(info => info.LastSeen).First()).Select(InfoOf)
+                .Select(g => g.OrderByDescending(info => info.DocumentRevision).ThenByDescending(info => info.LastSeen).First().Info)
                 .OrderBy(info => info.Name)
                 .ToList();
         }
-
-        // TRANSIENT (until DeviceModelInfo may be edited): reads the wrapped info.
-        private static T InfoOf<T>(DeviceModelInfo<T> info) where T : IDeviceModelInfoBase
-            => (T)typeof(DeviceModelInfo<T>).GetField("_modelInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(info);
 
         /// <summary> The highest document revision of the definitions in the library. </summary>
         public EVersion GetDocumentRevision()

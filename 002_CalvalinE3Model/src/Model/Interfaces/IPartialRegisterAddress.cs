@@ -15,7 +15,8 @@ namespace Calvalin.E3.Model.Model.Interfaces
         IRegisterAddress MakeRegisterAddress(IRegisterAddressClass rac);
 
         /// <summary>
-        /// True when every rule here is also in the other address.
+        /// True when no rule here contradicts the other address: every rule here whose type and
+        /// key the other address also has is equal to it.
         /// </summary>
         bool IsSubsetOf(IRegisterAddressBase other);
     }

@@ -152,9 +152,9 @@ namespace Calvalin.LC
                 }
 
                 // The search only grows until some permutation has met the goal: each failure
-                // doubles the target cost. After the first success it becomes a bisection of
+                // doubles the target cost (at least up to the lower bound). After the first success it becomes a bisection of
                 // [loCost, hiCost].
-                mids = bestSoFar != null ? (loCost + hiCost) / 2 : 2 * mids;
+                mids = bestSoFar != null ? (loCost + hiCost) / 2 : Math.Max(2 * mids, loCost);
             }
 
             // The final pass optimises TotalGoal1 with no goal value, so it refines the chosen
@@ -395,8 +395,8 @@ namespace Calvalin.LC
             LoopRequirements loopReq, RegulatorSettings rs, int factor = 10)
         {
             // Returns 0 when there is nothing to compute from: the module, requirements or system
-            // are missing, or neither parameters nor settings are given.
-            if (AnyEqualsNull(module, loopReq, sysParams, loopReq) || (moduleParams == null && rs == null))
+            // are missing, or neither non-empty parameters nor settings are given.
+            if (AnyEqualsNull(module, loopReq, sysParams, loopReq) || ((moduleParams == null || moduleParams.IsEmpty) && rs == null))
             {
                 return 0;
             }
@@ -443,7 +443,7 @@ namespace Calvalin.LC
             var lo = -100 * factor;
             var hi = 100 * factor;
 
-            while (hi > lo)
+            while (hi >= lo)
             {
                 var mid = (int) (lo + (hi - lo) / 2.0);
                 // This changes the caller's regulator gain. After the search it holds the last
@@ -499,7 +499,7 @@ namespace Calvalin.LC
             var load = new Load(sysParams);
             // With no requirements, zeros are sent.
             var reqs = loopReq == null
-                ? new double[4]
+                ? new double[5]
                 : new[]
                 {
                     loopReq.PhaseMargin, loopReq.GainMargin, loopReq.PeakGain, loopReq.MaxFrequency, loopReq.NyquistGain

@@ -16,7 +16,7 @@ namespace Calvalin.LC
             _ipcCh = new IpcClientChannel();
             // ChannelServices throws if the same channel is registered twice, so this must run
             // once per registration lifetime.
-            ChannelServices.RegisterChannel(_ipcCh, ensureSecurity: true);
+            ChannelServices.RegisterChannel(_ipcCh, ensureSecurity: false);
         }
 
         public static void UnregisterChannel()

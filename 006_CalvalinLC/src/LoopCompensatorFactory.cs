@@ -53,8 +53,9 @@ namespace Calvalin.LC
         }
 
         /// <summary>
-        /// Splits PATH on semicolons, but a semicolon inside double quotes stays part of the entry.
-        /// Quotes are dropped and empty entries skipped, so a;"b;c";;d yields a, b;c and d.
+        /// Splits PATH on the platform's separator (';' on Windows, ':' elsewhere), but a separator
+        /// inside double quotes stays part of the entry. Quotes are dropped and empty entries
+        /// skipped, so on Windows a;"b;c";;d yields a, b;c and d.
         /// </summary>
         private static IEnumerable<string> SplitPaths(string s)
         {
@@ -63,7 +64,7 @@ namespace Calvalin.LC
 
             foreach (var ch in s)
             {
-                if (state == 0 && ch == ';')
+                if (state == 0 && ch == Path.PathSeparator)
                 {
                     if (sb.Length > 0)
                     {

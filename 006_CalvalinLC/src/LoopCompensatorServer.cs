@@ -36,6 +36,12 @@ namespace Calvalin.LC
             _portName = "LoopCompensator_" + Process.GetCurrentProcess().Id;
             _serviceLocator = serviceLocator;
 
+            //IpcClientChannel uses synchronous rpc calls which should be run in another thread so we use a thread fiber
+            _fiber = new ThreadFiber("LoopCompensatorServerAdapter");
+            // Keep-alive fires every 3000 ms but stays disabled until Start has obtained a proxy.
+            _keepAliveTimer = new Timer(3000) { AutoReset = true, Enabled = false };
+            _isStarted = new TaskCompletionSource<object>();
+
             _lcProcess = new Process
             {
                 StartInfo = { FileName = GetExecutablePath(), Arguments = _portName, WorkingDirectory = _serviceLocator.Get<IApplicationVersionInformation>().AppDataDir, UseShellExecute = false, CreateNoWindow = true },
@@ -46,14 +52,7 @@ namespace Calvalin.LC
             _lcProcess.Exited += (sender, ev) => _fiber.Enqueue(OnLcProcessExited);
 
             _lcProcess.Start();
-
-            //IpcClientChannel uses synchronous rpc calls which should be run in another thread so we use a thread fiber
-            _fiber = new ThreadFiber("LoopCompensatorServerAdapter");
-            // Keep-alive fires every 3000 ms but stays disabled until Start has obtained a proxy.
-            _keepAliveTimer = new Timer(3000) { AutoReset = true, Enabled = false };
             _fiber.Enqueue(Start);
-
-            _isStarted = new TaskCompletionSource<object>();
         }
 
         public void Dispose()
@@ -62,17 +61,17 @@ namespace Calvalin.LC
             _keepAliveTimer.Stop();
             _keepAliveTimer.Dispose();
 
-            _fiber.Dispose();
-
             // There is nothing to ask to shut down once the process has already gone.
-            if (_lcProcess.HasExited)
-                return;
-
-            try
+            if (!_lcProcess.HasExited)
             {
-                _actionHolder.ShutDown();
+                try
+                {
+                    _actionHolder?.ShutDown();
+                }
+                catch (RemotingException) { }
             }
-            catch (RemotingException) { }
+
+            _fiber.Dispose();
         }
 
         private static string GetExecutablePath()
@@ -91,10 +90,14 @@ namespace Calvalin.LC
             {
                 try
                 {
-                    _actionHolder = (IActionHolder)Activator.GetObject(typeof(IActionHolder), @"ipc://" + _portName + @"/ActionHolderRemoteObj");
+                    var actionHolder = (IActionHolder)Activator.GetObject(typeof(IActionHolder), @"ipc://" + _portName + @"/ActionHolderRemoteObj");
+                    // GetObject only builds a proxy; the first call is what reaches the server.
+                    actionHolder.KeepAlive();
+                    _actionHolder = actionHolder;
                 }
                 catch (RemotingException)
                 {
+                    System.Threading.Thread.Sleep(500);
                     continue;
                 }
                 break;

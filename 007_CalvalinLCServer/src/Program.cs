@@ -30,12 +30,11 @@ namespace Calvalin.LC.Server
 
             var provider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
             _ipcCh = new IpcServerChannel("LCServerChannel", connectionUri, provider);
-            ChannelServices.RegisterChannel(_ipcCh, true);
+            ChannelServices.RegisterChannel(_ipcCh, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(ActionHolder), "ActionHolderRemoteObj", WellKnownObjectMode.Singleton);
 
             AppDomain.CurrentDomain.ProcessExit += OnProcessExit;
             AppDomain.CurrentDomain.UnhandledException += AppDomainUnhandledException;
-            _ipcCh.StartListening(null);
             do
             {
                 //ka timeout

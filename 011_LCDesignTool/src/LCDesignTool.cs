@@ -22,9 +22,8 @@ namespace LCDesignTool
 
           string ctfFilePath= assembly.Location;
 
-          // Cuts the file name from the assembly path, leaving its directory. With no backslash
-          // this is -1, Remove throws, and the catch below records it.
-          int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+          // Cuts the file name from the assembly path, leaving its directory.
+          int lastDelimiter= ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
 
           ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 

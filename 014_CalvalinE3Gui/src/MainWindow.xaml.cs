@@ -38,7 +38,6 @@ namespace Calvalin.E3Gui
             _serviceLocator.Add<Window>(this);
             _serviceLocator.Add<ISettings>(settings);
             _serviceLocator.Add<IStatusBar>(statusBar);
-            _serviceLocator.Add<IProgressReporter>(new ProgressReporter(uiFiber, this));
 
             _recentProjects = new RecentProjects(_serviceLocator);
             var modelLibrary = ProjectManager.LoadModelLibrary(Path.Combine(appInfo.AppDataDir, "ModelLibrary"),
@@ -62,9 +61,11 @@ namespace Calvalin.E3Gui
 
             Loaded += (sender, e) =>
             {
+                // The progress dialog is owned by this window, which WPF allows only once it is shown.
+                _serviceLocator.Add<IProgressReporter>(new ProgressReporter(uiFiber, this));
                 updateManager.FinalizeAfterUpdating();
                 if (_projectManager.Project == null && Settings.Default.OpenMostRecentProjectAtStartup &&
-                    _recentProjects.Projects.Count > 0)
+                    _recentProjects.Projects.Count > 0 && File.Exists(_recentProjects.Projects[0].Path))
                 {
                     DoOpenProject(_recentProjects.Projects[0].Path);
                 }

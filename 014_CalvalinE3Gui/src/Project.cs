@@ -39,9 +39,10 @@ namespace Calvalin.E3Gui
 
         public event EventHandler DeferredProjectChanged;
 
-        /// <summary> The model as opened is the saved state. </summary>
+        /// <summary> The model as opened is the saved state, with nothing to undo. </summary>
         public void ProjectOpened()
         {
+            Model.ClearUndoRedoCheckPoints();
             Model.SetPersistedPoint();
         }
 

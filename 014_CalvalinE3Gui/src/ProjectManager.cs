@@ -68,8 +68,10 @@ namespace Calvalin.E3Gui
         {
             var model = ModelLibrary.MetaModel.CreateInstance();
             using (model.UnserialisingContext())
+            using (var transaction = model.Transaction())
             {
                 new ModelUnserialiser(ModelLibrary).Unserialise(model, XDocument.Load(projectPath).Root);
+                transaction.Commit();
             }
 
             SetProject(new Project(_serviceLocator, model, projectPath));

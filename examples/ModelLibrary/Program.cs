@@ -9,6 +9,7 @@ using Calvalin.E3.Model.Model.Api;
 using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Model.Serialisation;
 using Calvalin.E3.Model.Utils;
+using Calvalin.Util;
 
 // What a caller of the model does: build the library from the shipped definitions, make a project
 // from it, edit, connect, convert, undo/redo, validate, save and open the project again.
@@ -42,14 +43,20 @@ class Program
         }
 
         var vout = rail.FindParameter<double>(FunctionTypes.OutputVoltageFunction, "VOUT").Value;
-        var voutCommand = rail.Phases.First().Device.FindRegister("VOUT_COMMAND").Value;
+        var ovLimit = rail.FindParameter<double>(FunctionTypes.OutputVoltageFunction, "VOUT_OV_FAULT_LIMIT").Value;
+        var device = rail.Phases.First().Device;
+        string Hex(string register) => device.FindRegister(register).Map(r => r.ModelClass.ToHexString(r.Value)).FromMaybe("-");
         void Show(string when) => Console.WriteLine(
-            $"{when,-8} VOUT = {vout.Value} V, VOUT_COMMAND = {voutCommand.ModelClass.ToHexString(voutCommand.Value)}, " +
+            $"{when,-8} VOUT = {vout.Value} V (VOUT_COMMAND {Hex("VOUT_COMMAND")}), OV limit = {ovLimit.Value:0.#} % " +
+            $"(VOUT_OV_FAULT_LIMIT {Hex("VOUT_OV_FAULT_LIMIT")}), " +
             $"Iin = {rail.FindParameter<double>(FunctionTypes.InputVoltageFunction, "IIN").Value.MValue.FromMaybe(double.NaN):0.000} A");
 
         Show("new");
         using (model.Transaction())
+        {
             vout.Value = 1.2;
+            ovLimit.Value = 110;
+        }
         Show("set");
         model.Undo();
         Show("undo");
@@ -60,12 +67,14 @@ class Program
             vout.Value = 3.5;
         Console.WriteLine("validation: " + string.Join("; ", model.ValidationErrors.Select(e => e.Message)));
         model.Undo();
-        Console.WriteLine("after undo, errors: " + model.ValidationErrors.Count);
+        Console.WriteLine("after undo: " + string.Join("; ", model.ValidationErrors.Select(e => e.Message)));
 
         var file = Path.Combine(libraryDir, "example-project.xml");
         new ModelSerialiser().Serialise(model).Save(file);
         var opened = library.MetaModel.CreateInstance();
-        new ModelUnserialiser(library).Unserialise(opened, XElement.Load(file));
+        using (opened.UnserialisingContext())
+        using (opened.Transaction())
+            new ModelUnserialiser(library).Unserialise(opened, XElement.Load(file));
         var openedRail = opened.RailGroups.Single().Rails.Single();
         Console.WriteLine($"opened   VOUT = {openedRail.FindParameter<double>(FunctionTypes.OutputVoltageFunction, "VOUT").Value.Value} V, " +
                           $"product {openedRail.ModelClass.Product.Name}, loads {opened.Loads.Count}, connections {opened.Connections.Count}");

@@ -42,9 +42,9 @@ internal static class Program
                 updater.UpdateAsync(false);
                 Console.WriteLine("progress: " + updater.ProgressState);
                 done.WaitOne();
-                Console.WriteLine(error == null
-                    ? "checksums verified: " + updater.AppDownloadPath + ", " + updater.DocDownloadPath
-                    : "progress: " + updater.ProgressState + " - " + error.Message);
+                Console.WriteLine("progress: " + updater.ProgressState + (error == null
+                    ? ", checksums verified: " + updater.AppDownloadPath + ", " + updater.DocDownloadPath
+                    : " - " + error.Message));
             }
         }
     }

@@ -495,8 +495,10 @@ namespace Calvalin.E3.Model.Meta
                 {
                     case DataFormat.Ascii:
                         return value;
-                    // UTF-8 and Unicode values end at the first zero byte, and everything after it
-                    // is dropped. Ascii keeps the bytes unchanged.
+                    // Zero-terminated, UTF-8 and Unicode values end at the first zero byte, and
+                    // everything after it is dropped. Ascii keeps the bytes unchanged.
+                    case DataFormat.Asciiz:
+                    case DataFormat.Asciizz:
                     case DataFormat.Utf8:
                     case DataFormat.Unicode:
                         return value.TakeWhile(x => x != (byte)0).ToArray();

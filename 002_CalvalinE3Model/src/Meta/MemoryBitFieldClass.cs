@@ -339,14 +339,16 @@ namespace Calvalin.E3.Model.Meta
 		}
 
 		/// <summary>
-		/// BitField and BitPattern values are cut at the first zero byte, while Ascii and numeric
-		/// values are returned as they are. Any other textual format throws.
+		/// Asciiz, Asciizz, BitField and BitPattern values are cut at the first zero byte, while
+		/// Ascii and numeric values are returned as they are.
 		/// </summary>
 		public byte[] Trim(byte[] value) {
 			if(Format.IsTextual()) {
 				switch(Format) {
 					case DataFormat.Ascii:
 						return value;
+					case DataFormat.Asciiz:
+					case DataFormat.Asciizz:
 					case DataFormat.BitField:
 					case DataFormat.BitPattern:
 						return value.TakeWhile(x => x != 0).ToArray();

@@ -19,8 +19,8 @@ namespace Calvalin.E3.Model.Library
 	{
 		private readonly String _storagePath;
 
-		private readonly Regex _subDirPattern = new Regex(@"[0-9A-F]{2}");
-		private readonly Regex _subDirFilePattern = new Regex(@"[0-9A-F]{38}");
+		private readonly Regex _subDirPattern = new Regex(@"^[0-9A-F]{2}$");
+		private readonly Regex _subDirFilePattern = new Regex(@"^[0-9A-F]{38}$");
 
 
 		public ContentAddressableStorage(String storagePath)
@@ -181,13 +181,13 @@ namespace Calvalin.E3.Model.Library
 
 		public void CollectRubbish(Predicate<String> isntRubbish)
 		{
-			// These patterns are unanchored and tested against full paths, so they match any path
-			// that contains such a run anywhere.
-			foreach (var dir in Directory.GetDirectories(_storagePath).Where(x => _subDirPattern.IsMatch(x)).ToList())
+			// Only the two-level hash layout is touched: the patterns are anchored and tested
+			// against the directory and file names.
+			foreach (var dir in Directory.GetDirectories(_storagePath).Where(x => _subDirPattern.IsMatch(Path.GetFileName(x))).ToList())
 			{
 				var baseLeftName = Path.GetFileName(dir);
 
-				foreach (var file in Directory.GetFiles(dir).Where(x => _subDirFilePattern.IsMatch(x)).ToList())
+				foreach (var file in Directory.GetFiles(dir).Where(x => _subDirFilePattern.IsMatch(Path.GetFileName(x))).ToList())
 				{
 					var baseRightName = Path.GetFileName(file);
 

@@ -403,16 +403,16 @@ namespace Calvalin.E3.Model.Library
                 MaxNumberOfParallelDevices = Convert.ToInt32(element.Element("maxParallel").Value.Trim());
                 MinNumberOfParallelDevices = Convert.ToInt32(element.Element("minParallel").Value.Trim());
                 NumberOfPhases = Convert.ToInt32(element.Element("numberOfPhases").Value.Trim());
-                CurrentShareError = Convert.ToDouble(element.Element("currentShareError").Value.Trim());
+                CurrentShareError = Convert.ToDouble(element.Element("currentShareError").Value.Trim(), CultureInfo.InvariantCulture);
                 MaxNumberOfCellDevices = Convert.ToInt32(element.Element("maxCellDevices").Value.Trim());
                 MinNumberOfCellDevices = Convert.ToInt32(element.Element("minCellDevices").Value.Trim());
 
-                VinMin = Convert.ToDouble(element.Element("vin").Element("min").Value.Trim());
-                VinMax = Convert.ToDouble(element.Element("vin").Element("max").Value.Trim());
+                VinMin = Convert.ToDouble(element.Element("vin").Element("min").Value.Trim(), CultureInfo.InvariantCulture);
+                VinMax = Convert.ToDouble(element.Element("vin").Element("max").Value.Trim(), CultureInfo.InvariantCulture);
 
-                VoutNom = Convert.ToDouble(element.Element("vout").Element("nom").Value.Trim());
-                VoutMin = Convert.ToDouble(element.Element("vout").Element("min").Value.Trim());
-                VoutMax = Convert.ToDouble(element.Element("vout").Element("max").Value.Trim());
+                VoutNom = Convert.ToDouble(element.Element("vout").Element("nom").Value.Trim(), CultureInfo.InvariantCulture);
+                VoutMin = Convert.ToDouble(element.Element("vout").Element("min").Value.Trim(), CultureInfo.InvariantCulture);
+                VoutMax = Convert.ToDouble(element.Element("vout").Element("max").Value.Trim(), CultureInfo.InvariantCulture);
 
                 IoutMaxExpText = element.Element("iout").Value.Trim();
                 // An empty or blank iout is parsed as the constant "0", and "vout" is the only
@@ -422,11 +422,11 @@ namespace Calvalin.E3.Model.Library
                     ? "0"
                     : IoutMaxExpText, new[] {"vout"});
 
-                PoutMax = Convert.ToDouble(element.Element("pout").Value.Trim());
+                PoutMax = Convert.ToDouble(element.Element("pout").Value.Trim(), CultureInfo.InvariantCulture);
 
-                Length = Convert.ToDouble(element.Element("designSize").Element("length").Value.Trim());
-                Width = Convert.ToDouble(element.Element("designSize").Element("width").Value.Trim());
-                Height = Convert.ToDouble(element.Element("designSize").Element("height").Value.Trim());
+                Length = Convert.ToDouble(element.Element("designSize").Element("length").Value.Trim(), CultureInfo.InvariantCulture);
+                Width = Convert.ToDouble(element.Element("designSize").Element("width").Value.Trim(), CultureInfo.InvariantCulture);
+                Height = Convert.ToDouble(element.Element("designSize").Element("height").Value.Trim(), CultureInfo.InvariantCulture);
 
                 // The footprint element is optional. When it is absent FootPrints stays null, and
                 // Render then omits the element.
@@ -445,7 +445,7 @@ namespace Calvalin.E3.Model.Library
                 // Thresholds from every defaultPhaseSheddingThresholds element are flattened into
                 // one list in document order. The list is empty, not null, when none exist.
                 DefaultPhaseSheddingThresholds = element.Elements("defaultPhaseSheddingThresholds")
-                    .SelectMany(dpsts => dpsts.Elements("threshold").Select(pst => double.Parse(pst.Value))).ToList();
+                    .SelectMany(dpsts => dpsts.Elements("threshold").Select(pst => double.Parse(pst.Value, CultureInfo.InvariantCulture))).ToList();
                 
                 // Only the exact text "true" counts as true. The flags below are read from whether
                 // their element is present, not from its content.
@@ -464,11 +464,12 @@ namespace Calvalin.E3.Model.Library
                 SupportsCellDevices = element.Element("supportsCellDevices") != null;
 
                 // If several matcher elements exist, the first found in this order wins: noMatch,
-                // orMatch, andMatch, match.
+                // orMatch, andMatch, matchText, matchData (the names RenderMatch writes).
                 string matchName = element.Element("noMatch") != null ? "noMatch" :
                     element.Element("orMatch") != null ? "orMatch" :
                     element.Element("andMatch") != null ? "andMatch" :
-                    element.Element("match") != null ? "match" :
+                    element.Element("matchText") != null ? "matchText" :
+                    element.Element("matchData") != null ? "matchData" :
                     null;
                 Matcher = ParseMatch(element.Element(matchName));
 

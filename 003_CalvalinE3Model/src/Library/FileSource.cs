@@ -116,7 +116,7 @@ namespace Calvalin.E3.Model.Library
                     //Add sockets
                     AddSocket("PMBUS", "PMBus", SocketType.PMBus);
                     // Only add the GCB pin to module that have any Gcb functionality
-                    if (rc.FindRailFunctionClass(FunctionTypes.GcbBasedSequencingFunction) != null)
+                    if (rc.FindRailFunctionClass(FunctionTypes.GcbBasedSequencingFunction).HasValue)
                     {
                         AddSocket("GCB", "GCB", SocketType.GCB);
                     }

@@ -359,9 +359,9 @@ namespace Calvalin.E3.Model.Library
                 var fwDefault = tuple.Item2;
                 try
                 {
-                    // Value on an empty lookup is expected to throw ArgumentException, which is
-                    // swallowed below so unknown registers are skipped.
-                    var rc = dc.FindRegisterClass(fwDefault.register).Value;
+                    // An unknown register throws ArgumentException here, which is swallowed below
+                    // so unknown registers are skipped.
+                    var rc = dc.FindRegisterClass(fwDefault.register).ToObject() ?? throw new ArgumentException(fwDefault.register);
                     // An empty address string means the default applies to the address-less
                     // register.
                     var ra = !string.IsNullOrEmpty(fwDefault.address) ? 
@@ -738,7 +738,7 @@ namespace Calvalin.E3.Model.Library
                     {
                         // Other formats always get a copy with a fixed-point exponent, even if it
                         // matches the device.
-                        var exponent = Convert.ToDouble(bitfieldType.exponent);
+                        var exponent = Convert.ToDouble(bitfieldType.exponent, CultureInfo);
                         actualCoefficients = actualCoefficients ?? new Coefficients(parent.Coefficients);
                         actualCoefficients.SetFixedPointExponent(exponent);
                     }
@@ -778,21 +778,21 @@ namespace Calvalin.E3.Model.Library
                 // values.
                 if (!string.IsNullOrEmpty(bitfieldType.offset))
                 {
-                    var offset = Convert.ToDouble(bitfieldType.offset);
+                    var offset = Convert.ToDouble(bitfieldType.offset, CultureInfo);
                     actualCoefficients = actualCoefficients ?? new Coefficients(parent.Coefficients);
                     actualCoefficients.SetOffset(offset);
                 }
 
                 if (!string.IsNullOrEmpty(bitfieldType.gain))
                 {
-                    var gain = Convert.ToDouble(bitfieldType.gain);
+                    var gain = Convert.ToDouble(bitfieldType.gain, CultureInfo);
                     actualCoefficients = actualCoefficients ?? new Coefficients(parent.Coefficients);
                     actualCoefficients.SetGain(gain);
                 }
 
                 if (!string.IsNullOrEmpty(bitfieldType.@base))
                 {
-                    var b = Convert.ToDouble(bitfieldType.@base);
+                    var b = Convert.ToDouble(bitfieldType.@base, CultureInfo);
                     actualCoefficients = actualCoefficients ?? new Coefficients(parent.Coefficients);
                     actualCoefficients.SetBase(b);
                 }
@@ -1301,11 +1301,11 @@ namespace Calvalin.E3.Model.Library
                         break;
 
                     case "VMON_GAIN":
-                        coefficients.VmonGain = Convert.ToDouble(c.value);
+                        coefficients.VmonGain = Convert.ToDouble(c.value, CultureInfo);
                         break;
 
                     case "VMON_OFFSET":
-                        coefficients.VmonOffset = Convert.ToDouble(c.value);
+                        coefficients.VmonOffset = Convert.ToDouble(c.value, CultureInfo);
                         break;
                 }
             }
@@ -1783,7 +1783,7 @@ namespace Calvalin.E3.Model.Library
                         parameterObject = parameterObject.SetValue(e.key, Convert.ToInt32(e.Value));
                         break;
                     case "double":
-                        parameterObject = parameterObject.SetValue(e.key, Convert.ToDouble(e.Value));
+                        parameterObject = parameterObject.SetValue(e.key, Convert.ToDouble(e.Value, CultureInfo));
                         break;
                     case "boolean":
                         parameterObject = parameterObject.SetValue(e.key, Convert.ToBoolean(e.Value));

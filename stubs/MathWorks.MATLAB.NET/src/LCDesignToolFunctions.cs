@@ -272,7 +272,8 @@ namespace MathWorks.MATLAB.NET.Utility
             };
         }
 
-        /// <summary>The highest gain (dB, to 0.01) whose typical loop meets the requirements, by bisection over -100..100.</summary>
+        /// <summary>The highest gain (dB, to 0.01) whose typical loop meets the requirements: a 1 dB scan down from 100 dB
+        /// (margins need not fall monotonically with gain), then bisection.</summary>
         public static MWArray[] AutoGain(MWArray[] argsIn)
         {
             var a = new Args(AutoGainNames, argsIn);
@@ -283,7 +284,9 @@ namespace MathWorks.MATLAB.NET.Utility
                 var l = new Loop(plant, new Controller(g, a.Row("PID_NF", 0), a.D("PID_D"), a.D("PIDtype", 1), null));
                 return l.PhaseMargin >= req[0] && l.GainMargin >= req[1] && l.Peak <= req[2] && (req[3] <= 0 || l.Bandwidth <= req[3]);
             };
-            double lo = -100, hi = 100;
+            double hi = 100;
+            while (hi > -100 && !meets(hi - 1)) hi--;
+            var lo = hi - 1;
             if (meets(hi)) lo = hi;
             while (hi - lo > 0.01)
             {
@@ -354,7 +357,9 @@ namespace MathWorks.MATLAB.NET.Utility
             return new MWArray[] { 0, ripple, Row(time), Row(voltage) };
         }
 
-        /// <summary>Soft-start ramp (up) or soft-stop (down) followed by the closed loop as a second-order system.</summary>
+        /// <summary>Soft-start ramp (up) or soft-stop (down) followed by the closed loop as a second-order system. Starting up,
+        /// the output jumps once the ramp reaches the minimum duty; the delay is how long after the ideal ramp the output comes
+        /// within VOtol of its end value.</summary>
         public static MWArray[] RampSim(MWArray[] argsIn, string[] names, bool up)
         {
             var a = new Args(names, argsIn);
@@ -367,7 +372,7 @@ namespace MathWorks.MATLAB.NET.Utility
             var minDuty = (a.D("duty_min") > 1 ? a.D("duty_min") / 100 : a.D("duty_min")) * p.Vin;
             var tol = a.D("VOtol") > 1 ? a.D("VOtol") / 100 : a.D("VOtol") > 0 ? a.D("VOtol") : 0.02;
             Func<double, double> ideal = t => p.Vout * Math.Min(Math.Max(up ? t / tramp : 1 - t / tramp, 0), 1);
-            Func<double, double> reference = t => ideal(t) < minDuty ? 0 : ideal(t);
+            Func<double, double> reference = t => up && ideal(t) < minDuty ? 0 : ideal(t);
 
             var start = -0.1 * tramp;
             var end = 1.5 * tramp + 10 / wc;
@@ -382,12 +387,12 @@ namespace MathWorks.MATLAB.NET.Utility
                 var t = start + i * dt;
                 if (i % (steps / 200) == 0) { time.Add(t); voltage.Add(v); }
                 maxError = Math.Max(maxError, Math.Abs(v - ideal(t)));
-                if (double.IsNaN(delay) && (up ? v >= (1 - tol) * p.Vout : v <= tol * p.Vout)) delay = t - tramp;
+                if (double.IsNaN(delay) && (up ? v >= (1 - tol) * p.Vout : v <= tol * p.Vout)) delay = t - (1 - tol) * tramp;
                 dv += (wc * wc * (reference(t) - v) - 2 * zeta * wc * dv) * dt;
                 v += dv * dt;
             }
             var overshoot = up ? Math.Max(voltage.Max() - p.Vout, 0) : Math.Max(-voltage.Min(), 0);
-            return new MWArray[] { 0, Row(time.ToArray()), Row(voltage.ToArray()), overshoot, maxError, double.IsNaN(delay) ? end - tramp : delay };
+            return new MWArray[] { 0, Row(time.ToArray()), Row(voltage.ToArray()), overshoot, maxError, double.IsNaN(delay) ? end - (1 - tol) * tramp : delay };
         }
     }
 }

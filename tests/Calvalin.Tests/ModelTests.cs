@@ -389,10 +389,9 @@ namespace Calvalin.Tests
             using (p.Model.Transaction())
                 ModelApi.Connect(ConnectionType.Power, p.Rail, p.Input);
             Assert.True(p.Rail.IsSourceFor(second, ConnectionType.Power));
-            var connections = p.Model.Connections.Count();
             using (p.Model.Transaction())
                 ModelApi.Disconnect(p.Supply);
-            Assert.Equal(connections - 1, p.Model.Connections.Count());
+            Assert.All(p.Supply.Sockets, s => Assert.Null(s.Connection));
             Assert.False(p.Rail.GetPowerSource<ISupply>().HasValue);
         }
 

@@ -55,6 +55,8 @@ namespace MathWorks.MATLAB.NET.Utility
             public Args(string[] names, MWArray[] values)
             {
                 for (var i = 0; i < Math.Min(names.Length, values.Length); i++) _values[names[i]] = values[i];
+                if (_values.TryGetValue("Req", out var req) && req.NumberOfElements != 5)
+                    throw new Exception("Req must hold 5 values: phase margin, gain margin, peak gain, maximum frequency, Nyquist gain.");
             }
 
             public double[] V(string name) =>
@@ -277,7 +279,7 @@ namespace MathWorks.MATLAB.NET.Utility
         public static MWArray[] AutoGain(MWArray[] argsIn)
         {
             var a = new Args(AutoGainNames, argsIn);
-            var req = a.V("Req").Concat(new double[5]).ToArray();
+            var req = a.V("Req");
             var plant = new Plant(a, 1, a.D("Nphase", 1));
             Func<double, bool> meets = g =>
             {

@@ -108,7 +108,7 @@ namespace Calvalin.Tests
             Assert.Equal(new byte[] { 0x00, 0x02 }, dc.FindRegisterClass("VOUT_COMMAND").Value.GetFirmwareDefault(EmptyRegisterAddress.Instance));
             Assert.Equal(AddressingType.Generic, dc.AddressingType);
             Assert.Equal(new byte[] { 0x0C }, dc.InvalidAddresses);
-            Assert.Equal(new[] { "OUTPUT_VOLTAGE", "INPUT_VOLTAGE", "BASIC_PROTECTION", "ENABLE_DISABLE_CONTROL" },
+            Assert.Equal(new[] { "OUTPUT_VOLTAGE", "INPUT_VOLTAGE", "BASIC_PROTECTION", "ENABLE_DISABLE_CONTROL", "PHASE_SPREADING" },
                 p.RailClass.RailFunctionClasses.Select(rfc => rfc.Type.Name));
             Assert.Equal(2, p.RailClass.PinStrapClasses.Single(ps => ps.Name == "OUTPUT_VOLTAGE").Settings.Count());
             Assert.NotNull(p.PowerDissipationModel);

@@ -27,15 +27,11 @@ namespace Calvalin.Tests
             return dir;
         }
 
-        /// <summary> The shipped product, with the phase-spreading function of Data/PhaseSpreading added. </summary>
+        /// <summary> The shipped product, with its phase-spreading function. </summary>
         private static readonly Lazy<ModelLibrary> Lib = new Lazy<ModelLibrary>(() =>
         {
-            var definitions = NewDir();
-            var product = File.ReadAllText(Path.Combine(Here(), "..", "..", "003_CalvalinE3Model", "data", "products", "CALV-POL-20A.xml"));
-            var function = File.ReadAllText(Path.Combine(Here(), "Data", "PhaseSpreading", "PHASE_SPREADING.xml"));
-            File.WriteAllText(Path.Combine(definitions, "product.xml"), product.Replace("</railFunctions>", function + "  </railFunctions>"));
             var library = new ModelLibrary(NewDir());
-            library.ImportDirectory(definitions);
+            library.ImportDirectory(Path.Combine(Here(), "..", "..", "003_CalvalinE3Model", "data"));
             return library;
         });
 

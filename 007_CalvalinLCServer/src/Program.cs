@@ -33,7 +33,8 @@ namespace Calvalin.LC.Server
             ChannelServices.RegisterChannel(_ipcCh, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(ActionHolder), "ActionHolderRemoteObj", WellKnownObjectMode.Singleton);
 
-            AppDomain.CurrentDomain.ProcessExit += OnProcessExit;
+            // OnProcessExit is not registered: on Mono, stopping the channel aborts its connection threads, which
+            // deadlocks the runtime's exit now and then, and the server never ends. Its socket file stays in the temp folder.
             AppDomain.CurrentDomain.UnhandledException += AppDomainUnhandledException;
             do
             {

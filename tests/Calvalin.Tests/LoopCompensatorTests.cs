@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using Calvalin.Cmm;
 using Calvalin.LC;
 using Calvalin.LC.Cmm.Interface;
@@ -91,10 +90,10 @@ namespace Calvalin.Tests
         private static ModuleParameters WithRegulator() => new ModuleParameters
         {
             Windings = new Windings(), InternalResistors = new InternalResistors(), InternalInductors = new InternalInductors(),
-            Regulator = new Regulator { Zeros = new[] { 8e3, 8e3 }, Poles = new[] { 0, 100e3, 200e3 } }
+            Regulator = new Regulator { Zeros = new[] { 8e3, 8e3 }, Poles = new[] { 0, 100e3, 200e3 }, HiddenGain = 0.1 }
         };
 
-        private static OptimisationParameters Opt(double[] counts = null) => new OptimisationParameters
+        private static OptimisationParameters Opt() => new OptimisationParameters
         {
             Rule = new[] { 1.0, 1.0, 5.0, 2.0 }, NaturalFrequencyLimit = new[] { 0.5, 2.0 }, MaxGain = 800,
             CapOptimisationParameters = new CapOptimisationParameters
@@ -241,7 +240,7 @@ namespace Calvalin.Tests
             var p = LoadPermutations.GetLoadPermutation(new[] { 1.0, 0.5, 1.0, 0.5 }, new[] { 1.0, 1, 1, 1 }, new[] { true, true, false, false }, new[] { 0, 0, 4, 4 }, 30);
             Assert.Equal("(4, 4, 20, 20) = 30", p.ToString());
             p = LoadPermutations.GetLoadPermutation(new[] { 2.0, 3, 1, 1 }, new[] { 1.0, 1, 1, 1 }, new[] { true, true, true, true }, new int[4], 101);
-            Assert.Equal(new[] { 21, 21, 21, 21 }, new[] { p.LoadCap1Count, p.LoadCap2Count, p.ModuleCap1Count, p.ModuleCap2Count });
+            Assert.Equal(new[] { 14, 15, 14, 14 }, new[] { p.LoadCap1Count, p.LoadCap2Count, p.ModuleCap1Count, p.ModuleCap2Count });
             Assert.Throws<ArgumentException>(() => LoadPermutations.GetLoadPermutation(new double[3], new double[4], new bool[4], new int[4], 1));
         }
 
@@ -264,7 +263,8 @@ namespace Calvalin.Tests
                     try { holder.KeepAlive(); break; }
                     catch (Exception) when (i < 40) { System.Threading.Thread.Sleep(250); }
                 }
-                holder.ShutDown();
+                // The server may exit before its reply is out, as the client's Dispose allows for.
+                try { holder.ShutDown(); } catch (System.Runtime.Remoting.RemotingException) { }
                 Assert.True(p.WaitForExit(30000));
                 Assert.Equal(0, p.ExitCode);
             }

@@ -2,7 +2,8 @@
 // evaluated plainly from textbook formulas for a buck converter in SI units: an LC output filter with ESR, wire and
 // inductor resistance and a resistive load; a controller of gain (dB) times an integrator, the PID zeros and the
 // regulator's zeros and poles; one switching period of delay. Outputs keep the real functions' order and shapes:
-// output 0 is the return code (always 0), numeric outputs are row vectors, [min typ max] triples are ordered.
+// output 0 is the return code (always 0), numeric outputs are row vectors, [min typ max] triples are ordered. Inputs are
+// read by the M-functions' parameter names; like them, a Req of other than five requirements is an error.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -32,7 +32,6 @@ namespace Calvalin.E3.Model.Library
         private readonly Dictionary<string, ILoadTemplate> _loadTemplates = new Dictionary<string, ILoadTemplate>();
 
         public event EventHandler<DeviceModelAddedEventArgs> DeviceModelAdded;
-        public event EventHandler<DeviceModelRemovedEventArgs> DeviceModelRemoved;
         public event EventHandler<ProductLoadErrorEventArgs> ProductLoadError;
 
         public ModelLibrary(string libraryPath)
@@ -165,23 +164,6 @@ namespace Calvalin.E3.Model.Library
             {
                 File.Delete(path);
             }
-        }
-
-        /// <summary>
-        /// Drops the index entries whose files are no longer on the file system and deletes the
-        /// stored objects no entry refers to.
-        /// </summary>
-        public void RemoveMissing()
-        {
-            foreach (var info in _infos.Where(info => !info.IsVisibleOnFileSystem()).ToList())
-            {
-                _infos.Remove(info);
-                DeviceModelRemoved?.Invoke(this, new DeviceModelRemovedEventArgs(info));
-            }
-
-            var kept = new HashSet<string>(_infos.SelectMany(info => info.GetAllChecksums()));
-            Storage.CollectRubbish(kept.Contains);
-            SaveIndex();
         }
 
         private IDeviceModelInfo Import(string path)

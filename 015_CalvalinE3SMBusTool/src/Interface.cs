@@ -148,13 +148,15 @@ namespace Calvalin.E3.SMBusTool
 
         /// <summary>
         /// Consistency is checked against the context before anything is sent. A script that fails
-        /// the check never touches the bus.
+        /// the check never touches the bus. The top-level statements run in _initialContext itself,
+        /// so the address and variables they set carry into the next source.
         /// </summary>
         private void Run(string path, TextReader stream, SMBusTransportExecutorAdapter executor)
         {
             var block = new SmbsParser(_statementFactory, path, stream).Parse();
             block.CheckConsistency(_initialContext);
-            block.RunAsync(_initialContext, executor).WaitEx();
+            foreach (var statement in block.Statements)
+                statement.RunAsync(_initialContext, executor).WaitEx();
         }
 
         /// <summary>

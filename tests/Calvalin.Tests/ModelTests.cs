@@ -180,6 +180,10 @@ namespace Calvalin.Tests
             Assert.Equal(3.5, vccint.GetParameterValue<double>("LOAD_STEP_HIGH").Value, 6);
             Assert.Equal(1.5, vccint.GetParameterValue<double>("LOAD_STEP_LOW").Value, 6);
             Assert.Equal(new[] { "VCCINT" }, load.LoadInputs.Single(li => li.Name == "VCCAUX").PowerUpSequencePreConditions);
+            // The template's scheme regroups the inputs before the counts are set, so they stay.
+            Assert.NotNull(load.PowerConsolidationScheme);
+            Assert.Equal("VCCINT: CAP_10 x4, CAP_100 x1; VCCAUX: CAP_10 x2", string.Join("; ", load.LoadInputGroups.Select(g =>
+                g.Name + ": " + string.Join(", ", g.InputFilterSettings.SelectMany(f => f.Capacitors).Select(c => c.ModelClass.Name + " x" + c.Quantity)))));
 
             // Updating from the same data changes nothing; an unknown format or part is refused.
             Assert.Empty(new LoadDataImporter(Locator(p.Model), Path.Combine(TestData, "kintex.xml"), load).LoadInfo.Inputs);

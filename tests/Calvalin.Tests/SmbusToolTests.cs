@@ -106,6 +106,18 @@ namespace Calvalin.Tests
             }
 
             [Fact]
+            public void AddressAndVariablesCarryFromSourceToSource()
+            {
+                var first = Script("SET address=12\n21 WRITE_WORD 0A1B\n21 READ_WORD => $v\n");
+                var second = Script("22 WRITE_WORD ($v)\n");
+                var r = Run("--output-read-data \"" + first + "\" \"" + second + "\" -c \"22 READ_WORD\"");
+                Assert.Equal(0, r.Exit);
+                Assert.Equal("0A1B\n0A1B\n", r.Out);
+                var i = Run("--interactive", "SET address=12\n.\n21 READ_WORD\n.\n.\n");
+                Assert.Equal(".\n0000\n.\n", i.Out);
+            }
+
+            [Fact]
             public void DryRunNeedsNoAdapterAndSendsNothing()
             {
                 var registers = Path.GetTempFileName();

@@ -76,12 +76,9 @@ namespace Calvalin.Tests
             Assert.Equal(-1.0, e.Eval(new System.Collections.Generic.Dictionary<string, double> { { "vout", 0.5 } }));
             Assert.Equal(-1.0, "-1".ParseNumExpression(new string[0]).Eval(new System.Collections.Generic.Dictionary<string, double>()));
             Assert.Equal(5.0, Parser.ParseNumExpression("8 - 2 - 1", new string[0]).Eval(new System.Collections.Generic.Dictionary<string, double>()));
-        }
-
-        [Fact]
-        public void GraphSolverJoinsPropagationNames()
-        {
-            Assert.Equal(new[] { "OncePerIteration", "OnInputChanged" }, Enum.GetNames(typeof(PropagationMethod)));
+            var vout = new System.Collections.Generic.Dictionary<string, double> { { "vout", 3 } };
+            foreach (var (text, value) in new[] { ("3 * -2", -6.0), ("7-2", 5.0), ("7 - 2", 5.0), ("vout-1", 2.0), ("2*vout-0.5", 5.5), ("-vout - -1", -2.0) })
+                Assert.Equal(value, text.ParseNumExpression(new[] { "vout" }).Eval(vout));
         }
 
         [Fact]

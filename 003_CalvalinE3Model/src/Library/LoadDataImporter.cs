@@ -311,15 +311,15 @@ namespace Calvalin.E3.Model.Library
                 }
             }
 
-            // Capacitors are set after all inputs exist, because filter settings list the names of
-            // their group's inputs.
-            SetCaps(loadInfo.Inputs, load);
-
             if (loadInfo.SelectedPowerConsolidationScheme != null)
             {
                 load.PowerConsolidationScheme = load.PowerConsolidationSchemes
                     .FirstOrDefault(pcs => pcs.Name == loadInfo.SelectedPowerConsolidationScheme?.Name);
             }
+
+            // Capacitors are set after all inputs exist and the scheme has regrouped them, because
+            // filter settings list the names of their group's inputs.
+            SetCaps(loadInfo.Inputs, load);
 
             // A package name with no matching class sets the package to null.
             load.LoadPackage = load.ModelClass.LoadPackageClasses

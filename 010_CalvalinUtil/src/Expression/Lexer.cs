@@ -242,15 +242,15 @@ namespace Calvalin.Util.Expression
 			Rule(TokenType.VerticleLine, @"\|");
 
 			Rule(TokenType.Plus, @"\+");
+			Rule(TokenType.Minus, @"-");
 			Rule(TokenType.Times, @"\*");
 			Rule(TokenType.Divide, @"/");
 
-			// Real is listed before Integer so "1.5" is not split into "1" and ".5". Both accept a
-			// leading minus, so "a -1" lexes as identifier then the number -1, with no operator
-			// between them.
+			// Real is listed before Integer so "1.5" is not split into "1" and ".5". Minus comes
+			// first, so "a -1" lexes as identifier, minus, number; the parser reads a leading minus
+			// as a negation.
 			Rule(TokenType.Real, @"-?[0-9]*\.[0-9]+");
 			Rule(TokenType.Integer, @"-?[0-9]+");
-			Rule(TokenType.Minus, @"-");
 			Rule(TokenType.Identifier, @"[A-Za-z_][A-Za-z0-9_]*");
 
 			Rule(TokenType.Skip, @"[ \t\r]+");

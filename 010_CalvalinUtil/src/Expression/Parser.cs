@@ -304,6 +304,9 @@ namespace Calvalin.Util.Expression
 		[NotNull]
 		private INumExpression ExpectFactor()
 		{
+			if (Accept(TokenType.Minus) != null)
+				return new NumBinOp("-", (a, b) => a - b, new NumLiteral(0), ExpectFactor());
+
 			var integer_t = Accept(TokenType.Integer);
 			if (integer_t != null)
 			{

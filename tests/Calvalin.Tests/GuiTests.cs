@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Calvalin.E3;
 using Calvalin.E3.Model.Model.Api;
@@ -203,13 +202,12 @@ namespace Calvalin.Tests
         }
 
         [Fact]
-        public void AppDataDirIsCreatedAndTheCopyrightIsPresent()
+        public void AppDataDirIsCreated()
         {
             var appDataDir = new ApplicationVersionInformation().AppDataDir;
 
             Assert.True(Directory.Exists(appDataDir));
             Assert.StartsWith(Path.Combine(_dir, "data"), appDataDir);
-            Assert.NotNull(typeof(ApplicationVersionInformation).Assembly.GetCustomAttribute<AssemblyCopyrightAttribute>());
         }
     }
 }

@@ -279,7 +279,7 @@ namespace Calvalin.Tests
             {
                 var dir = NewDir();
                 var lib = new ModelLibrary(dir);
-                lib.ImportFile(Path.Combine(ProductVariant("name=\"EXPONENT\" value=\"-9\"/>", "name=\"EXPONENT\" value=\"-9\"/><coefficient name=\"VMON_GAIN\" value=\"0.5\"/>"), "variant.xml"));
+                lib.ImportDirectory(ProductVariant("name=\"EXPONENT\" value=\"-9\"/>", "name=\"EXPONENT\" value=\"-9\"/><coefficient name=\"VMON_GAIN\" value=\"0.5\"/>"));
                 Assert.Equal(0.5, lib.GetProduct(lib.GetLatestProductInfos().Single()).DeviceClass.Coefficients.VmonGain);
                 var reloaded = new ModelLibrary(dir).GetLatestProductInfos().Single();
                 Assert.Equal(4.5, reloaded.VinMin);

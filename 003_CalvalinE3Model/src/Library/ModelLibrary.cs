@@ -56,8 +56,6 @@ namespace Calvalin.E3.Model.Library
         /// <summary> The meta model every project of this library is an instance of. </summary>
         public IModelClass MetaModel { get; }
 
-        public IEnumerable<IDeviceModelInfo> DeviceModelInfos => _infos;
-
         public IEnumerable<IProductInfo> GetLatestProductInfos() => Latest<IProductInfo>();
 
         public IEnumerable<ILoadInfo> GetLatestLoadInfos() => Latest<ILoadInfo>();
@@ -111,18 +109,6 @@ namespace Calvalin.E3.Model.Library
                    ?? throw new InvalidOperationException("The library holds no fallback load template");
         }
 
-        /// <summary>
-        /// Adds the definition file at the path to the library: stores it, parses it into an index
-        /// entry (or records the new path of a known one) and saves the index. A file that is no
-        /// definition gives null; one that does not parse raises ProductLoadError and gives null.
-        /// </summary>
-        public IDeviceModelInfo ImportFile(string path)
-        {
-            var info = Import(path);
-            SaveIndex();
-            return info;
-        }
-
         /// <summary> Imports every definition file in the directory and its subdirectories. </summary>
         public void ImportDirectory(string directory)
         {
@@ -166,6 +152,11 @@ namespace Calvalin.E3.Model.Library
             }
         }
 
+        /// <summary>
+        /// Stores the definition file at the path and parses it into an index entry (or records the
+        /// new path of a known one). A file that is no definition gives null; one that does not
+        /// parse raises ProductLoadError and gives null.
+        /// </summary>
         private IDeviceModelInfo Import(string path)
         {
             if (!ModelFileDetector.IsModelFile(RootElementNames, path, out var type))

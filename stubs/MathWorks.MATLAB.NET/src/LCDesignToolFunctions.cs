@@ -1,7 +1,8 @@
 // Stand-in for the M-functions compiled into LCDesignTool.ctf (MATLAB models that can't be had here). Each function is
 // evaluated plainly from textbook formulas for a buck converter in SI units: an LC output filter with ESR, wire and
 // inductor resistance and a resistive load; a controller of gain (dB) times an integrator, the PID zeros and the
-// regulator's zeros and poles; one switching period of delay. Outputs keep the real functions' order and shapes:
+// regulator's zeros and poles (or an ASCR's proportional-derivative one, or a PMU's type III set by its feedback divider
+// and Rlo: see ControllerOf); one switching period of delay. Outputs keep the real functions' order and shapes:
 // output 0 is the return code (always 0), numeric outputs are row vectors, [min typ max] triples are ordered. Inputs are
 // read by the M-functions' parameter names; like them, a Req of other than five requirements is an error.
 using System;
@@ -121,10 +122,11 @@ namespace MathWorks.MATLAB.NET.Utility
             private static double Corner(double[] v, int corner) => v.Length == 0 ? 0 : v.Length < 3 ? v[0] : v[corner];
         }
 
-        /// <summary>Gain (dB) times integrator, zeros and poles (Hz), in the PID's or the regulator's terms.</summary>
+        /// <summary>Gain (dB) times integrator, zeros and poles (Hz), in the PID's or the regulator's terms; or the ASCR's
+        /// proportional gain and derivative time (s), with no integrator.</summary>
         private class Controller
         {
-            public double GainDb;
+            public double GainDb, Proportional, Derivative;
             public readonly List<double> Zeros = new List<double>(), Poles = new List<double>();
             public double PairFrequency, PairDamping;
 
@@ -145,10 +147,16 @@ namespace MathWorks.MATLAB.NET.Utility
                 Poles.AddRange(((double[])((MWNumericArray)regulator.GetField("Poles")).ToVector(MWArrayComponent.Real)).Where(f => f > 0));
             }
 
+            public Controller(double proportional, double derivative)
+            {
+                Proportional = proportional;
+                Derivative = derivative;
+            }
+
             public Complex Transfer(double w, double fs)
             {
                 var s = new Complex(0, w);
-                var c = Math.Pow(10, GainDb / 20) * 2 * Math.PI * fs / 100 / s;
+                var c = Proportional > 0 ? Proportional + s * Derivative : Math.Pow(10, GainDb / 20) * 2 * Math.PI * fs / 100 / s;
                 foreach (var z in Zeros) c *= 1 + s / (2 * Math.PI * z);
                 foreach (var p in Poles) c /= 1 + s / (2 * Math.PI * p);
                 if (PairFrequency > 0)
@@ -163,7 +171,7 @@ namespace MathWorks.MATLAB.NET.Utility
             public double Phase(double w, double fs)
             {
                 var deg = 180 / Math.PI;
-                var phase = -90 + Zeros.Sum(z => Math.Atan(w / (2 * Math.PI * z)) * deg) - Poles.Sum(p => Math.Atan(w / (2 * Math.PI * p)) * deg);
+                var phase = (Proportional > 0 ? Math.Atan2(w * Derivative, Proportional) * deg : -90) + Zeros.Sum(z => Math.Atan(w / (2 * Math.PI * z)) * deg) - Poles.Sum(p => Math.Atan(w / (2 * Math.PI * p)) * deg);
                 if (PairFrequency > 0)
                 {
                     var x = w / (2 * Math.PI * PairFrequency);
@@ -199,12 +207,23 @@ namespace MathWorks.MATLAB.NET.Utility
                     Susceptibility[i] = Db(plant * (p.Vin > 0 ? p.Vout / p.Vin : 1) / (1 + l));
                     Impedance[i] = Db(p.OpenImpedance(s) / (1 + l));
                 }
+                // A crossing of a level between grid points i - 1 and i is placed between them (linearly in log frequency),
+                // so that the figures change smoothly with the settings; t is how far along, 1 at point i.
+                Func<int, double[], double, double> along = (i, y, level) =>
+                    i > 0 && (y[i] - level) * (y[i - 1] - level) <= 0 && y[i] != y[i - 1] ? (y[i - 1] - level) / (y[i - 1] - y[i]) : 1;
+                Func<int, double[], double, double> at = (i, y, t) => i > 0 ? y[i - 1] + t * (y[i] - y[i - 1]) : y[i];
+                Func<int, double, double> frequency = (i, t) => i > 0 ? F[i - 1] * Math.Pow(F[i] / F[i - 1], t) : F[i];
                 var ic = Enumerable.Range(1, n - 1).FirstOrDefault(i => Mag[i] < 0 && Mag[i - 1] >= 0);
-                CrossOver = ic > 0 ? F[ic] : Mag[0] < 0 ? F[0] : F[n - 1];
-                PhaseMargin = 180 + (ic > 0 ? Phase[ic] : Mag[0] < 0 ? Phase[0] : Phase[n - 1]);
+                var tc = along(ic, Mag, 0);
+                // Below the grid, a gain that falls like an integrator's is followed down at the slope of its first step.
+                var slope = (Mag[1] - Mag[0]) / Math.Log10(F[1] / F[0]);
+                var below = Mag[0] < 0 && slope < -10 ? Math.Pow(10, Mag[0] / slope) : 1;
+                CrossOver = ic > 0 ? frequency(ic, tc) : Mag[0] < 0 ? F[0] / below : F[n - 1];
+                PhaseMargin = 180 + (ic > 0 ? at(ic, Phase, tc) : Mag[0] < 0 ? Phase[0] : Phase[n - 1]);
                 var ip = Enumerable.Range(0, n).Where(i => Phase[i] <= -180).DefaultIfEmpty(n - 1).First();
-                PhaseCrossOver = F[ip];
-                GainMargin = -Mag[ip];
+                var tp = along(ip, Phase, -180);
+                PhaseCrossOver = frequency(ip, tp);
+                GainMargin = -at(ip, Mag, tp);
                 Peak = ClosedLoop.Max();
                 var ib = Enumerable.Range(0, n).Where(i => ClosedLoop[i] < -3).DefaultIfEmpty(n - 1).First();
                 Bandwidth = F[ib];
@@ -224,9 +243,22 @@ namespace MathWorks.MATLAB.NET.Utility
         private static MWArray Triple(Loop[] loops, Func<Loop, double> figure) =>
             Row(loops.Min(figure), figure(loops[1]), loops.Max(figure));
 
-        private static Controller ControllerOf(Args a, string gainName, string typeName, MWStructArray moduleParameters = null)
+        /// <summary>The controller of the settings given. A PMU module gives three values (pmu): its feedback divider's top and
+        /// bottom resistors and Rlo, for a type-III error amplifier whose zero pair cancels the typical filter's resonance (f0
+        /// and its damping) and whose integrator's gain at f0 is Rlo over the top resistor (the bottom one sets only the DC
+        /// level), so the loop crosses over near f0 * Rlo / Rtop. The ASCR's settings come as a PID without zeros: its linear
+        /// gain g, a proportional gain of g / 100 (duty times Vin per volt of error), that raises the loop's resonance to
+        /// f0 * sqrt(1 + g / 100), and its residual r, in percent, the damping its derivative term gives that resonance.</summary>
+        private static Controller ControllerOf(Args a, string gainName, string typeName, MWStructArray moduleParameters = null, double[] pmu = null)
         {
-            return new Controller(a.D(gainName), a.Row("PID_NF", 0), a.D("PID_D"), a.D(typeName, 1), moduleParameters);
+            var nf = a.Row("PID_NF", 0);
+            var p = new Plant(a, 1, a.V("Nphase").DefaultIfEmpty(1).Last());
+            var f0 = p.NaturalFrequency;
+            if (pmu != null && pmu.Length == 3)
+                return new Controller(20 * Math.Log10(100 * f0 * pmu[2] / (p.Fs * pmu[0])), new[] { f0, f0 }, p.Damping(true), 2, moduleParameters);
+            if (nf.Length > 0 && nf.All(f => f == 0) && a.D(gainName) > 0)
+                return new Controller(a.D(gainName) / 100, a.D("PID_D") / 100 * 2 * Math.Sqrt(1 + a.D(gainName) / 100) / (2 * Math.PI * f0));
+            return new Controller(a.D(gainName), nf, a.D("PID_D"), a.D(typeName, 1), moduleParameters);
         }
 
         private static Loop[] Loops(Args a, Controller c, double phases) =>
@@ -246,7 +278,7 @@ namespace MathWorks.MATLAB.NET.Utility
         public static MWArray[] Validate(MWArray[] argsIn)
         {
             var a = new Args(ValidateNames, argsIn);
-            var loops = Loops(a, ControllerOf(a, "PID_GaindB", "PIDtype", a.Struct("ModuleParameters")), a.D("Nphase", 1));
+            var loops = Loops(a, ControllerOf(a, "PID_GaindB", "PIDtype", a.Struct("ModuleParameters"), a.V("PrePostFilter")), a.D("Nphase", 1));
             var full = a.D("FullAnalysis", 1) != 0;
             Func<Func<Loop, double[]>, MWArray> curve = f => Row(full ? f(loops[1]) : new double[0]);
             Func<Func<Loop, double>, bool, Func<Loop, double[]>, MWArray> cornerCurve = (by, max, f) =>
@@ -276,7 +308,7 @@ namespace MathWorks.MATLAB.NET.Utility
         }
 
         /// <summary>The highest gain (dB, to 0.01) whose typical loop meets the requirements: a 1 dB scan down from 100 dB
-        /// (margins need not fall monotonically with gain), then bisection.</summary>
+        /// (margins need not fall monotonically with gain), then bisection on hundredths, so the gain returned is one checked.</summary>
         public static MWArray[] AutoGain(MWArray[] argsIn)
         {
             var a = new Args(AutoGainNames, argsIn);
@@ -291,12 +323,12 @@ namespace MathWorks.MATLAB.NET.Utility
             while (hi > -100 && !meets(hi - 1)) hi--;
             var lo = hi - 1;
             if (meets(hi)) lo = hi;
-            while (hi - lo > 0.01)
+            while (hi - lo > 0.015)
             {
-                var mid = (lo + hi) / 2;
+                var mid = Math.Round((lo + hi) / 2, 2);
                 if (meets(mid)) lo = mid; else hi = mid;
             }
-            return new MWArray[] { 0, Math.Round(lo, 2) };
+            return new MWArray[] { 0, lo };
         }
 
         private static double Ripple(Plant p, double phases)
@@ -311,19 +343,33 @@ namespace MathWorks.MATLAB.NET.Utility
         {
             var a = new Args(LoadStepNames, argsIn);
             var phases = a.V("Nphase").DefaultIfEmpty(1).Last();
-            var loop = new Loop(new Plant(a, 1, phases), ControllerOf(a, "PID_GaindB", "PIDtype", a.Struct("ModuleParameters")));
             var p = new Plant(a, 1, phases);
+            var c = ControllerOf(a, "PID_GaindB", "PIDtype", a.Struct("ModuleParameters"), a.V("ExtraData"));
+            var loop = new Loop(p, c);
             var steps = a.V("Istep").Concat(new[] { 0.0, 0.0 }).ToArray();
             var di = Math.Abs(steps[1] - steps[0]);
             var goals = a.V("RecLoad").Concat(new double[6]).ToArray();
             var linear = di * Math.Pow(10, loop.PeakImpedance / 20);
-            var limits = a.V("BinLimits").Where(b => b > 0).ToArray();
-            var threshold = limits.Length > 0 ? 0.004 * limits.Average() : double.MaxValue;
-            Func<double, double> nlr = v => v > threshold ? threshold + (v - threshold) / 2 : v;
-            var under = nlr(linear + p.L * di * di / (2 * p.C * Math.Max(p.Vin - p.Vout, 1e-3)));
-            var over = nlr(linear + p.L * di * di / (2 * p.C * Math.Max(p.Vout, 1e-3)));
+            // Bin limits in 4 mV steps: past the outer one the non-linear response halves the rest of the deviation; from its
+            // release at the next one down, the current it added is taken out at the inductor's other slope, which swings the
+            // output the other way by the charge balance of the two slopes.
+            var limits = a.V("BinLimits").Where(b => b > 0).Select(b => 0.004 * b).OrderByDescending(b => b).ToArray();
+            var engage = limits.DefaultIfEmpty(double.MaxValue).First();
+            var release = limits.Skip(1).DefaultIfEmpty(0).First();
+            Func<double, double> nlr = v => v > engage ? engage + (v - engage) / 2 : v;
+            Func<double, double, double> swing = (v, slopes) => v > engage ? (nlr(v) - release) * slopes - release : 0;
+            var rise = Math.Max(p.Vin - p.Vout, 1e-3) / Math.Max(p.Vout, 1e-3);
+            var underLinear = linear + p.L * di * di / (2 * p.C * Math.Max(p.Vin - p.Vout, 1e-3));
+            var overLinear = linear + p.L * di * di / (2 * p.C * Math.Max(p.Vout, 1e-3));
+            var under = Math.Max(nlr(underLinear), swing(overLinear, 1 / rise));
+            var over = Math.Max(nlr(overLinear), swing(underLinear, rise));
             var tau = 1 / (2 * Math.PI * loop.CrossOver);
-            Func<double, double, double> recovery = (v, level) => level > 0 && v > level ? tau * Math.Log(v / level) : 0;
+            // The lowest controller zero leaves a slow tail: what the loop leaves of the step at that frequency decays at its rate.
+            var wz = 2 * Math.PI * c.Zeros.Concat(new[] { c.PairFrequency }).Where(f => f > 0).DefaultIfEmpty(0).Min();
+            var sz = new Complex(0, wz);
+            var tail = wz > 0 ? di * (p.OpenImpedance(sz) / (1 + c.Transfer(wz, p.Fs) * p.Transfer(sz))).Magnitude : 0;
+            Func<double, double, double> recovery = (v, level) =>
+                level > 0 ? Math.Max(v > level ? tau * Math.Log(v / level) : 0, tail > level ? Math.Log(tail / level) / wz : 0) : 0;
             var recPos = recovery(over, goals[4]);
             var recNeg = recovery(under, goals[5]);
             Func<double, double, double> ratio = (v, req) => req > 0 ? v / req : 0;

@@ -83,6 +83,21 @@ namespace Calvalin.Tests
             Inductance = new Inductance { Min = 0.4e-6, Typ = 0.5e-6, Max = 0.6e-6 }
         };
 
+        /// <summary>The second converter: 12 V to 1 V, one phase of 1 uH, 800 uF, 400 kHz; 10 A, steps of 5 A.</summary>
+        private static readonly Module OnePhase = new Module("DEMO1", "demo1.mat", "caps.mat", 400e3, 400e3, false, false, false, 20, 1, 1, null);
+
+        private readonly LoadTransientParameters _onePhaseLtp = new LoadTransientParameters { Istep = new[] { 5.0, 10 }, SlewRate = 100e6, StepPeriod = 200e-6, DutyMax = 0.8 };
+
+        private static SystemParameters OnePhaseSys()
+        {
+            var s = Sys(0);
+            s.Iload = 10;
+            s.LoadCapacitor[2] = Cap(100e-6, 8);
+            s.LoadCapacitor[3].NoOfCaps = 0;
+            s.Inductance = new Inductance { Min = 0.8e-6, Typ = 1e-6, Max = 1.2e-6 };
+            return s;
+        }
+
         private static LoadCap Cap(double c, int n) => new LoadCap { Min = 0.8 * c, Typ = c, Max = 1.2 * c, NoOfCaps = n };
 
         private List<RegulatorSettings> Rss => Enumerable.Repeat(_rs, 4).ToList();
@@ -114,6 +129,13 @@ namespace Calvalin.Tests
 
         private static void InRange(RangeValue v) => Assert.InRange(v.Typ, v.Range.Min, v.Range.Max);
 
+        /// <summary>Settings found, with the goals of a stable loop: neither double.MaxValue nor the 1000 an unstable one adds.</summary>
+        private static void Found(RegulatorSettingsResult r)
+        {
+            Assert.NotNull(r.RegulatorSettings);
+            Assert.True(r.TotalGoal1 < 1000 && r.TotalGoal2 < 1000, r.TotalGoal1 + " " + r.TotalGoal2);
+        }
+
         [Fact]
         public void SystemSimGivesTheFilterResonanceAndDamping()
         {
@@ -139,11 +161,18 @@ namespace Calvalin.Tests
         [Fact]
         public void PidAutoGainFindsTheHighestGainMeetingTheRequirements()
         {
-            var gain = _lc.PidAutoGainAsync(_module, _noParams, Sys(), _loopReq, _rs).Result;
-            Func<double, bool> meets = g => _lc.ValidateAsync(_module, _noParams, Sys(), _loopReq,
-                new RegulatorSettings { NaturalFrequency = _rs.NaturalFrequency, Damping = 1, Gain = g }, new CutoffFrequencyFilter()).Result.MeetsRequirements(_loopReq);
-            Assert.True(meets(gain));
-            Assert.False(meets(gain + 0.5));
+            // With 50 degrees and zeros at 0.8 fn the highest passing gain was rounded up to one that misses the phase margin.
+            var pm50 = new LoopRequirements { PhaseMargin = 50, GainMargin = 6, PeakGain = 6, MaxFrequency = 100e3, NyquistGain = -6 };
+            var fn = _lc.SystemSimAsync(_module, _noParams, Sys()).Result.NaturalFrequency.Typ1;
+            foreach (var (req, nf) in new[] { (_loopReq, 8e3), (pm50, 0.8 * fn) })
+            {
+                var rs = new RegulatorSettings { NaturalFrequency = new[] { nf, nf }, Damping = 1 };
+                var gain = _lc.PidAutoGainAsync(_module, _noParams, Sys(), req, rs).Result;
+                Func<double, bool> meets = g => _lc.ValidateAsync(_module, _noParams, Sys(), req,
+                    new RegulatorSettings { NaturalFrequency = rs.NaturalFrequency, Damping = 1, Gain = g }, new CutoffFrequencyFilter()).Result.MeetsRequirements(req);
+                Assert.True(meets(gain));
+                Assert.False(meets(gain + 0.5));
+            }
         }
 
         [Fact]
@@ -161,19 +190,34 @@ namespace Calvalin.Tests
         }
 
         [Fact]
-        public void RegulatorOptimizeSearchesPidZerosAscrAndPmu()
+        public void RegulatorOptimizeSearchesPidZeros()
         {
-            var pid = _lc.RegulatorOptimizeAsync(_module, _noParams, Sys(), _loopReq, _loadReq, Rss, new[] { 0 }, null, _ltp, _csp, Opt(), new Reporter()).Result;
-            var system = _lc.SystemSimAsync(_module, _noParams, Sys()).Result;
+            // The fourth settings are the ones tuned, so the bin configuration makes them the active ones.
+            var pid = _lc.RegulatorOptimizeAsync(OnePhase, _noParams, OnePhaseSys(), _loopReq, _loadReq, Rss, new[] { 3 }, null, _onePhaseLtp, _csp, Opt(), new Reporter()).Result;
+            var system = _lc.SystemSimAsync(OnePhase, _noParams, OnePhaseSys()).Result;
             var zeros = pid.RegulatorSettings.NaturalFrequency;
+            Found(pid);
+            // Away from the start corner (0.5 fn, 0.5 fn): zeros that low leave a slow tail that outlasts the recovery time.
             Assert.InRange(zeros[0], system.NaturalFrequency.Typ1 * 0.5, zeros[1]);
-            Assert.InRange(zeros[1], zeros[0], system.NaturalFrequency.Typ2 * 2);
-            Assert.NotNull(pid.TimeDomainResult);
+            Assert.InRange(zeros[1], system.NaturalFrequency.Typ1 * 0.6, system.NaturalFrequency.Typ2 * 2);
+        }
 
-            var ascr = new Module("ASCR", "a.mat", "c.mat", 500e3, 500e3, true, false, false, 40, 2, 2, null);
-            Assert.NotNull(_lc.RegulatorOptimizeAsync(ascr, _noParams, Sys(), _loopReq, _loadReq, Rss, new[] { 0 }, null, _ltp, _csp, Opt(), new Reporter()).Result);
-            var pmu = new Module("PMU", "p.mat", "c.mat", 500e3, 500e3, false, false, false, 40, 2, 2, new PmuResistors(1e3, 2e3));
-            Assert.True(_lc.RegulatorOptimizeAsync(pmu, _noParams, Sys(), _loopReq, _loadReq, Rss, new[] { 0 }, null, _ltp, _csp, Opt(), new Reporter()).Result.RegulatorSettings.Rlo > 0);
+        [Fact]
+        public void AscrAndPmuOptimisationsFindSettings()
+        {
+            foreach (var (module, sys, ltp) in new[] { (_module, Sys(), _ltp), (OnePhase, OnePhaseSys(), _onePhaseLtp) })
+            {
+                var f = module.Frequency;
+                var ascr = _lc.RegulatorOptimizeAsync(new Module("ASCR", "a.mat", "c.mat", f, f, true, false, false, 40, module.MinNumOfPhases, module.NumberOfPhases, null),
+                    _noParams, sys, _loopReq, _loadReq, Rss, new[] { 0 }, null, ltp, _csp, Opt(), new Reporter()).Result;
+                Found(ascr);
+                Assert.InRange(ascr.RegulatorSettings.Gain, 50, 800);
+                // A feedback divider of 10 kOhm over 15 kOhm (1 V from 0.6 V).
+                var pmu = _lc.RegulatorOptimizeAsync(new Module("PMU", "p.mat", "c.mat", f, f, false, false, false, 40, module.MinNumOfPhases, module.NumberOfPhases, new PmuResistors(15, 10)),
+                    _noParams, sys, _loopReq, _loadReq, Rss, new[] { 0 }, null, ltp, _csp, Opt(), new Reporter()).Result;
+                Found(pmu);
+                Assert.InRange(pmu.RegulatorSettings.Rlo, 1, 10000);
+            }
         }
 
         [Fact]
@@ -228,10 +272,14 @@ namespace Calvalin.Tests
         [Fact]
         public void NlrConfigOptPicksTheBestBinLimitPair()
         {
-            var limits = _lc.NlrConfigOptAsync(_module, _noParams, Sys(), _loopReq, _loadReq, Rss, new[] { 0 }, _ltp, _csp).Result.ToList();
-            Assert.Equal(new[] { 1, 1, 1, 1 }, limits.Take(4));
-            Assert.InRange(limits[4], 3, 12);
-            Assert.InRange(limits[5], 2, limits[4] - 1);
+            foreach (var (module, sys, ltp) in new[] { (_module, Sys(), _ltp), (OnePhase, OnePhaseSys(), _onePhaseLtp) })
+            {
+                var limits = _lc.NlrConfigOptAsync(module, _noParams, sys, _loopReq, _loadReq, Rss, new[] { 0 }, ltp, _csp).Result.ToList();
+                Assert.Equal(new[] { 1, 1, 1, 1 }, limits.Take(4));
+                // Past the lowest pair (3, 2), where the response's swing back outweighs the peak it cuts.
+                Assert.InRange(limits[4], 4, 12);
+                Assert.InRange(limits[5], 2, limits[4] - 1);
+            }
         }
 
         [Fact]

@@ -15,8 +15,11 @@ namespace Calvalin.LC
         {
             _ipcCh = new IpcClientChannel();
             // ChannelServices throws if the same channel is registered twice, so this must run
-            // once per registration lifetime.
-            ChannelServices.RegisterChannel(_ipcCh, ensureSecurity: false);
+            // once per registration lifetime. Mono's IPC channels can't be secured.
+            if (System.Type.GetType("Mono.Runtime") != null)
+                ChannelServices.RegisterChannel(_ipcCh, ensureSecurity: false);
+            else
+                ChannelServices.RegisterChannel(_ipcCh, ensureSecurity: true);
         }
 
         public static void UnregisterChannel()

@@ -30,12 +30,21 @@ namespace Calvalin.LC.Server
 
             var provider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
             _ipcCh = new IpcServerChannel("LCServerChannel", connectionUri, provider);
-            ChannelServices.RegisterChannel(_ipcCh, false);
+            // On Mono an IPC channel can't be secured, and starting it again throws (it listens once made). OnProcessExit is
+            // not registered there either: stopping the channel aborts its connection threads, which deadlocks the runtime's
+            // exit now and then, and the server never ends; the socket file left in the temp folder is harmless.
+            var onMono = Type.GetType("Mono.Runtime") != null;
+            if (onMono)
+                ChannelServices.RegisterChannel(_ipcCh, false);
+            else
+                ChannelServices.RegisterChannel(_ipcCh, true);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(ActionHolder), "ActionHolderRemoteObj", WellKnownObjectMode.Singleton);
 
-            // OnProcessExit is not registered: on Mono, stopping the channel aborts its connection threads, which
-            // deadlocks the runtime's exit now and then, and the server never ends. Its socket file stays in the temp folder.
+            if (!onMono)
+                AppDomain.CurrentDomain.ProcessExit += OnProcessExit;
             AppDomain.CurrentDomain.UnhandledException += AppDomainUnhandledException;
+            if (!onMono)
+                _ipcCh.StartListening(null);
             do
             {
                 //ka timeout

@@ -23,7 +23,11 @@ internal static class Program
 
         using (var factory = new LoopCompensatorFactory(services))
         {
-            Console.WriteLine("MATLAB runtime on PATH: " + factory.IsMatlabRuntimeInstalled);
+            if (!factory.IsMatlabRuntimeInstalled)
+            {
+                Console.Error.WriteLine("The MATLAB runtime (mclmcrrt9_3.dll) was not found on PATH.");
+                Environment.Exit(1);
+            }
             var lc = factory.GetLoopCompensatorAsync().Result;
             Console.WriteLine("server running: " + factory.IsServerRunning);
 
@@ -54,7 +58,8 @@ internal static class Program
                     DoOptimize = new[] { true, true, false, false }
                 }
             };
-            var reg = lc.RegulatorOptimizeAsync(module, mp, sys, loopReq, loadReq, rss, new[] { 0 }, new int[0], ltp, csp, opt, new Reporter()).Result;
+            // The fourth settings are the ones tuned, so the bin configuration makes them the active ones.
+            var reg = lc.RegulatorOptimizeAsync(module, mp, sys, loopReq, loadReq, rss, new[] { 3 }, new int[0], ltp, csp, opt, new Reporter()).Result;
             Console.WriteLine($"RegulatorOptimize: zeros {reg.RegulatorSettings.NaturalFrequency[0]:F0}/{reg.RegulatorSettings.NaturalFrequency[1]:F0} Hz, gain {reg.RegulatorSettings.Gain} dB, goal {reg.TotalGoal1:F3}");
             // CapOpt writes the counts it tries into the system parameters it is given, so it gets a copy.
             var cap = lc.CapOptAsync(module, mp, System(), loopReq, loadReq, rss, new[] { 0 }, new int[0], ltp, csp, opt, new Reporter()).Result;

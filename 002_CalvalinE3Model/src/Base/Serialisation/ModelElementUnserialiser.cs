@@ -57,6 +57,7 @@ namespace Calvalin.E3.Model.Base.Serialisation
         {
             // Uids from an earlier load must not resolve references in this one.
             this._elementDictionary.Clear();
+            this._deferredLinks.Clear();
             this._element = element;
             this.Unserialise(model);
 

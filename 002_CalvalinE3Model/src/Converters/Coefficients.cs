@@ -88,6 +88,8 @@ namespace Calvalin.E3.Model.Converters
     {
       VoutLinearExponent = copy.VoutLinearExponent;
       Direct = new DirectCoefficients(copy.Direct);
+      VmonGain = copy.VmonGain;
+      VmonOffset = copy.VmonOffset;
       // The fixed-point object is shared with the source; this works only because the Set methods
       // replace it.
       _fixedPoint = copy.FixedPoint;

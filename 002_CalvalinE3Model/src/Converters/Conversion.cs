@@ -975,6 +975,7 @@ namespace Calvalin.E3.Model.Converters
             var iRange = GetRange(regCoeffs.Ki, 1, (int)UnsignedIntegerMax(6)).ToList();
             var dRange = GetRange(regCoeffs.Kd, 2, (int)UnsignedIntegerMax(7)).ToList();
             PidCoeffSet iPcs = ShastaRegisterCoeffsToPidCoeffSet(regCoeffs);
+            rPcs = iPcs;
             // The search starts from the directly rounded encoding, then tries neighbouring
             // register values: 3·3·5 combinations away from the edges.
             double lowestDist = CalcDist(iPcs);

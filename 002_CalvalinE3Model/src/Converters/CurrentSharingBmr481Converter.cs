@@ -38,8 +38,15 @@ namespace Calvalin.E3.Model.Converters
                 }
             }
 
-            // Listeners and defaults are set up only for new additions; loading and undo restore
-            // state that already holds them.
+            foreach (IParameter<bool> activeCurrentSharingParameter in rf.GetParameter<bool>("ACTIVE_CURRENT_SHARING"))
+            {
+                // Follows changes of ACTIVE_CURRENT_SHARING so KP and KI are locked or released at
+                // once; RailFunctionRemoved detaches this handler.
+                activeCurrentSharingParameter.PropertyChanged += OnPropertyChanged;
+            }
+
+            // Defaults are set up only for new additions; loading and undo restore state that
+            // already holds them.
             if (model.UndoRedoInProgress || model.UnserialisationInProgress)
             {
                 return;
@@ -47,9 +54,6 @@ namespace Calvalin.E3.Model.Converters
 
             foreach (IParameter<bool> activeCurrentSharingParameter in rf.GetParameter<bool>("ACTIVE_CURRENT_SHARING"))
             {
-                // Follows changes of ACTIVE_CURRENT_SHARING so KP and KI are locked or released at
-                // once; RailFunctionRemoved detaches this handler.
-                activeCurrentSharingParameter.PropertyChanged += OnPropertyChanged;
                 UpdateActiveCurrentSharingParameters(new ConverterRailFunctionData(rf, new ConverterBehaviorConstructor()));
             }
 

@@ -18,12 +18,6 @@ namespace Calvalin.E3.Model.Converters
 
         public void RailFunctionAdded(IRail rail, IRailFunction rf)
         {
-            IModel model = rail.Root;
-            // No handler is attached to functions added during undo/redo or deserialisation, so
-            // DLC changes on those never update the taps.
-            if (model.UndoRedoInProgress || model.UnserialisationInProgress)
-                return;
-
             foreach (IParameter<int> parameter in rf.GetParameter<int>("DLC_ENABLED"))
             {
                 parameter.PropertyChanged += OnPropertyChanged;

@@ -19,12 +19,11 @@ namespace Calvalin.E3.Model.Converters
 		public void RailFunctionAdded(IRail rail, IRailFunction rf)
 		{
 			// During undo/redo or loading, values come from the stored state, so defaults are not
-			// recomputed and no handlers are attached here.
-			if (rail.Root.UndoRedoInProgress || rail.Root.UnserialisationInProgress)
+			// recomputed; the handlers are attached all the same.
+			if (!rail.Root.UndoRedoInProgress && !rail.Root.UnserialisationInProgress)
 			{
-				return;
+				SetLoadStepDefaults(rail, rf);
 			}
-			SetLoadStepDefaults(rail, rf);
 			foreach (var typTolParameterName in _typTolParameterNames)
 			{
 				foreach (var p in rf.GetParameter<double>(typTolParameterName))

@@ -56,10 +56,10 @@ namespace Calvalin.E3.Model.Converters
                 return;
             }
 
-            // The first device reaches this handler before a second one exists. When the second
-            // device is added, the rail-wide delays and broadcast setting are pushed once, so both
+            // The first device reaches this handler before a second one exists. From the second
+            // device on, the rail-wide delays and broadcast setting are pushed again, so all
             // devices get the same values.
-            if (rail.Phases.IndexOf(phase) == 1)
+            if (rail.Phases.Count > 1)
             {
                 rf.ForceToFields<double>("TON_DELAY");
                 rf.ForceToFields<double>("TOFF_DELAY");

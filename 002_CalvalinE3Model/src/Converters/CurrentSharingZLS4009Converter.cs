@@ -62,9 +62,9 @@ namespace Calvalin.E3.Model.Converters
             if (rail.Root.UndoRedoInProgress || rail.Root.UnserialisationInProgress)
             { return; }
 
-            // Broadcast fields are refilled only when the second phase arrives, which is the point
-            // where the rail first becomes multi-phase.
-            if (rail.Phases.IndexOf(phase) == 1)
+            // Broadcast fields are refilled whenever a phase arrives on a rail that is multi-phase,
+            // from the second phase on.
+            if (rail.Phases.Count > 1)
             {
                 rf.ForceToFields<bool>("BROADCAST_CONTROL");
             }

@@ -48,7 +48,7 @@ namespace Calvalin.E3.Model.Converters
             }
             else if (parameter.IsEnumValue("RC_PIN"))
             {
-                setAll(0, 0, 0, 1, 1);
+                setAll(0, 0, 1, 1, 1);
             }
             else if (parameter.IsEnumValue("CTRL_OR_RC_PIN"))
             {

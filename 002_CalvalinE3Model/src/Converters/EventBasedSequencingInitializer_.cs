@@ -65,10 +65,19 @@ namespace Calvalin.E3.Model.Converters
 
         /// <summary>
         /// Control inputs are disconnected before removal, so no chain link is left pointing at a
-        /// rail function that is gone.
+        /// rail function that is gone. A leaving lead first hands its place to the next rail
+        /// function, while its control connection can still be reached.
         /// </summary>
         public void RemovingRailFunction(ISystemFunction sf, IRailFunction rf)
         {
+            if (sf.RailFunctions.First() == rf)
+            {
+                foreach (var next in sf.RailFunctions.Skip(1).MaybeFirst())
+                {
+                    HandOverLead(sf, rf, next);
+                }
+            }
+
             foreach (var s in rf.GetDeviceCtrlSockets())
             {
                 ModelApi.Disconnect(s);
@@ -101,35 +110,7 @@ namespace Calvalin.E3.Model.Converters
                 // fall-time, method and polarity settings, and its external control connection.
                 if (masterRail != first)
                 {
-                    sf.Set<IMasterRail, IRailFunction>(first);
-
-                    Copy<bool>(masterRail, first, "USE_DELAY_FALL_TIMES");
-                    Copy<int>(masterRail, first, "METHOD");
-
-                    // Also need to take care of standard parameters
-                    CopyEnumValue(masterRail, first, "CONTROL_PIN_POLARITY");
-
-                    // Only the first control socket of the old master is used as the source of the
-                    // connection.
-                    var connection = masterRail.GetDeviceCtrlSockets().MaybeFirst().Bind(s => s.Connection);
-
-                    if (connection.HasValue)
-                    {
-                        foreach (var socket in first.GetDeviceCtrlSockets())
-                        {
-                            ModelApi.Connect(connection.Value, socket);
-                        }
-                    }
-                    else
-                    {
-                        // Nothing to connect to, disconnect old established connections
-                        foreach (var socket in first.GetDeviceCtrlSockets())
-                        {
-                            // The new first rail function may still hold a link from its old place
-                            // in the chain, so it is disconnected.
-                            ModelApi.Disconnect(socket);
-                        }
-                    }
+                    HandOverLead(sf, masterRail, first);
                 }
             }
             else
@@ -157,6 +138,43 @@ namespace Calvalin.E3.Model.Converters
                         right.SetParameterEnumValue("CONTROL_PIN_POLARITY", "ACTIVE_HIGH");
                         ModelApi.Connect(s0, s1);
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The new first rail function takes over the old master's fall-time, method and polarity
+        /// settings, and its external control connection.
+        /// </summary>
+        private static void HandOverLead(ISystemFunction sf, IRailFunction masterRail, IRailFunction first)
+        {
+            sf.Set<IMasterRail, IRailFunction>(first);
+
+            Copy<bool>(masterRail, first, "USE_DELAY_FALL_TIMES");
+            Copy<int>(masterRail, first, "METHOD");
+
+            // Also need to take care of standard parameters
+            CopyEnumValue(masterRail, first, "CONTROL_PIN_POLARITY");
+
+            // Only the first control socket of the old master is used as the source of the
+            // connection.
+            var connection = masterRail.GetDeviceCtrlSockets().MaybeFirst().Bind(s => s.Connection);
+
+            if (connection.HasValue)
+            {
+                foreach (var socket in first.GetDeviceCtrlSockets())
+                {
+                    ModelApi.Connect(connection.Value, socket);
+                }
+            }
+            else
+            {
+                // Nothing to connect to, disconnect old established connections
+                foreach (var socket in first.GetDeviceCtrlSockets())
+                {
+                    // The new first rail function may still hold a link from its old place
+                    // in the chain, so it is disconnected.
+                    ModelApi.Disconnect(socket);
                 }
             }
         }

@@ -182,6 +182,11 @@ namespace Calvalin.E3.Model.Converters
 
         public void RailFunctionRemoved(ISequencingControl sc, IRailFunction rf)
         {
+            if (rf.Has<SequencingControlBehavior>())
+            {
+                rf.Get<SequencingControlBehavior>().Value.Dispose();
+                rf.Remove<SequencingControlBehavior>();
+            }
             if (!rf.Has<SystemFunctionEnableDisableControlBehaviour>())
             {
                 return;

@@ -81,9 +81,9 @@ namespace Calvalin.E3.Model.Converters
         CopyEnum(sf, r0, rf, "METHOD");
         CopyEnum(sf, r0, rf, "CONTROL_PIN_POLARITY");
 
-        // Later rails share the control-pin net of their own first socket; when that socket has no
+        // Later rails share the control-pin net of the first rail's first socket; when that socket has no
         // connection, every socket is disconnected instead.
-        var cs = rf.GetDeviceCtrlSockets().MaybeFirst().Bind(s => s.Connection);
+        var cs = r0.GetDeviceCtrlSockets().MaybeFirst().Bind(s => s.Connection);
         if (cs.HasValue)
         {
           foreach (var sock in rf.GetDeviceCtrlSockets())

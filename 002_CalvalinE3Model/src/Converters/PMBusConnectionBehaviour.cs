@@ -64,6 +64,7 @@ namespace Calvalin.E3.Model.Converters
             /// </summary>
             private readonly Dictionary<Maybe<byte>, List<IField>> _fields = new Dictionary<Maybe<byte>, List<IField>>();
             private readonly Dictionary<IField, Maybe<byte>> _addresses = new Dictionary<IField, Maybe<byte>>();
+            private readonly Dictionary<IDevice, int> _socketCounts = new Dictionary<IDevice, int>();
 
             public PMBusConnectionState([NotNull] IConnection connection)
             {
@@ -77,6 +78,13 @@ namespace Calvalin.E3.Model.Converters
             {
                 foreach (var d in socket.GetAncestor<IDevice>())
                 {
+                    // A device with several sockets on this connection is registered once.
+                    int count;
+                    _socketCounts.TryGetValue(d, out count);
+                    _socketCounts[d] = count + 1;
+                    if (count > 0)
+                        continue;
+
                     foreach (var f in d.PMBusAddressField)
                     {
                         f.PropertyChanged += AddressFieldOnPropertyChanged;
@@ -92,6 +100,15 @@ namespace Calvalin.E3.Model.Converters
             {
                 foreach (var d in socket.GetAncestor<IDevice>())
                 {
+                    // The device stays tracked while another of its sockets remains on this connection.
+                    int count;
+                    if (_socketCounts.TryGetValue(d, out count) && count > 1)
+                    {
+                        _socketCounts[d] = count - 1;
+                        continue;
+                    }
+                    _socketCounts.Remove(d);
+
                     foreach (var f in d.PMBusAddressField)
                     {
                         // The field is dropped from the maps before the handler is detached, using

@@ -34,7 +34,7 @@ namespace Calvalin.E3.Model.Converters
 
                     foreach (var bf in parameter.GetBitFields("SYNC_CLK_INPUT_CHA"))
                     {
-                        bf.SetEnumValue(hasPushPull ? "EXTERNAL" : "INTERNAL");
+                        bf.SetEnumValue(hasPushPull ? "INTERNAL" : "EXTERNAL");
                     }
 
                     foreach (var bf in parameter.GetBitFields("SYNC_OUT_SEL"))

@@ -481,61 +481,60 @@ namespace Calvalin.E3.Model.Converters
         /// <returns>corrected frequency</returns>
         private static double GetSwitchingFrequencyValue(double value)
         {
-            // Register values are snapped to the nearest supported frequency band. Values exactly
-            // on a band's lower edge (250, 300, 350, 410, 500, 600, 700, 820, 1000, 1200, 1400)
-            // match no range, so they fall through and return 1500, as do all values of 1400 and
-            // above.
+            // Register values are snapped to the nearest supported frequency band. Each band
+            // includes its lower edge (250, 300, 350, 410, 500, 600, 700, 820, 1000, 1200), and
+            // all values of 1400 and above return 1500.
             if (value < 250)
             {
                 return 225;
             }
 
-            if (251 <= value && value < 300)
+            if (250 <= value && value < 300)
             {
                 return 275;
             }
 
-            if (301 <= value && value < 350)
+            if (300 <= value && value < 350)
             {
                 return 325;
             }
 
-            if (351 <= value && value < 410)
+            if (350 <= value && value < 410)
             {
                 return 375;
             }
 
-            if (411 <= value && value < 500)
+            if (410 <= value && value < 500)
             {
                 return 450;
             }
 
-            if (501 <= value && value < 600)
+            if (500 <= value && value < 600)
             {
                 return 550;
             }
 
-            if (601 <= value && value < 700)
+            if (600 <= value && value < 700)
             {
                 return 650;
             }
 
-            if (701 <= value && value < 820)
+            if (700 <= value && value < 820)
             {
                 return 750;
             }
 
-            if (821 <= value && value < 1000)
+            if (820 <= value && value < 1000)
             {
                 return 900;
             }
 
-            if (1001 <= value && value < 1200)
+            if (1000 <= value && value < 1200)
             {
                 return 1100;
             }
 
-            if (1201 <= value && value < 1400)
+            if (1200 <= value && value < 1400)
             {
                 return 1300;
             }

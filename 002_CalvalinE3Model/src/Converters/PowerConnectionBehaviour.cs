@@ -654,6 +654,7 @@ namespace Calvalin.E3.Model.Converters
                 SetDefaultReadOnly<double>(r, FunctionTypes.LoopCompensator, "RECOVERY_TIME_REQ");
                 SetDefaultReadOnly<double>(r, FunctionTypes.LoopCompensator, "RECOVERY_VOLTAGE_LEVEL_REQ_POS");
                 SetDefaultReadOnly<double>(r, FunctionTypes.LoopCompensator, "RECOVERY_VOLTAGE_LEVEL_REQ_NEG");
+                SetDefaultReadOnly<double>(r, FunctionTypes.LoopCompensator, "MAX_RIPPLE_REQ");
             }
 
             private static void SetDefaultReadOnly<T>(IRail r, IFunctionType ft, string pn)

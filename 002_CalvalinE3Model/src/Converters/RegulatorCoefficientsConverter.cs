@@ -68,12 +68,14 @@ namespace Calvalin.E3.Model.Converters
             {
                 var rc = Conversion.PidTapsToRegulatorCoefficients(f, GetPidTaps(p));
                 var po = new ParameterObject();
-                // Keys are written without the numeric suffix that GetRegulatorCoefficients reads
+                // Keys are written with the same numeric suffix that GetRegulatorCoefficients reads
                 // for a nonzero set.
-                po = po.SetValue("NATURAL_FREQUENCY_1", rc.Z1);
-                po = po.SetValue("NATURAL_FREQUENCY_2", rc.Z2);
-                po = po.SetValue("DAMPING", rc.D);
-                po = po.SetValue("GAIN", rc.G);
+                var n = Convert.ToInt32(p.ModelClass.Name.Split('_').Last());
+                var ns = n == 0 ? "" : "_" + n;
+                po = po.SetValue("NATURAL_FREQUENCY_1" + ns, rc.Z1);
+                po = po.SetValue("NATURAL_FREQUENCY_2" + ns, rc.Z2);
+                po = po.SetValue("DAMPING" + ns, rc.D);
+                po = po.SetValue("GAIN" + ns, rc.G);
                 p.Cast<ParameterObject>().Value = po;
             }
             catch (ArgumentException)

@@ -86,9 +86,8 @@ namespace Calvalin.E3.Model.Converters
                 UpdateTolerance(parameter.RailFunction, "ESR_MIN_4", "ESR_TYP_4", "ESR_MAX_4", "ESR_TOL_4");
             }
 
-            // Unlike the groups above, editing ACR_MIN or ACR_MAX also recomputes both bounds,
-            // which overwrites the edit from TYP and TOL.
-            if (IsParameter(parameter, "ACR_MIN", "ACR_TYP", "ACR_MAX", "ACR_TOL"))
+            // Like the groups above, only FIX_TOLERANCE, ACR_TYP or ACR_TOL recomputes both bounds.
+            if (IsParameter(parameter, "FIX_TOLERANCE", "ACR_TYP", "ACR_TOL"))
             {
                 UpdateTolerance(parameter.RailFunction, "ACR_MIN", "ACR_TYP", "ACR_MAX", "ACR_TOL");
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Calvalin.E3.Model.Model;
@@ -115,7 +116,7 @@ namespace Calvalin.E3.Model.Converters.Types
 
         /// <summary>
         /// Each entry becomes a value element carrying key, type tag and the value's ToString text;
-        /// doubles format with the current culture.
+        /// values format with the invariant culture.
         /// </summary>
         public XElement ToXml()
         {
@@ -123,7 +124,7 @@ namespace Calvalin.E3.Model.Converters.Types
                 _dict.Select(kv => new XElement("value",
                     new XAttribute("key", kv.Key),
                     new XAttribute("type", Types[kv.Value.GetType()]),
-                    kv.Value.ToString())));
+                    Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
         }
 
         /// <summary>
@@ -162,7 +163,11 @@ namespace Calvalin.E3.Model.Converters.Types
                                 break;
 
                             default:
-                                parameterObject = parameterObject.Insert(key, Convert.ToDouble(value));
+                                double parsed;
+                                parameterObject = parameterObject.Insert(key,
+                                    double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed)
+                                        ? parsed
+                                        : Convert.ToDouble(value));
                                 break;
                         }
                         break;

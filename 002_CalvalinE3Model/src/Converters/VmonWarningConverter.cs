@@ -64,7 +64,7 @@ namespace Calvalin.E3.Model.Converters
 
 		/// <summary>
 		/// Names starting "VMON_OV" use the OV constant and all others the UV constant; without the
-		/// constant the factor is 0.01.
+		/// constant the factor is 1.
 		/// </summary>
 		private static double GetCoefficient(IConverterParameterData parameter)
 		{
@@ -72,7 +72,7 @@ namespace Calvalin.E3.Model.Converters
 				"VMON_OV_WARNING_CONSTANT" : "VMON_UV_WARNING_CONSTANT";
 
 			var constant = parameter.ModelClass.GetAssociatedConstant<int>(coefficientName);
-			return constant.FromMaybe(1) / 100.0;
+			return constant.FromMaybe(100) / 100.0;
 		}
 	}
 }

@@ -1220,7 +1220,7 @@ namespace Calvalin.E3.Model.Model.Api
             // the MaxAddGcb register has been updated for each device instance.
             foreach (var device in upgradableRailGroups.SelectMany(rg => rg.Devices))
             {
-                TryDisableGcbConnection(device);
+                TryEnableGcbConnection(device);
                 device.SetAddressPinStraps();
             }
         }

@@ -521,7 +521,12 @@ namespace Calvalin.E3.Model.Model {
         public bool IsSa1AsSync => Sa1AsSyncBitField
                                    .Bind(f => f.GetEnumValue())
                                    .Map(v => "SA1_AS_SYNC".Equals(v))
-                                   .FromMaybe(ModelClass.IsBmr458R1A() && AddressOffset.Map(v => v != 0xFF).FromMaybe(false));
+                                   .FromMaybe(ModelClass.IsBmr458R1A() && RawAddressOffset.Map(v => v != 0xFF).FromMaybe(false));
+
+        private Maybe<int> RawAddressOffset => AddressOffsetBitField.Bind(f => f.MValue.Map(v => {
+            object o = DefaultConverter.FromBitFieldValue(f.ModelClass, v);
+            return f.ModelClass.Format != DataFormat.UnsignedFixedPoint ? (int) o : (int) (double) o;
+        }));
 
         /// <summary>
         /// Accessor for the bit field that allows the digital address offset to behave the same as a

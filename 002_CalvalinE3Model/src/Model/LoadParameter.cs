@@ -223,7 +223,7 @@ namespace Calvalin.E3.Model.Model {
         UserConfiguredValue = oldPar.UserConfiguredValue;
     }
 
-    public string TextualValue => Value.ToString();
+    public string TextualValue => Value?.ToString();
     public bool HasOverridingDefaultValue => OverridingDefaultValue.HasValue;
     /// <summary>
     /// Reads Value without a HasValue check.

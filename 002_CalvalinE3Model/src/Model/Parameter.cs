@@ -924,7 +924,7 @@ namespace Calvalin.E3.Model.Model
         {
             get
             {
-                return Value.ToString();
+                return Value?.ToString();
             }
         }
 

@@ -45,6 +45,8 @@ namespace Calvalin.E3.Model.Model
             _bitFields.MemberRemoved += delegate(IAssociation<IMemoryBitField> sender, MemberRemovedEventArgs<IMemoryBitField> args)
                                         {
                                             args.Member.PropertyChanged -= BitFieldOnPropertyChanged;
+                                            _defaultChanged = _valueChanged = true;
+                                            Root.AddTransactionFinaliser(Priority.Register, FinaliseTransaction);
                                         };
         }
 

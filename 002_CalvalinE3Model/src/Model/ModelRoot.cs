@@ -261,28 +261,34 @@ namespace Calvalin.E3.Model.Model
                 return;
             Log("Starting Transaction");
             UndoRedoInProgress = true;
-            _lastRunPriority = Priority.Structural;
-            OnTransactionStarted();
+            try
+            {
+                _lastRunPriority = Priority.Structural;
+                OnTransactionStarted();
 
-            var checkpoint = _undoCheckPoints.Pop();
-            // An empty step (cursor already at the checkpoint) pushes no redo point.
-            if (_undoCursor != checkpoint)
-                _redoCheckPoints.Push(_undoCursor);
+                var checkpoint = _undoCheckPoints.Pop();
+                // An empty step (cursor already at the checkpoint) pushes no redo point.
+                if (_undoCursor != checkpoint)
+                    _redoCheckPoints.Push(_undoCursor);
 
-            // Events are undone newest first. Example: checkpoint 3 and cursor 7 undo indices 6,
-            // 5, 4, 3.
-            var eventsToUndo = _undoStack.GetRange(checkpoint, _undoCursor - checkpoint);
-            eventsToUndo.Reverse();
-            foreach (var item in eventsToUndo)
-                item.UndoChange();
+                // Events are undone newest first. Example: checkpoint 3 and cursor 7 undo indices 6,
+                // 5, 4, 3.
+                var eventsToUndo = _undoStack.GetRange(checkpoint, _undoCursor - checkpoint);
+                eventsToUndo.Reverse();
+                foreach (var item in eventsToUndo)
+                    item.UndoChange();
 
-            _undoCursor = checkpoint;
+                _undoCursor = checkpoint;
             
 
-            RunFinalisers();
+                RunFinalisers();
 
-            OnTransactionEnded();
-            UndoRedoInProgress = false;
+                OnTransactionEnded();
+            }
+            finally
+            {
+                UndoRedoInProgress = false;
+            }
         }
 
         /// <summary>
@@ -298,20 +304,26 @@ namespace Calvalin.E3.Model.Model
             _lastRunPriority = Priority.Structural; 
             OnTransactionStarted();
 
-            var checkpoint = _redoCheckPoints.Pop();
+            try
+            {
+                var checkpoint = _redoCheckPoints.Pop();
 
-            // Reapplies events oldest first from the cursor up to the redo point, and pushes the
-            // old cursor back as an undo checkpoint.
-            foreach (var item in _undoStack.GetRange(_undoCursor, checkpoint - _undoCursor))
-                item.RedoChange();
+                // Reapplies events oldest first from the cursor up to the redo point, and pushes the
+                // old cursor back as an undo checkpoint.
+                foreach (var item in _undoStack.GetRange(_undoCursor, checkpoint - _undoCursor))
+                    item.RedoChange();
 
-            _undoCheckPoints.Push(_undoCursor);
-            _undoCursor = checkpoint;
+                _undoCheckPoints.Push(_undoCursor);
+                _undoCursor = checkpoint;
 
-            RunFinalisers();
+                RunFinalisers();
 
-            OnTransactionEnded();
-            UndoRedoInProgress = false;
+                OnTransactionEnded();
+            }
+            finally
+            {
+                UndoRedoInProgress = false;
+            }
         }
 
         /// <summary>
@@ -365,10 +377,9 @@ namespace Calvalin.E3.Model.Model
                 //clear any redo stack
                 if (_redoCheckPoints.Any())
                 {
-                    // A new edit after an undo drops the redoable tail from the last undo
-                    // checkpoint (or 0) onwards, and the redo points with it.
-                    var rm = _undoCheckPoints.Any() ? _undoCheckPoints.Peek() : 0;
-                    _undoStack.RemoveRange(rm, _undoStack.Count - rm);
+                    // A new edit after an undo drops the redoable tail from the undo cursor
+                    // onwards, and the redo points with it.
+                    _undoStack.RemoveRange(_undoCursor, _undoStack.Count - _undoCursor);
 
                     //we have destroyed the persistency point in some way
                     if (_undoCursor < _persistencyPoint)

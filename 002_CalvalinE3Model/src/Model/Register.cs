@@ -43,7 +43,9 @@ namespace Calvalin.E3.Model.Model
                                       }
                                            ;
 
-            _bitFields.MemberRemoved += (sender, args) => { args.Member.PropertyChanged -= BitFieldOnPropertyChanged; }
+            _bitFields.MemberRemoved += (sender, args) => { args.Member.PropertyChanged -= BitFieldOnPropertyChanged;
+                                          _defaultChanged = _valueChanged = true;
+                                          ((IModelRoot<IModelClass>) Root).AddTransactionFinaliser(Priority.Register, FinaliseTransaction); }
                                                 ;
 
             ModelClassChanged += evt => { _defaultChanged = true; _valueChanged = true;

@@ -61,8 +61,8 @@ namespace Calvalin.E3.Model.Utils
                 return false;
             }
 
-            return dc.GetBitFieldFwDefault<int>(dc.PMBusAddressOffsetRegister, "MFR_OFFSET_ADDRESS")
-                     .Map(v => v == Byte.MaxValue)
+            return dc.GetBitFieldFwDefault<object>(dc.PMBusAddressOffsetRegister, "MFR_OFFSET_ADDRESS")
+                     .Map(v => (v is double d ? (int)d : (int)v) == Byte.MaxValue)
                      .FromMaybe(false);
         }
 
@@ -169,9 +169,10 @@ namespace Calvalin.E3.Model.Utils
         private static Maybe<bool> GetDefaultSa1AsSync(this IDeviceClass dc)
         {
             // The explicit SA1_AS_SYNC field wins. Without it, the value is inferred from the
-            // offset default, which is never 255 after the Bmr458 mapping.
+            // offset default before the Bmr458 mapping, as the device does.
             return dc.GetBitFieldFwDefault<int>("MFR_MULTI_PIN_CONFIG", "SA1_AS_SYNC")
-                .Map(v => v > 0).Coalesce(dc.GetDefaultAddressOffset().Map(v => dc.IsBmr458R1A() && v != Byte.MaxValue));
+                .Map(v => v > 0).Coalesce(dc.GetBitFieldFwDefault<object>(dc.PMBusAddressOffsetRegister, "MFR_OFFSET_ADDRESS")
+                    .Map(v => dc.IsBmr458R1A() && (v is double d ? (int)d : (int)v) != Byte.MaxValue));
         }
 
         public static IEnumerable<IAddressPinStrapSettings> GetValidAddresses(this IDeviceClass dc, IPMBusAddressVars vars)

@@ -28,14 +28,18 @@ namespace Calvalin.E3.Model.Utils {
 				matchingLicList[i] = new List<ILoadInput>();
 				matchingLicList[i].AddRange(loadInputs.Where(li => ifsc.LoadInputs.Contains(li.ModelClass.Name)));
 
-				// matchingLicList.Length is the number of classes, not the number of matches found
-				// for this class.
-				if (matchingLicList.Length == loadInputs.Count && loadInputs.Count == ifsc.LoadInputs.Count) {
+				// matchingLicList[i] holds the matches found for this class.
+				if (matchingLicList[i].Count == loadInputs.Count && loadInputs.Count == ifsc.LoadInputs.Count) {
 					var comp = ifsc.CreateInstance(loadInputGroup.Root);
 					comp.Capacitors.AddRange(GetCapacitors(loadInputGroup.Root, ifsc.CapacitorClasses, id));
-					comp.LoadInputs = loadInputs.Select(li => li.Name);
+					comp.LoadInputs = loadInputs.Select(li => li.Name).ToList();
 					retComponents.Add(comp);
 				}
+			}
+
+			// Inputs covered by whole-group settings leave none for the greedy step.
+			if (retComponents.Any()) {
+				return retComponents;
 			}
 
 			// Sorting in descending order means the first empty match list ends the loop, since
@@ -52,7 +56,7 @@ namespace Calvalin.E3.Model.Utils {
 				if (loadInputs.Intersect(matches.First).Any()) {
 					var comp = matches.Second.CreateInstance(loadInputGroup.Root);
 					comp.Capacitors.AddRange(GetCapacitors(loadInputGroup.Root, matches.Second.CapacitorClasses, id).ToList());
-					comp.LoadInputs = matches.First.Select(li => li.Name);
+					comp.LoadInputs = matches.First.Intersect(loadInputs).Select(li => li.Name).ToList();
 					retComponents.Add(comp);
 					// Matched inputs are removed so that later classes only claim inputs not yet
 					// covered.

@@ -40,6 +40,7 @@ namespace Calvalin.E3.Model.Utils
 
 		private void UpgradeLoadInputGroups(ILoad load, ILoadClass lc)
 		{
+			_notUpgradedLoadInputGroups.Clear();
 			foreach (ILoadInputGroupClass lic in lc.LoadInputGroupClasses)
 			{
 				foreach (ILoadInputGroup filterGroup in load.LoadInputGroups)

@@ -184,9 +184,9 @@ namespace Calvalin.E3.Model.Library
             // Tolerances are returned as percent of Vin. A value in mV is taken as written (before
             // the E-3 scaling) and divided by Vin, so 20 mV at 1.0 V gives 2. A value with "%"
             // stays as is, and any other value is treated as a fraction, so 0.03 gives 3. Vin of 0
-            // gives infinity or NaN, and a null tol throws.
-            bool inVolt = tol.Contains("mV");
-            var scale = tol.Contains("%") ? 1 : 100;
+            // gives infinity or NaN, and a null tol gives no value.
+            bool inVolt = tol?.Contains("mV") == true;
+            var scale = tol?.Contains("%") == true ? 1 : 100;
             return ParseDouble(tol).Map(ac => inVolt ? ac * 100 / vin : ac * scale);
         }
 

@@ -240,7 +240,7 @@ namespace Calvalin.E3.Model.Library
 
 				public Int32 GetNumPhases(Double iout)
 				{
-					return _real.GetNumPhases(iout) / 2;
+					return Math.Max(1, _real.GetNumPhases(iout) / 2);
 				}
 			}
 		}

@@ -24,6 +24,14 @@ namespace Calvalin.E3.MSI.CustomBA
         {
             BootstrapperDispatcher = Dispatcher.CurrentDispatcher;
 
+            // The first failing status from detect, plan or apply becomes the exit code. These
+            // handlers come first, so a failure is recorded before a later handler shuts the
+            // dispatcher down.
+            int exitCode = 0;
+            DetectComplete += (sender, e) => { if (exitCode == 0 && e.Status < 0) exitCode = e.Status; };
+            PlanComplete += (sender, e) => { if (exitCode == 0 && e.Status < 0) exitCode = e.Status; };
+            ApplyComplete += (sender, e) => { if (exitCode == 0 && e.Status < 0) exitCode = e.Status; };
+
             Engine.Log(LogLevel.Verbose, $"CustomBA: Display level set to: {Command.Display}");
 
             // Embedded and None both take the unattended path; any other display level shows the
@@ -57,13 +65,17 @@ namespace Calvalin.E3.MSI.CustomBA
             catch (Exception ex)
             {
                 Engine.Log(LogLevel.Verbose, ex.ToString());
+                if (exitCode == 0)
+                {
+                    exitCode = System.Runtime.InteropServices.Marshal.GetHRForException(ex);
+                }
                 throw;
             }
             finally
             {
-                // Runs on both normal and failed exits, always reporting exit code 0 to the
+                // Runs on both normal and failed exits, reporting the recorded exit code to the
                 // engine.
-                Engine.Quit(0);
+                Engine.Quit(exitCode);
             }
         }
     }

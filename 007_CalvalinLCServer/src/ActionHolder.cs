@@ -40,12 +40,16 @@ namespace Calvalin.LC.Server
             var hit = new Action(methodName, numArgsOut, args);
             var key = hit.ToString();
             string region = GetCacheRegion(args);
-            if (!MemoryCaches.ContainsKey(region))
+            MemoryCache cache;
+            lock (MemoryCaches)
             {
-                MemoryCaches[region] = new MemoryCache(region);
-            }
+                if (!MemoryCaches.ContainsKey(region))
+                {
+                    MemoryCaches[region] = new MemoryCache(region);
+                }
 
-            MemoryCache cache = MemoryCaches[region];
+                cache = MemoryCaches[region];
+            }
 
             if (cache.Contains(key))
             {

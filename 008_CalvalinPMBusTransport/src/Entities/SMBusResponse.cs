@@ -54,7 +54,7 @@ namespace Calvalin.PMBus.Transport.Entities
         {
             // The data is copied to an array once so later changes to the source do not reach the
             // response.
-            return new SMBusResponse(request.Address, true, request.Protocol.WritesBlock(), data.ToArray(), ticks);
+            return new SMBusResponse(request.Address, true, request.Protocol.ReadsBlock(), data.ToArray(), ticks);
         }
 
         public ISMBusResponse MakeSMBusResponseError(ISMBusRequest request, SMBusError error, long ticks)

@@ -761,13 +761,12 @@ namespace Calvalin.PMBus.Transport.HWAdapters
         /// <param name="pullUpSettings">The settings to apply</param>
         public Task SetPullUps(PullUpResistorSettings pullUpSettings)
         {
-            // SetPullUpsAsync is async void and queues its driver call back onto the same fiber.
-            // The returned task completes once that method yields, before the pull-ups are
-            // applied, and a failure is only written to the console, never to the task.
+            // SetPullUpsAsync runs on the fiber and makes the driver call directly. The returned
+            // task completes once the pull-ups are applied, and a failure faults the task.
             return _fiber.EnqueueAsync(() => SetPullUpsAsync(pullUpSettings));
         }
 
-        private async void SetPullUpsAsync(
+        private void SetPullUpsAsync(
             PullUpResistorSettings pullUpSettings)
         {
             // Confgures only Pull-up values for SMBUS signals
@@ -780,12 +779,12 @@ namespace Calvalin.PMBus.Transport.HWAdapters
                         Data = pullUpSettings.Data
                 };
 
-            IAdapterResult res = await _fiber.EnqueueAsync(
-                () => _usb.Set_Pullups(_adapterno, pullUps));
+            IAdapterResult res = _usb.Set_Pullups(_adapterno, pullUps);
 
             if (!res.Success)
             {
                 Console.WriteLine("Configuration of Pull-up resistors failed.");
+                throw new SMBusError("Configuration of Pull-up resistors failed.");
             }
             else
             {

@@ -219,6 +219,7 @@ namespace Calvalin.Util {
                 address += Convert.ToUInt32(ary.Length);
             }
             _data.Clear();
+            _startAddress = address;
         }
 
         /// <summary>

@@ -197,6 +197,7 @@ namespace Calvalin.Util {
         baseAddress += Convert.ToUInt32(bytes.Length);
       }
       _data.Clear();
+      _startAddress = baseAddress;
     }
 
     public IEnumerable<ConfigurationChunk> GetChunks() {

@@ -80,7 +80,9 @@ namespace Calvalin.Util
                        Major.CompareTo(other.Major),
                        Minor.CompareTo(other.Minor),
                        PatchLevel.CompareTo(other.PatchLevel),
-                       string.Compare(Suffix, other.Suffix, StringComparison.Ordinal)
+                       string.IsNullOrEmpty(Suffix) != string.IsNullOrEmpty(other.Suffix)
+                           ? (string.IsNullOrEmpty(Suffix) ? 1 : -1)
+                           : string.Compare(Suffix, other.Suffix, StringComparison.Ordinal)
                    );
         }
 

@@ -39,7 +39,7 @@ namespace Calvalin.Util
                             throw new FormatException();
                         // For example, data bytes 00 01 give ulba 0x00010000, so offset 0x0010
                         // maps to 0x00010010.
-                        ulba = Convert.ToUInt32(Conv.UnserialiseBigEndianUInt16(record.Data) << 16);
+                        ulba = Convert.ToUInt32(Conv.UnserialiseBigEndianUInt16(record.Data)) << 16;
                         break;
                     case RecordType.StartLinearAddress:
                         throw new NotImplementedException("Intel Hex Start Linear Address Record");

@@ -24,6 +24,23 @@ namespace Calvalin.Util
         }
 
         /// <summary>
+        /// Compares the digit runs x[xs..xe) and y[ys..ye) by numeric value without converting them.
+        /// </summary>
+        private static int CompareDigitRuns(string x, int xs, int xe, string y, int ys, int ye)
+        {
+            while (xs < xe - 1 && x[xs] == '0') xs++;
+            while (ys < ye - 1 && y[ys] == '0') ys++;
+            if (xe - xs != ye - ys)
+                return xe - xs < ye - ys ? -1 : 1;
+            for (; xs < xe; xs++, ys++)
+            {
+                if (x[xs] != y[ys])
+                    return x[xs] < y[ys] ? -1 : 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// null sorts before any string, and two nulls are equal.
         /// </summary>
         public int Compare(string x, string y)
@@ -77,15 +94,18 @@ namespace Calvalin.Util
                 // compare the results.
                 if (isNumberX && isNumberY)
                 {
-                    var ix = ScanNumber(x, ref i);
-                    var jy = ScanNumber(y, ref j);
+                    var si = i;
+                    var sj = j;
+                    ScanNumber(x, ref i);
+                    ScanNumber(y, ref j);
+                    var cmp = CompareDigitRuns(x, si, i, y, sj, j);
 
                     // Equal numbers with different digit runs, such as "01" and "1", compare as
                     // equal here and comparison goes on.
-                    if (ix == jy)
+                    if (cmp == 0)
                         continue;
                     
-                    return ix.CompareTo(jy) <= 0 ? -1 : 1;
+                    return cmp;
                 }
                 
                 // Otherwise compare them as characters.

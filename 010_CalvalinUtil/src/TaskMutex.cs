@@ -39,6 +39,7 @@ namespace Calvalin.Util
 
         private void Unlock()
         {
+            TaskCompletionSource<IDisposable> next;
             lock (_lock)
             {
                 // With no waiters the lock becomes free; otherwise ownership passes directly to
@@ -48,10 +49,10 @@ namespace Calvalin.Util
                     _isLocked = false;
                     return;
                 }
-                // SetResult runs under _lock, and continuations may run inline on this thread.
-                _users.Dequeue()
-                    .SetResult(new Unlocker(this));
+                next = _users.Dequeue();
             }
+            // SetResult runs outside _lock, since continuations may run inline on this thread.
+            next.SetResult(new Unlocker(this));
         }
 
         private class Unlocker : IDisposable

@@ -80,10 +80,13 @@ namespace Flex.Deployment.Updater
             catch (IOException e)
             {
                 // Socket failures are reported as a plain connection error. Other IO errors retry
-                // from the bytes already received, and this can recurse without limit.
+                // from the bytes already received, but only while the last attempt made progress.
                 var innerException = e.InnerException;
                 if (innerException is SocketException)
                     throw new WebException(ErrorMsg);
+
+                if (_totalBytesReceived <= offset)
+                    throw;
                 
                 await DownloadFileAwaitAsync(requestUri, filename, ct, pts, type, _totalBytesReceived);
             }

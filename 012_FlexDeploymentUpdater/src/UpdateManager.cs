@@ -167,10 +167,10 @@ namespace Flex.Deployment.Updater
             }
 
             var projectPath = UserConfiguration.ProjectPath;
-            // With no saved project, or a project file that no longer exists, the method returns
-            // without resetting the configuration or the update state.
-            if (string.IsNullOrWhiteSpace(projectPath) || !File.Exists(projectPath)) return;
-            _serviceLocator.Get<IProjectManager>().DoOpenProject(projectPath);
+            // With no saved project, or a project file that no longer exists, no project is
+            // opened; the configuration and the update state are still reset.
+            if (!string.IsNullOrWhiteSpace(projectPath) && File.Exists(projectPath))
+                _serviceLocator.Get<IProjectManager>().DoOpenProject(projectPath);
             ResetUserConfigs();
             UpdateState = UpdateState.Unavailable;
         }
@@ -271,16 +271,26 @@ namespace Flex.Deployment.Updater
         private void CheckForUpdateAsync(object userToken)
         {
             AsyncOperation asyncOp = AsyncOperationManager.CreateOperation(userToken);
+
+            try
+            {
+                // This throws NotSupportedException while another operation is running. The
+                // refusal is reported through the completion event without touching the running
+                // operation or the call counter.
+                ClearUpdateManagerState();
+            }
+            catch (Exception ex)
+            {
+                asyncOp.PostOperationCompleted(CheckForUpdateOperationCompleted, new CheckForUpdateCompletedEventArgs(null, ex, _cancelled, asyncOp.UserSuppliedState));
+                return;
+            }
+
             _asyncOp = asyncOp;
 
             ProgressState = UpdateProgressState.Started;
 
             try
             {
-                // This throws NotSupportedException while another operation is running. The catch
-                // below then reports it through the completion event, and because it replaced
-                // _asyncOp this completion decrements the counter a second time.
-                ClearUpdateManagerState();
                 ClearReleaseInfo();
 
                 if (IsRunningInDevelopMode)
@@ -464,10 +474,9 @@ namespace Flex.Deployment.Updater
             ClearUpdateManagerState();
             AsyncOperation asyncOp = AsyncOperationManager.CreateOperation(userToken);
             _asyncOp = asyncOp;
-            var dis = updateCheckInfos.Select(GetDownloadInfo).ToList();
-
             try
             {
+                var dis = updateCheckInfos.Select(GetDownloadInfo).ToList();
                 var workerDelegate = new DownloadUpdatesDelegate(DownloadManager.DownloadFileAwaitAsync);
                 workerDelegate.BeginInvoke(dis, _cancellationTokenSource.Token, _pauseTokenSource, DownloadUpdateAsyncCallback, asyncOp);
             }

@@ -135,7 +135,11 @@ namespace Flex.Deployment.Updater.ViewModels
         }
         private void Update()
         {
-            _uiFiber.EnqueueAsync(() => { UpdateManager.UpdateAsync(UpdateDocCompatibleOnly); });
+            _uiFiber.EnqueueAsync(() =>
+            {
+                UpdateManager.UpdateAsync(UpdateDocCompatibleOnly);
+                OnPropertiesChanged(nameof(AppDownloadProgressInfoVisibility), nameof(DocDownloadProgressInfoVisibility));
+            });
         }
         /// <summary>
         /// Checks for application update.
@@ -373,8 +377,7 @@ namespace Flex.Deployment.Updater.ViewModels
         }
         /// <summary>
         /// Finishes an application update. It marks the state as downloaded, lets UpdateManager
-        /// exit, closes the window, shuts down the dispatcher, and then starts the installer once
-        /// shutdown has finished.
+        /// exit, starts the installer, closes the window and then shuts down the dispatcher.
         /// </summary>
         private void OnDownloadAppCompletedContinue()
         {
@@ -389,8 +392,10 @@ namespace Flex.Deployment.Updater.ViewModels
                 {
                     FileName = UpdateManager.AppDownloadPath,
                     Arguments = GetInstallerArgs(UpdateManager.AppUpdateCheckInfo.InstallerArgs),
-                    UseShellExecute = false
+                    UseShellExecute = true
                 };
+                UpdateManager.UserConfiguration.IsFirstRun = true;
+                Process.Start(installProcess);
                 CloseCommand.Execute(null);
                 /*
                  Ensure that there are no more .NET messages in the loop, of the main thread, which would otherwise run
@@ -398,13 +403,6 @@ namespace Flex.Deployment.Updater.ViewModels
                  being stalled.
                 */
                 Application.Current.Dispatcher.InvokeShutdown();
-                // The installer is started only after the dispatcher has finished shutting down,
-                // so it does not run alongside the closing application.
-                Application.Current.Dispatcher.ShutdownFinished += (s, e) =>
-                {
-                    UpdateManager.UserConfiguration.IsFirstRun = true;
-                    Process.Start(installProcess);
-                };
             }
             catch (Win32Exception ex)
             {

@@ -37,6 +37,7 @@ namespace Flex.Deployment.Updater.Views
         {
             // OnClosed runs only once per window, so Dispose is called at most once per window.
             ViewModel.Dispose();
+            base.OnClosed(args);
         }
     }
 }

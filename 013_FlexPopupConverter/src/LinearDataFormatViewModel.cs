@@ -173,8 +173,17 @@ namespace Flex.PopupConverter
                 }
 
                 // Assigned before validation because the range checks read Value.
+                var previousValue = _value;
                 _value = value;
-                ValidateValue();
+                try
+                {
+                    ValidateValue();
+                }
+                catch
+                {
+                    _value = previousValue;
+                    throw;
+                }
                 switch (Type)
                 {
                     case FormatType.Linear11:
@@ -271,9 +280,18 @@ namespace Flex.PopupConverter
                     return;
                 }
 
+                var previousMantissa = _mantissaValue;
                 _mantissaValue = value;
                 // After this check, the casts to ushort and short below cannot wrap.
-                ValidateMantissa();
+                try
+                {
+                    ValidateMantissa();
+                }
+                catch
+                {
+                    _mantissaValue = previousMantissa;
+                    throw;
+                }
                 switch (Type)
                 {
                     case FormatType.Linear11:
@@ -372,9 +390,18 @@ namespace Flex.PopupConverter
                     return;
                 }
 
+                var previousExponent = _exponentValue;
                 _exponentValue = value;
                 // Validated after assignment because the check reads ExponentValue.
-                ValidateExponent();
+                try
+                {
+                    ValidateExponent();
+                }
+                catch
+                {
+                    _exponentValue = previousExponent;
+                    throw;
+                }
                 OnPropertyChanged(nameof(ExponentValue));
                 switch (Type)
                 {

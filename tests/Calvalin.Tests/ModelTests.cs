@@ -149,6 +149,27 @@ namespace Calvalin.Tests
             Assert.Equal("SEPARATE", lc.PowerConsolidationSchemeClasses.Single().Name);
             Assert.Contains(vccint.SocketClasses, sc => sc.Name == "VIN");
             Assert.True(Lib.GetGenericLoadTemplate().Fallback);
+
+            // A filter setting goes once, and only to the inputs it lists.
+            var dir = NewDir();
+            File.WriteAllText(Path.Combine(dir, "k7.xml"), File.ReadAllText(Path.Combine(Shipped, "loads", "KINTEX-7.xml")).Replace("<loadInputTemplates>",
+                "<inputFilterSettings><inputFilterSetting name=\"AUX\"><inputs><input>VCCAUX</input></inputs><capacitors><capacitor name=\"CAP_10\">" +
+                "<quantity value=\"2\" deviceGroupId=\"1\"/></capacitor></capacitors></inputFilterSetting></inputFilterSettings><loadInputTemplates>"));
+            var lib = NewLibrary(dir);
+            var k7 = lib.GetLatestLoadInfos().Select(lib.GetLoadTemplate).Single(t => t.LoadClass.IsMatch("xc7k325t"));
+            var model = lib.MetaModel.CreateInstance();
+            ILoadInput k7vccint, k7vccaux;
+            using (model.Transaction())
+            {
+                ModelApi.InitModel(model);
+                var load = ModelApi.CreateLoad(model, k7);
+                load.DeviceGroupId = 1;
+                var inputs = k7.LoadClass.LoadInputGroupClasses.Single().LoadInputClasses;
+                k7vccint = ModelApi.CreateAndAddLoadInput(model, load, inputs.Single(c => c.Name == "VCCINT"));
+                k7vccaux = ModelApi.CreateAndAddLoadInput(model, load, inputs.Single(c => c.Name == "VCCAUX"));
+            }
+            Assert.Empty(k7vccint.LoadInputGroup.InputFilterSettings);
+            Assert.Equal(new[] { "VCCAUX" }, Assert.Single(k7vccaux.LoadInputGroup.InputFilterSettings).LoadInputs);
         }
 
         [Fact]
@@ -191,6 +212,13 @@ namespace Calvalin.Tests
             var other = Path.Combine(NewDir(), "other.xpe");
             File.WriteAllText(other, File.ReadAllText(Path.Combine(TestData, "kintex.xpe")).Replace("xc7k325t", "xcvu9p"));
             Assert.Throws<LoadTemplateNotFoundException>(() => new LoadDataImporter(Locator(p.Model), other));
+
+            // A rail group without an AC ripple takes its DC tolerance alone.
+            var noRipple = Path.Combine(NewDir(), "noripple.xml");
+            File.WriteAllText(noRipple, File.ReadAllText(Path.Combine(TestData, "kintex.xml")).Replace(" ac_ripple=\"20mV\"", ""));
+            var q = NewProject();
+            new LoadDataImporter(Locator(q.Model), noRipple).CreateLoad();
+            Assert.Equal(1.0, q.Model.Loads.Last().LoadInputs.Single(li => li.Name == "VCCINT").GetParameterValue<double>("VIN_TOL").Value, 6);
         }
 
         [Fact]
@@ -281,6 +309,9 @@ namespace Calvalin.Tests
                 var lib = new ModelLibrary(dir);
                 lib.ImportDirectory(ProductVariant("name=\"EXPONENT\" value=\"-9\"/>", "name=\"EXPONENT\" value=\"-9\"/><coefficient name=\"VMON_GAIN\" value=\"0.5\"/>"));
                 Assert.Equal(0.5, lib.GetProduct(lib.GetLatestProductInfos().Single()).DeviceClass.Coefficients.VmonGain);
+                // A bit field with coefficients of its own keeps the device's VMON gain.
+                Assert.Equal(0.5, lib.GetProduct(lib.GetLatestProductInfos().Single()).DeviceClass
+                    .FindBitFieldClass("READ_TEMPERATURE_1", "READ_TEMPERATURE_1").Value.Coefficients.VmonGain);
                 var reloaded = new ModelLibrary(dir).GetLatestProductInfos().Single();
                 Assert.Equal(4.5, reloaded.VinMin);
                 Assert.True(reloaded.Matcher.Match(MatchData("CALV-POL-20A\0", "A")).IsMatch);
@@ -442,6 +473,16 @@ namespace Calvalin.Tests
             Assert.False(p.Model.CanRedo());
             Assert.Equal(3, ended);
             Assert.True(changed >= 3);
+
+            // An edit after an undo, with checkpoints ignored, keeps the events still applied.
+            using (p.Model.Transaction())
+                vout.Value = 1.1;
+            p.Model.Undo();
+            using (p.Model.IgnoreCheckpoints())
+            using (p.Model.Transaction())
+                vout.Value = 1.3;
+            p.Model.Undo();
+            Assert.Equal(1.0, vout.Value);
         }
 
         [Fact]

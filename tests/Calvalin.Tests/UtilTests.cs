@@ -145,6 +145,7 @@ namespace Calvalin.Tests
             Assert.True(EVersion.Parse("4.10.0") > EVersion.Parse("4.9.3"));
             Assert.True(EVersion.Parse("4.9.0") == EVersion.Parse("4.9.0"));
             Assert.True(EVersion.Parse("4.9.1").FunctionEquals(EVersion.Parse("4.9.7")));
+            Assert.True(EVersion.Parse("4.9.0") > v);
         }
 
         [Fact]
@@ -201,6 +202,17 @@ namespace Calvalin.Tests
             Assert.Equal((ushort)0x1234, fields["a"]);
             Assert.Equal(-5, fields["b"]);
             Assert.Equal(crc, reader.UInt32());
+
+            // Chunks made after an earlier GetChunks go on from its end, also from 2 GiB up.
+            var high = new LittleEndianBinaryWriter();
+            high.Jump(0x80000000);
+            high.Byte(0x5A);
+            high.GetChunks();
+            high.Byte(0x5B);
+            hex = IntelHex32Writer.Render(high.GetChunks());
+            chunks = IntelHex32Reader.Parse(new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(hex))));
+            Assert.Equal(new uint[] { 0x80000000, 0x80000001 }, high.GetChunks().Select(c => c.StartAddress));
+            Assert.Equal(0x80000000u, chunks[0].StartAddress);
         }
 
         [Fact]

@@ -294,12 +294,12 @@ namespace Calvalin.PMBus.Transport.CommandBuilder
         {
             public readonly List<ICommandElement> Elements = new List<ICommandElement>();
 
-            public void Apply(Action<ICommandBlock> a0,
-                              Action<ISMBusCommand> a1,
-                              Action<IDelayCommand> a2,
-                              Action<ISetAddressCommand> a3,
-                              Action<ICommentCommand> a4)
-                => a0(this);
+            public void Apply(Action<ICommandBlock> onBlock,
+                              Action<ISMBusCommand> onCommand,
+                              Action<IDelayCommand> onDelay,
+                              Action<ISetAddressCommand> onSetAddress,
+                              Action<ICommentCommand> onComment)
+                => onBlock(this);
 
             /// <summary>
             /// This is a pre-order walk. The block itself comes first, then every element,
@@ -345,12 +345,12 @@ namespace Calvalin.PMBus.Transport.CommandBuilder
                 TransactionType = new PMBusTransactionType(prot);
             }
 
-            public void Apply(Action<ICommandBlock> a0,
-                              Action<ISMBusCommand> a1,
-                              Action<IDelayCommand> a2,
-                              Action<ISetAddressCommand> a3,
-                              Action<ICommentCommand> a4)
-                => a1(this);
+            public void Apply(Action<ICommandBlock> onBlock,
+                              Action<ISMBusCommand> onCommand,
+                              Action<IDelayCommand> onDelay,
+                              Action<ISetAddressCommand> onSetAddress,
+                              Action<ICommentCommand> onComment)
+                => onCommand(this);
 
             public IEnumerable<ICommandElement> Traverse()
             {
@@ -400,12 +400,12 @@ namespace Calvalin.PMBus.Transport.CommandBuilder
                 Delay = delay;
             }
 
-            public void Apply(Action<ICommandBlock> a0,
-                              Action<ISMBusCommand> a1,
-                              Action<IDelayCommand> a2,
-                              Action<ISetAddressCommand> a3,
-                              Action<ICommentCommand> a4)
-                => a2(this);
+            public void Apply(Action<ICommandBlock> onBlock,
+                              Action<ISMBusCommand> onCommand,
+                              Action<IDelayCommand> onDelay,
+                              Action<ISetAddressCommand> onSetAddress,
+                              Action<ICommentCommand> onComment)
+                => onDelay(this);
 
             public IEnumerable<ICommandElement> Traverse()
             {
@@ -422,12 +422,12 @@ namespace Calvalin.PMBus.Transport.CommandBuilder
                 Address = address;
             }
 
-            public void Apply(Action<ICommandBlock> a0,
-                              Action<ISMBusCommand> a1,
-                              Action<IDelayCommand> a2,
-                              Action<ISetAddressCommand> a3,
-                              Action<ICommentCommand> a4)
-                => a3(this);
+            public void Apply(Action<ICommandBlock> onBlock,
+                              Action<ISMBusCommand> onCommand,
+                              Action<IDelayCommand> onDelay,
+                              Action<ISetAddressCommand> onSetAddress,
+                              Action<ICommentCommand> onComment)
+                => onSetAddress(this);
 
             public IEnumerable<ICommandElement> Traverse()
             {
@@ -444,12 +444,12 @@ namespace Calvalin.PMBus.Transport.CommandBuilder
                 Comment = comment;
             }
 
-            public void Apply(Action<ICommandBlock> a0,
-                              Action<ISMBusCommand> a1,
-                              Action<IDelayCommand> a2,
-                              Action<ISetAddressCommand> a3,
-                              Action<ICommentCommand> a4)
-                => a4(this);
+            public void Apply(Action<ICommandBlock> onBlock,
+                              Action<ISMBusCommand> onCommand,
+                              Action<IDelayCommand> onDelay,
+                              Action<ISetAddressCommand> onSetAddress,
+                              Action<ICommentCommand> onComment)
+                => onComment(this);
 
             public IEnumerable<ICommandElement> Traverse()
             {

@@ -9,7 +9,7 @@ namespace Calvalin.PMBus.Transport.Interfaces.Command
     /// <summary>
     /// Calls exactly the one action that matches the element's concrete kind.
     /// </summary>
-    void Apply(Action<ICommandBlock> a0, Action<ISMBusCommand> a1, Action<IDelayCommand> a2, Action<ISetAddressCommand> a3, Action<ICommentCommand> a4);
+    void Apply(Action<ICommandBlock> onBlock, Action<ISMBusCommand> onCommand, Action<IDelayCommand> onDelay, Action<ISetAddressCommand> onSetAddress, Action<ICommentCommand> onComment);
 
     /// <summary>
     /// Enumerates this element and, for blocks, the elements nested under it.

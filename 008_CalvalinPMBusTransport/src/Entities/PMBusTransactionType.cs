@@ -57,17 +57,16 @@ namespace Calvalin.PMBus.Transport.Entities
     {
         public static Maybe<PMBusTransactionType> GetTransactionType(int? readSize, int? writeSize)
         {
-            var expectsResponse = true;
+            var hasCommand = true;
             // A request that neither reads nor writes maps to a one-byte write with no response,
             // as with Send Byte.
             if (readSize == 0 && writeSize == 0)
             {
-                expectsResponse = false;
+                hasCommand = false;
                 writeSize = 1;
             }
             // Empty when no protocol matches the sizes.
-            var map = SMBusProtocolUtils.GetProtocol(expectsResponse, readSize, writeSize);
-            return map.Map(p => new PMBusTransactionType(p));
+            return SMBusProtocolUtils.GetProtocol(hasCommand, readSize, writeSize).Map(p => new PMBusTransactionType(p));
         }
 
         /// <summary>

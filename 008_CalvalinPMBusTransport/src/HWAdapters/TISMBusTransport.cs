@@ -735,10 +735,10 @@ namespace Calvalin.PMBus.Transport.HWAdapters
 
         public Task SaveToNvm()
         {
-            return _fiber.EnqueueAsync(_saveToNvmInternal);
+            return _fiber.EnqueueAsync(SaveToNvmInternal);
         }
 
-        private void _saveToNvmInternal()
+        private void SaveToNvmInternal()
         {
             // Capability is checked before saving, so an unsupported adapter makes the task fail
             // with InvalidOperationException.
@@ -761,12 +761,12 @@ namespace Calvalin.PMBus.Transport.HWAdapters
         /// <param name="pullUpSettings">The settings to apply</param>
         public Task SetPullUps(PullUpResistorSettings pullUpSettings)
         {
-            // SetPullUpsAsync runs on the fiber and makes the driver call directly. The returned
+            // SetPullUpsInternal runs on the fiber and makes the driver call directly. The returned
             // task completes once the pull-ups are applied, and a failure faults the task.
-            return _fiber.EnqueueAsync(() => SetPullUpsAsync(pullUpSettings));
+            return _fiber.EnqueueAsync(() => SetPullUpsInternal(pullUpSettings));
         }
 
-        private void SetPullUpsAsync(
+        private void SetPullUpsInternal(
             PullUpResistorSettings pullUpSettings)
         {
             // Confgures only Pull-up values for SMBUS signals

@@ -69,10 +69,7 @@ namespace Calvalin.PMBus.Transport.Entities
         {
             get
             {
-                var hint = _request.ReadSizeHint;
-                if (hint == null)
-                    return null;
-                return hint;
+                return _request.ReadSizeHint;
             }
         }
     }

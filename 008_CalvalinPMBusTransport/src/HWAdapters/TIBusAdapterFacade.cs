@@ -71,10 +71,10 @@ namespace Calvalin.PMBus.Transport.HWAdapters
         public IReadWordResult ProcessCall(byte addr, byte cmdCode, byte[] data)
         {
             var result = new WordEncodedResult(true);
-            var data2 = result.Data;
+            var reply = result.Data;
             // Same byte order as ReadWord: data[1] is sent as the high byte and the reply lands
             // high in Bytes[1].
-            result.SAA_Status = _adapter.Process_Call(addr, cmdCode, data[1], data[0], out data2.Bytes[1], out data2.Bytes[0]);
+            result.SAA_Status = _adapter.Process_Call(addr, cmdCode, data[1], data[0], out reply.Bytes[1], out reply.Bytes[0]);
             return result;
         }
 

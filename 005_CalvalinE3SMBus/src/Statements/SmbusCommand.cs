@@ -204,7 +204,7 @@ namespace Calvalin.E3.SMBus.Statements
             await TrySendAsync(context, executor, retry);
         }
 
-        private async Task TrySendAsync(SmbsContext context, IStatementExecutor transport, int retry)
+        private async Task TrySendAsync(SmbsContext context, IStatementExecutor executor, int retry)
         {
             byte[] actualData = GetWriteData(context);
 
@@ -226,7 +226,7 @@ namespace Calvalin.E3.SMBus.Statements
             else if (Expect != null)
                 req.ReadSizeHint = Expect.Length;
 
-            ISMBusResponse response = await transport.SendRequestAsync(req, this, retry);
+            ISMBusResponse response = await executor.SendRequestAsync(req, this, retry);
 
             if (response.HasError && !IgnoreError)
             {

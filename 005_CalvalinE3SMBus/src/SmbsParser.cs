@@ -258,8 +258,7 @@ namespace Calvalin.E3.SMBus
       Expect(TokenType.Equals, "=");
       byte address = Expect(TokenType.HexByte, "SMBus address given as two hexadecimal digits").ByteValue;
       Expect(TokenType.Linebreak, "end of line");
-      var target = new ContextMutation(address);
-      return target;
+      return new ContextMutation(address);
     }
 
     private IStatement ParsePinOperation()

@@ -376,20 +376,20 @@ namespace Calvalin.Util
 
 		public static bool IsHomogeneous<T>(this IEnumerable<T> input) where T : IEquatable<T>
 	    {
-		    var first = false;
-		    T lastElement = default;
+		    var hasFirst = false;
+		    T firstElement = default;
 		    foreach (var ie in input)
 		    {
-			    if (first)
+			    if (hasFirst)
 			    {
 				    // Every item is compared with the first item, not with the one before it. This
 				    // matters for a non-transitive eq in the overload below. An empty or one-item
 				    // input counts as homogeneous.
-				    if (lastElement.Equals(ie)) continue;
+				    if (firstElement.Equals(ie)) continue;
 				    return false;
 			    }
-			    lastElement = ie;
-			    first = true;
+			    firstElement = ie;
+			    hasFirst = true;
 		    }
 		    return true;
 	    }
@@ -411,17 +411,17 @@ namespace Calvalin.Util
 
 	    public static bool IsHomogeneous<T>(this IEnumerable<T> input, Func<T,T,bool> eq)
 	    {
-		    var first = false;
-		    T lastElement = default;
+		    var hasFirst = false;
+		    T firstElement = default;
 		    foreach (var ie in input)
 		    {
-			    if (first)
+			    if (hasFirst)
 			    {
-				    if (eq(lastElement, ie)) continue;
+				    if (eq(firstElement, ie)) continue;
 				    return false;
 			    }
-			    lastElement = ie;
-			    first = true;
+			    firstElement = ie;
+			    hasFirst = true;
 		    }
 		    return true;
 	    }

@@ -120,7 +120,7 @@ namespace Calvalin.Util
             var maxDistance = MaxDistance(vs);
             // The number of halvings needed to shrink the simplex to Size, e.g. a spread of 1 with
             // Size 0.001 gives about 10.
-            var maxDist = Log(maxDistance / options.Size) / Log(2.0);
+            var halvingsNeeded = Log(maxDistance / options.Size) / Log(2.0);
             int n = 0;
             Vertex oldBest = null;
             double distance;
@@ -143,17 +143,17 @@ namespace Calvalin.Util
 
                 if (progress != null)
                 {
-                    // Halvings done so far as a percentage of maxDist; this can go below 0 or
+                    // Halvings done so far as a percentage of halvingsNeeded; this can go below 0 or
                     // above 100 if the simplex grows or shrinks unevenly.
-                    double d = Log(maxDistance / distance) / Log(2.0);
-                    int progress_ = (int)Round(100.0 * d / maxDist);
+                    double halvingsDone = Log(maxDistance / distance) / Log(2.0);
+                    int percent = (int)Round(100.0 * halvingsDone / halvingsNeeded);
                     var ps = new List<Tuple<double, double>>()
                     {
                         new Tuple<double, double>(vs[0].X, vs[0].Y),
                         new Tuple<double, double>(vs[1].X, vs[1].Y),
                         new Tuple<double, double>(vs[2].X, vs[2].Y)
                     };
-                    progress(ps, progress_);
+                    progress(ps, percent);
                 }
                 vs = UpdatePoints(vs);
                 oldBest = best;

@@ -271,8 +271,8 @@ namespace Calvalin.Util
                 // MaybeSingle means a same-named input takes precedence over a constant of that
                 // name. The constant is used only when no input matches.
                 var input = _inputs.MaybeSingle(inp => inp.Name == name);
-                var test = input.Bind(inp => inp.Cast<T>().Value);
-                return test.Coalesce(_node.GetConstant<T>(name)).Value;
+                var inputValue = input.Bind(inp => inp.Cast<T>().Value);
+                return inputValue.Coalesce(_node.GetConstant<T>(name)).Value;
             }
 
             /// <summary>

@@ -380,11 +380,11 @@ namespace Calvalin.Util
 
             if (left._size > right._size)
             {
-                var result = left.DeleteFindMax();
-                return Balance(result.First, result.Second, right);
+                var maxSplit = left.DeleteFindMax();
+                return Balance(maxSplit.First, maxSplit.Second, right);
             }
-            var result2 = right.DeleteFindMin();
-            return Balance(result2.First, left, result2.Second);
+            var minSplit = right.DeleteFindMin();
+            return Balance(minSplit.First, left, minSplit.Second);
         }
         #endregion
     }

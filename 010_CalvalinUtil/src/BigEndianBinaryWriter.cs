@@ -215,7 +215,7 @@ namespace Calvalin.Util {
             var address = _startAddress;
             foreach (var x in GetData().Chunk(ChunkSize)) {
                 var ary = x.ToArray();
-                _chunks.Add(new ConfigurationChunk(Convert.ToUInt32(address), ary));
+                _chunks.Add(new ConfigurationChunk(address, ary));
                 address += Convert.ToUInt32(ary.Length);
             }
             _data.Clear();

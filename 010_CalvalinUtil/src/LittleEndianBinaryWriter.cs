@@ -193,7 +193,7 @@ namespace Calvalin.Util {
       // give chunks at 0x100, 0x140 and 0x180.
       foreach (var x in GetData().Chunk(ChunkSize)) {
         var bytes = x.ToArray();
-        _chunks.Add(new ConfigurationChunk(Convert.ToUInt32(baseAddress), bytes));
+        _chunks.Add(new ConfigurationChunk(baseAddress, bytes));
         baseAddress += Convert.ToUInt32(bytes.Length);
       }
       _data.Clear();

@@ -250,12 +250,12 @@ namespace Flex.Deployment.Updater
         {
             // Whole seconds are used, so no speed is shown during the first second, which avoids
             // dividing by zero.
-            var speed = (long)elapsedTotalSeconds;
+            var wholeSeconds = (long)elapsedTotalSeconds;
 
-            if (speed <= 0)
+            if (wholeSeconds <= 0)
                 return "";
 
-            return PrettySize.ToString(receivedBytes / speed, 2) + "/s";
+            return PrettySize.ToString(receivedBytes / wholeSeconds, 2) + "/s";
         }
     }
 }

@@ -588,10 +588,10 @@ namespace Flex.Deployment.Updater
         {
             var applicationContext = _serviceLocator.Get<IApplicationContext>();
 
-            var docUpdateVersion = UserConfiguration.DocCurrentVersion;
+            var storedDocCurrentVersion = UserConfiguration.DocCurrentVersion;
             // A stored version of default or Any means none has been recorded, so the revision
             // reported by the loaded model library is used instead.
-            return docUpdateVersion == default(EVersion) || docUpdateVersion == EVersion.Any ? applicationContext.ModelLibrary.GetDocumentRevision() : docUpdateVersion;
+            return storedDocCurrentVersion == default(EVersion) || storedDocCurrentVersion == EVersion.Any ? applicationContext.ModelLibrary.GetDocumentRevision() : storedDocCurrentVersion;
         }
 
         private void SetDocCurrentVersion()

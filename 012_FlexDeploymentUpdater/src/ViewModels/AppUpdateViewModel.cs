@@ -120,7 +120,7 @@ namespace Flex.Deployment.Updater.ViewModels
             LogoImage = new BitmapImage(new Uri("/Flex.Deployment.Updater;component/Resources/CalvalinHorizontal.png", UriKind.Relative));
             UpdateManager = serviceLocator.Get<UpdateManager>();
             ProductName = UpdateManager.ProductName;
-            DocumentName = "Product Definitions";
+            DocumentName = UpdateManager.DocumentName;
             // These handlers must be attached before CheckForUpdate or UpdateCommand runs, or the
             // completion and progress events are missed.
             UpdateManager.CheckForUpdateCompleted += OnCheckForUpdateCompletedEvent;

@@ -189,9 +189,8 @@ namespace Flex.Deployment.Updater
         {
             var xs = new XmlSerializerFactory().CreateSerializer(typeof(deploymentConfigs));
             if(xs == null) throw new IOException("Could not create serializer");
-            var result = DeploymentConfigsImporter.BuildDeploymentConfigs(
+            return DeploymentConfigsImporter.BuildDeploymentConfigs(
                 (deploymentConfigs) xs.Deserialize(reader));
-            return result;
         }
         #endregion
 

@@ -130,7 +130,7 @@ namespace Flex.PopupConverter
                     case FormatType.Linear11:
                         // The Linear11 range uses the largest exponent, 15: -1024 * 32768 =
                         // -33554432, and 1023 * 32768 = 33521664.
-                        return MantissaMinValue * Math.Pow(2, 15);
+                        return MantissaMinValue * Math.Pow(2, ExponentMaxValue);
                     case FormatType.ULinear16:
                         return 0;
                     case FormatType.SLinear16:
@@ -150,7 +150,7 @@ namespace Flex.PopupConverter
                 switch (Type)
                 {
                     case FormatType.Linear11:
-                        return MantissaMaxValue * Math.Pow(2, 15);
+                        return MantissaMaxValue * Math.Pow(2, ExponentMaxValue);
                     case FormatType.ULinear16:
                         // With exponent -12 this gives 65535 / 4096 ≈ 15.9998.
                         return MantissaMaxValue * Math.Pow(2, ExponentValue);

@@ -112,8 +112,7 @@ namespace Flex.PopupConverter
             {
                 // Swapped back to big-endian and routed through HexValue, so every dependent field
                 // updates in one place.
-                var hex = Conv.ToHexString(ParseHexBytes(value).Reverse());
-                HexValue = hex;
+                HexValue = Conv.ToHexString(ParseHexBytes(value).Reverse());
             }
         }
 
@@ -504,10 +503,9 @@ namespace Flex.PopupConverter
                 hex = hex.PadLeft(4, '0');
             }
 
-            var bytes = hex.Chunk(2)
+            return hex.Chunk(2)
                 .Select(p => byte.Parse(ToString(p), NumberStyles.HexNumber))
                 .ToArray();
-            return bytes;
         }
 
         private static string ToString(char[] chars)

@@ -29,7 +29,7 @@ namespace Calvalin.E3Gui
             _filePath = Path.Combine(path, "recent.xml");
             if (File.Exists(_filePath))
             {
-                TryLoadDirectory();
+                LoadFromFile();
             }
         }
 
@@ -37,7 +37,7 @@ namespace Calvalin.E3Gui
         /// A file with a different root element yields an empty list. Entries without a path are
         /// skipped and count against nothing; loading stops after five valid entries.
         /// </summary>
-        private void TryLoadDirectory()
+        private void LoadFromFile()
         {
             Projects.Clear();
             var doc = XDocument.Load(_filePath);

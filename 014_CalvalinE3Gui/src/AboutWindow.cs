@@ -27,8 +27,7 @@ namespace Calvalin.E3Gui
             {
                 var v = Assembly.GetEntryAssembly().GetName().Version;
                 var d = new DateTime(2000 /*year*/, 1 /*month*/, 1 /*day */).AddDays(v.Build);
-                var s = d.ToString("yyyy-MM-dd") + " " + v.Revision;
-                return s;
+                return d.ToString("yyyy-MM-dd") + " " + v.Revision;
             }
         }
 

@@ -20,8 +20,7 @@ namespace Calvalin.E3Gui
         {
             get
             {
-                var icon = new Uri("pack://application:,,,/Resources/Econ.ico", UriKind.RelativeOrAbsolute);
-                return icon;
+                return new Uri("pack://application:,,,/Resources/Econ.ico", UriKind.RelativeOrAbsolute);
             }
         }
 

@@ -298,7 +298,7 @@ namespace Calvalin.E3.SMBusTool
 
         private static void ShowVersion()
         {
-            Console.WriteLine("smbustool 4.9.0");
+            Console.WriteLine("smbustool " + GeneratedVersion.CurrentVersion);
             Console.WriteLine("Copyright (C) 2017 Example Devices Ltd.");
             // Exits with 1 even though printing the version succeeded.
             Environment.Exit(1);

@@ -17,7 +17,7 @@ namespace Calvalin.E3.MSI.CustomBA
 
         {
             Id = id;
-            Currentstate = currentState;
+            CurrentState = currentState;
             UserRequestedState = userRequestedState;
             Execute = execute;
             // An invalid or empty default path leaves DefaultInstallPath as an empty string
@@ -34,7 +34,7 @@ namespace Calvalin.E3.MSI.CustomBA
         }
         public string Id { get; private set; }
         public string DefaultInstallPath { get; set; }
-        public PackageState Currentstate { get; set; }
+        public PackageState CurrentState { get; set; }
         public RequestState UserRequestedState { get; set; }
         /// <summary>
         /// Not set by the constructor, so it starts as the default RequestState value.

@@ -637,7 +637,7 @@ namespace Calvalin.E3.MSI.CustomBA.ViewModel
             {
                 // Only this package's detected state is recorded; other packages in the bundle are
                 // ignored.
-                this._fpdInstallPackage.Currentstate = e.State;
+                this._fpdInstallPackage.CurrentState = e.State;
             }
         }
 

@@ -27,8 +27,8 @@ namespace Calvalin.E3.Model.Converters
 
                 foreach (var bw in p.Cast<double>().MValue)
                 {
-                    BwToKfpCoeffs(bw, out var exp, out var m);
-                    var registerValue = ((((int)m) + 14) << 2) | (((int)exp) - 4);
+                    BwToKfpCoeffs(bw, out var m, out var exp);
+                    var registerValue = ((((int)exp) + 14) << 2) | (((int)m) - 4);
                     foreach (var dataPort in p.GetBitFields("KFP"))
                     {
                         dataPort.Value = new[] { (byte)registerValue };

@@ -150,14 +150,14 @@ namespace Calvalin.E3.Model.Converters
             var enabled = rf.GetParameterValue<bool>("DYNAMIC_BUS_VOLTAGE_ENABLED");
             if (!enabled.FromMaybe(false)) return;
 
-            var cl1 = rf.GetFirstOrDefaultValue<double>("VOLTAGE_LEVEL_1");
-            var cl2 = rf.GetFirstOrDefaultValue<double>("VOLTAGE_LEVEL_2");
-            var cl3 = rf.GetFirstOrDefaultValue<double>("VOLTAGE_LEVEL_3");
-            if (cl1 > cl2) SetParameterValidationError(rf, "VOLTAGE_LEVEL_1", "Voltage Level 1 needs to be smaller than Voltage Level 2.", setError);
-            if (cl2 > cl3) SetParameterValidationError(rf, "VOLTAGE_LEVEL_2", "Voltage Level 2 needs to be smaller than Voltage Level 3.", setError);
-            var blo1 = rf.GetFirstOrDefaultValue<double>("CURRENT_LEVEL_1");
-            var blo2 = rf.GetFirstOrDefaultValue<double>("CURRENT_LEVEL_2");
-            if (blo2 < blo1)
+            var vl1 = rf.GetFirstOrDefaultValue<double>("VOLTAGE_LEVEL_1");
+            var vl2 = rf.GetFirstOrDefaultValue<double>("VOLTAGE_LEVEL_2");
+            var vl3 = rf.GetFirstOrDefaultValue<double>("VOLTAGE_LEVEL_3");
+            if (vl1 > vl2) SetParameterValidationError(rf, "VOLTAGE_LEVEL_1", "Voltage Level 1 needs to be smaller than Voltage Level 2.", setError);
+            if (vl2 > vl3) SetParameterValidationError(rf, "VOLTAGE_LEVEL_2", "Voltage Level 2 needs to be smaller than Voltage Level 3.", setError);
+            var cl1 = rf.GetFirstOrDefaultValue<double>("CURRENT_LEVEL_1");
+            var cl2 = rf.GetFirstOrDefaultValue<double>("CURRENT_LEVEL_2");
+            if (cl2 < cl1)
             {
                 SetParameterValidationError(rf, "CURRENT_LEVEL_1", "Current Level 1 needs to be smaller than Current Level 2.", setError);
                 // Stops here because the hysteresis checks assume level 1 is not above level 2.
@@ -176,13 +176,13 @@ namespace Calvalin.E3.Model.Converters
             {
                 // The first hysteresis violation ends validation, so the overlap check only runs
                 // when both hystereses fit.
-                if (CheckHysteresis(rf, "HYSTERESIS_1", blo1, h1, rc, setError)) return;
-                if (CheckHysteresis(rf, "HYSTERESIS_2", blo2, h2, rc, setError)) return;
+                if (CheckHysteresis(rf, "HYSTERESIS_1", cl1, h1, rc, setError)) return;
+                if (CheckHysteresis(rf, "HYSTERESIS_2", cl2, h2, rc, setError)) return;
             }
 
-            // Band 1 spans blo1±h1 and band 2 spans blo2±h2. Example: levels 5 and 15 with
+            // Band 1 spans cl1±h1 and band 2 spans cl2±h2. Example: levels 5 and 15 with
             // hysteresis 2 give upper edge 7 and lower edge 13, which do not overlap.
-            if (blo1 + h1 > blo2 - h2)
+            if (cl1 + h1 > cl2 - h2)
             {
                 SetParameterValidationError(rf, "HYSTERESIS_1", "Hysteresis levels must not overlap.", setError);
                 SetParameterValidationError(rf, "HYSTERESIS_2", "Hysteresis levels must not overlap.", setError);

@@ -32,7 +32,7 @@ namespace Calvalin.E3.Model.Utils
 			{
 				load.SetModelClass(loadClass);
 				UpgradeLoadInputGroups(load, loadClass);
-				UpgradLoadPackage(load, loadClass);
+				UpgradeLoadPackage(load, loadClass);
 
 				UpgradeAll(loadClass.PowerConsolidationSchemeClasses, load.PowerConsolidationSchemes, Upgrade, pcsc => { }, pcsc => { });
 			}
@@ -47,11 +47,11 @@ namespace Calvalin.E3.Model.Utils
 				{
 					foreach (ILoadInput li in filterGroup.LoadInputs)
 					{
-						ILoadInputClass license = lic.LoadInputClasses.FirstOrDefault(lic1 => lic1.Name == li.ModelClass.Name);
+						ILoadInputClass loadInputClass = lic.LoadInputClasses.FirstOrDefault(lic1 => lic1.Name == li.ModelClass.Name);
 
-						if (license != null)
+						if (loadInputClass != null)
 						{
-							UpgradeLoadInput(li, license);
+							UpgradeLoadInput(li, loadInputClass);
 							continue;
 						}
 					}
@@ -59,9 +59,9 @@ namespace Calvalin.E3.Model.Utils
 					{
 						var filterClassesInUse = filterGroup.InputFilterSettings.Select(ifs => ifs.ModelClass.Name);
 
-						var filterClasess = load.ModelClass.InputFilterSettingClasses.Where(ifsc => filterClassesInUse.Contains(ifsc.Name));
+						var filterClasses = load.ModelClass.InputFilterSettingClasses.Where(ifsc => filterClassesInUse.Contains(ifsc.Name));
 
-						UpgradeAll(filterClasess, filterGroup.InputFilterSettings, Upgrade, Init, Unlink);
+						UpgradeAll(filterClasses, filterGroup.InputFilterSettings, Upgrade, Init, Unlink);
 					}
 				}
 			}
@@ -83,7 +83,7 @@ namespace Calvalin.E3.Model.Utils
 			UpgradeAll(li.ModelClass.ParameterClasses, li.Parameters, Upgrade, p => { }, p => { });
 		}
 
-		private static void UpgradLoadPackage(ILoad l, ILoadClass lc)
+		private static void UpgradeLoadPackage(ILoad l, ILoadClass lc)
 		{
 			if (l.LoadPackage == null) {	
 				return;

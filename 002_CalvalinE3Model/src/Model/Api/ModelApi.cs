@@ -763,10 +763,10 @@ namespace Calvalin.E3.Model.Model.Api
         
         public static ISystemFunction CreateSystemFunction(IFunctionType type, IModel owner)
         {
-            var sessionFunctionClass = owner.ModelClass.FindSystemFunctionClass(type);
-            var sessionFunction = sessionFunctionClass.Value.CreateInstance(owner);
-            owner.SystemFunctions.Add(sessionFunction);
-            return sessionFunction;
+            var systemFunctionClass = owner.ModelClass.FindSystemFunctionClass(type);
+            var systemFunction = systemFunctionClass.Value.CreateInstance(owner);
+            owner.SystemFunctions.Add(systemFunction);
+            return systemFunction;
         }
 
         public static void DeleteSystemFunction(ISystemFunction sf)

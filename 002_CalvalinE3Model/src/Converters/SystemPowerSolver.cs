@@ -61,8 +61,8 @@ namespace Calvalin.E3.Model.Converters
       if (sink.Type == ConnectableType.LoadInput) return;
       // Supplies feed their VOUT directly; rails feed LOAD_VOUT, which is the output after the PCB
       // drop unless sensed at the load.
-      var foo = src.Type == ConnectableType.Supply ? VOUT : LOAD_VOUT;
-      _graph.AddEdge(srcNode.GetSubNode(foo), sinkNode.GetSubNode(VIN));
+      var srcVoltageNode = src.Type == ConnectableType.Supply ? VOUT : LOAD_VOUT;
+      _graph.AddEdge(srcNode.GetSubNode(srcVoltageNode), sinkNode.GetSubNode(VIN));
     }
 
     // nodes of type PIM, POL, LDO, IBC

@@ -16,9 +16,9 @@ namespace Calvalin.E3.Model.Converters
     {
         public void ToFields(IConverterParameterData p)
         {
-            var temperature = p.GetFieldValue<double>("TC").FromMaybe(0);
+            var tc = p.GetFieldValue<double>("TC").FromMaybe(0);
             var coeffSet = GetCoeffSet(p);
-            var pt = Conversion.CoeffSetToDiConPids(temperature, coeffSet);
+            var pt = Conversion.CoeffSetToDiConPids(tc, coeffSet);
             SetDiConPidTaps(p, pt);
         }
 

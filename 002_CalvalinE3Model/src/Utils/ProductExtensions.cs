@@ -59,12 +59,12 @@ namespace Calvalin.E3.Model.Utils
             // on the product.
             var currShareClassName = prod.GetCurrentSharingClass();
 
-            var profile = currShareClassName
+            var cellDevicesParamClass = currShareClassName
                 .Bind(rfc => rfc.FindParameterClass("NUMBER_OF_CELL_DEVICES"));
 
             // True only when that class defines a NUMBER_OF_CELL_DEVICES parameter, whatever its
             // value.
-            return profile.Any();
+            return cellDevicesParamClass.Any();
         }
 
         /// <summary>

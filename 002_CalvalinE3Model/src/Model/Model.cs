@@ -17,7 +17,7 @@ namespace Calvalin.E3.Model.Model
         private readonly Composite<IModel, ISystemFunction> _systemFunctions;
         private readonly Composite<IModel, IConnection> _connections;
         private readonly Composite<IModel, ISystem> _systems;
-        private readonly Composite<IModel, ISupply> _mains;
+        private readonly Composite<IModel, ISupply> _supplies;
         private readonly Composite<IModel, ILoad> _loads;
         private readonly Composite<IModel, IBoardInterface> _boardInterfaces;
         private readonly List<ValidationError> _validationErrors;
@@ -32,7 +32,7 @@ namespace Calvalin.E3.Model.Model
             _systemFunctions = new Composite<IModel, ISystemFunction>(this);
             _connections = new Composite<IModel, IConnection>(this);
             _systems = new Composite<IModel, ISystem>(this);
-            _mains = new Composite<IModel, ISupply>(this);
+            _supplies = new Composite<IModel, ISupply>(this);
             _loads = new Composite<IModel, ILoad>(this);
             _boardInterfaces = new Composite<IModel, IBoardInterface>(this);
 
@@ -48,7 +48,7 @@ namespace Calvalin.E3.Model.Model
 
         public IComposite<IConnection> Connections => _connections;
 
-        public IComposite<ISupply> Supplies => _mains;
+        public IComposite<ISupply> Supplies => _supplies;
 
         public IComposite<ILoad> Loads => _loads;
         
@@ -117,7 +117,7 @@ namespace Calvalin.E3.Model.Model
                 }
             }
 
-            foreach (var supply in _mains)
+            foreach (var supply in _supplies)
             {
                 ValidateSupply(supply);
             }

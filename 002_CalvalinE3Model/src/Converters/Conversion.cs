@@ -418,17 +418,17 @@ namespace Calvalin.E3.Model.Converters
 
             byte lowMantissaByte = pidBytes[0];
             byte highMantissaByte = pidBytes[1];
-            byte exponentlByte = pidBytes[2];
+            byte exponentByte = pidBytes[2];
             // The three bytes are a 16-bit little-endian mantissa, then one byte holding the sign
             // in bit 7 and a 7-bit two's-complement exponent in bits 0..6. The value is
             // ±mantissa·2^exponent.
             ushort mantissa = (ushort)((highMantissaByte << 8) + lowMantissaByte); //Assume little endian
-            byte signByte = (byte)((exponentlByte & 0x80) >> 7);
-            exponentlByte = (byte)(exponentlByte & 0x7F);
+            byte signByte = (byte)((exponentByte & 0x80) >> 7);
+            exponentByte = (byte)(exponentByte & 0x7F);
             // Bit 6 is copied into bit 7 so that the 7-bit exponent sign-extends to a full sbyte.
             // For example 0x7F becomes 0xFF, which is -1, and 0x3F stays 63.
-            exponentlByte = (byte)(exponentlByte | ((exponentlByte & 0x40) << 1)); // Duplicate the sign bit to be a 8 bit signed byte
-            sbyte exponent = (sbyte)exponentlByte;
+            exponentByte = (byte)(exponentByte | ((exponentByte & 0x40) << 1)); // Duplicate the sign bit to be a 8 bit signed byte
+            sbyte exponent = (sbyte)exponentByte;
             var returnValue = Math.Round(((1 - (2 * signByte)) * mantissa) * Math.Pow(2, exponent), 10);
             return returnValue;
         }
@@ -1078,7 +1078,7 @@ namespace Calvalin.E3.Model.Converters
             var acGainRange = coeffRanges.AcGainRange;
             var intTcRange = coeffRanges.IntTcRange;
             var gIntRange = coeffRanges.GIntRange;
-            var intGain = coeffRanges.IntGainRange;
+            var intGainRange = coeffRanges.IntGainRange;
             var kDiv = coeffRanges.Kdiv;
             var gainMin = acGainRange.Min * 1000 / acllRange.Max;
             var gainMax = acGainRange.Max * 1000 / acllRange.Min;
@@ -1104,8 +1104,8 @@ namespace Calvalin.E3.Model.Converters
 
             var acllNewRange = acllRange.ToNewRange(acgList.Min(), acgList.Max());
 
-            double gIntLow = DLr(intTcNewRange.Max, gIntRange.Max, intGain.Min);
-            double gIntHigh = DLr(intTcNewRange.Min, gIntRange.Min, intGain.Max);
+            double gIntLow = DLr(intTcNewRange.Max, gIntRange.Max, intGainRange.Min);
+            double gIntHigh = DLr(intTcNewRange.Min, gIntRange.Min, intGainRange.Max);
             double newAcLowerLimit;
             double newIntTc;
             double newGInt;
@@ -1119,7 +1119,7 @@ namespace Calvalin.E3.Model.Converters
                 newAcLowerLimit = acllNewRange.Min;
                 newIntTc = intTcNewRange.Max;
                 newGInt = gIntRange.Max;
-                newIntGain = intGain.Min;
+                newIntGain = intGainRange.Min;
             }
             else if (acllNewRange.Max < gIntHigh)
             {
@@ -1127,13 +1127,13 @@ namespace Calvalin.E3.Model.Converters
                 newAcLowerLimit = acllNewRange.Max;
                 newIntTc = intTcNewRange.Min;
                 newGInt = gIntRange.Min;
-                newIntGain = intGain.Max;
+                newIntGain = intGainRange.Max;
             }
             else
             {
                 gIntHigh = acllNewRange.Min;
-                newGInt = gIntRange.Round(DLs(intTcNewRange.Max, gIntHigh, intGain.Min));
-                newIntGain = intGain.Round(DLu(intTcNewRange.Max, newGInt, gIntHigh));
+                newGInt = gIntRange.Round(DLs(intTcNewRange.Max, gIntHigh, intGainRange.Min));
+                newIntGain = intGainRange.Round(DLu(intTcNewRange.Max, newGInt, gIntHigh));
                 newIntTc = intTcNewRange.Round(DLt(newGInt, gIntHigh, newIntGain));
                 newAcLowerLimit = acllNewRange.Round(DLr(newIntTc, newGInt, newIntGain));
             }

@@ -251,30 +251,30 @@ namespace Calvalin.E3.Model.Meta
         {
             // Bit index one past the last bit of the field, counted from the start of the
             // register.
-            var iEndOffsetq = Offset + Length;
+            var endOffset = Offset + Length;
 
             /* Find out where we should start inside the target byte */
-            var byteOffset = ((iEndOffsetq - ix - 1) / 8) * 8;
+            var byteOffset = ((endOffset - ix - 1) / 8) * 8;
 
             int v;
 
             // The field fits inside one byte, so bit order inside that byte is kept and only the
             // offset is added. Example: Offset 3, Length 4 puts field bit 2 at register bit 5.
-            if (iEndOffsetq / 8 == Offset / 8)
+            if (endOffset / 8 == Offset / 8)
             {
                 v = EMath.Mod(ix + Offset, 8);
             }
-            else if ((iEndOffsetq - ix - 1) / 8 == iEndOffsetq / 8)
+            else if ((endOffset - ix - 1) / 8 == endOffset / 8)
             {
                 v = EMath.Mod(ix, 8);
             }
-            else if ((iEndOffsetq - ix - 1) / 8 == Offset / 8)
+            else if ((endOffset - ix - 1) / 8 == Offset / 8)
             {
                 v = EMath.Mod(ix - Length, 8);
             }
             else
             {
-                v = EMath.Mod(ix - iEndOffsetq, 8);
+                v = EMath.Mod(ix - endOffset, 8);
             }
 
             return byteOffset + v;

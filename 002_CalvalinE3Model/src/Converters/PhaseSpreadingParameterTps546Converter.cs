@@ -333,8 +333,8 @@ namespace Calvalin.E3.Model.Converters
             {
                 foreach (var bitField in p.GetBitFields("PGOOD_ON_DELAY"))
                 {
-                    var switchinFrequencies = GetSwitchingFrequency(new ConverterParameterData<double>(param, new ConverterBehaviorConstructor()));
-                    foreach (var freqSw in switchinFrequencies)
+                    var switchingFrequencies = GetSwitchingFrequency(new ConverterParameterData<double>(param, new ConverterBehaviorConstructor()));
+                    foreach (var freqSw in switchingFrequencies)
                     {
                         // Supported delays are each enum's cycle count divided by the current
                         // frequency, so the valid range changes with the switching frequency.
@@ -543,7 +543,7 @@ namespace Calvalin.E3.Model.Converters
         }
         private static void AddParameterEnum(IConverterParameterData parameter, double value)
         {
-            var enumden = new ParameterEnum<double>(parameter.ModelClass.Root)
+            var pe = new ParameterEnum<double>(parameter.ModelClass.Root)
             {
                 Name = "UNSUPPORTED",
                 FriendlyName = $"{value:F0} {parameter.ModelClass.Unit}",
@@ -558,7 +558,7 @@ namespace Calvalin.E3.Model.Converters
                 ((IClassAssociation<IParameterEnum>)parameter.ModelClass.ParameterEnums).Remove(index);
             }
 
-            parameter.ModelClass.ParameterEnums.Add(enumden);
+            parameter.ModelClass.ParameterEnums.Add(pe);
         }
     }
 }

@@ -14,12 +14,12 @@ namespace Calvalin.E3.Model.Converters
     {
         public void ToFields(IConverterParameterData parameter)
         {
-            var parameterValueJunction = parameter.Cast<double>();
+            var delayParameter = parameter.Cast<double>();
 
             foreach (IConverterBitFieldData field in parameter.GetBitFields())
             {
                 // Every bit field gets the same flag.
-                field.Value = new[] { (byte)(parameterValueJunction.Value > 0.0 ? 1 : 0) };
+                field.Value = new[] { (byte)(delayParameter.Value > 0.0 ? 1 : 0) };
             }
         }
 

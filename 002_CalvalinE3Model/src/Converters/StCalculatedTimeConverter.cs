@@ -15,7 +15,7 @@ namespace Calvalin.E3.Model.Converters
             var resCast = parameter.Cast<double>();
             // If any of the three fields is absent or has no value, the result is empty. For
             // example, vout 1.0, fraction 2 and slowStep 4 give 1.0 / (200 / 20) = 0.1.
-            var userText = parameter.GetBitFields("VOUT_COMMAND").MaybeFirst()
+            var time = parameter.GetBitFields("VOUT_COMMAND").MaybeFirst()
                 .Bind(f => f.MValue.Map(f.ModelClass.ToDoubleValue))
                 .Bind(vout => parameter.GetBitFields("FRACTION_SVID_FAST").MaybeFirst()
                     .Bind(f => f.MValue)
@@ -25,7 +25,7 @@ namespace Calvalin.E3.Model.Converters
                         .Map(Conversion.UnsignedInteger)
                         .Map(slowStep => vout / (200.0 / (2 * fraction * (slowStep + 1))))));
 
-            resCast.UserConfiguredValue = userText;
+            resCast.UserConfiguredValue = time;
         }
     }
 }

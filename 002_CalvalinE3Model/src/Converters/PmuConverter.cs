@@ -320,7 +320,7 @@ namespace Calvalin.E3.Model.Converters
 
         public static void AddParameterEnum(IConverterParameterData parameter, double r, double vout)
         {
-            var customConv = new ParameterEnum<double>(parameter.ModelClass.Root)
+            var customEnum = new ParameterEnum<double>(parameter.ModelClass.Root)
             {
                 Name = "CUSTOM",
                 FriendlyName = $"{Math.Round(r, 2)} {parameter.ModelClass.Unit} ({vout} V)",
@@ -333,7 +333,7 @@ namespace Calvalin.E3.Model.Converters
             if (existingIndex > -1)
                 parameter.ModelClass.ParameterEnums.Remove(existingIndex);
 
-            parameter.ModelClass.ParameterEnums.Add(customConv);
+            parameter.ModelClass.ParameterEnums.Add(customEnum);
         }
     }
 }

@@ -38,8 +38,8 @@ namespace Calvalin.E3.Model.Converters
         public void FromFields(IConverterParameterData parameter)
         {
             var firstBitField = parameter.GetBitFields().MaybeFirst();
-            var vale = firstBitField.Bind(bf => bf.MValue.Map(v => (double)DefaultConverter.FromBitFieldValue(bf.ModelClass, v)));
-            foreach (var v in vale)
+            var value = firstBitField.Bind(bf => bf.MValue.Map(v => (double)DefaultConverter.FromBitFieldValue(bf.ModelClass, v)));
+            foreach (var v in value)
             {
                 // The enum name comes from rounding the value to a device step, unless the value
                 // is outside the model's min/max range.

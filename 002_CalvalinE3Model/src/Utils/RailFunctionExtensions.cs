@@ -331,7 +331,7 @@ namespace Calvalin.E3.Model.Utils
             }
         }
 
-        public static string GetParameterDecription(this IRailFunction rf, string parameterName)
+        public static string GetParameterDescription(this IRailFunction rf, string parameterName)
         {
             return rf.ModelClass.FindParameterClass(parameterName)
                 .Map(cls => cls.Description ?? "")

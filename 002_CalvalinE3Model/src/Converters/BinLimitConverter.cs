@@ -47,9 +47,9 @@ namespace Calvalin.E3.Model.Converters
 
         private static double GetAfeGain(IConverterParameterData p)
         {
-            int gain_num_bits = Conversion.UnsignedInteger(p.GetFieldValue<byte[]>("AFE_GAIN").Value);
+            int afeGainCode = Conversion.UnsignedInteger(p.GetFieldValue<byte[]>("AFE_GAIN").Value);
             // AFE code 0 gives 8, 1 gives 4, 2 gives 2 and 3 gives 1, so gain = 2^(3 - code).
-            return Math.Pow(2, (3 - gain_num_bits));  // 3 bit number inverse binary
+            return Math.Pow(2, (3 - afeGainCode));  // 3 bit number inverse binary
         }
     }
 }

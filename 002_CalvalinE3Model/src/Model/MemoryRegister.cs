@@ -230,8 +230,7 @@ namespace Calvalin.E3.Model.Model
 
                 combinedBits.Or(combinedFirmwareBits); // Everything else is initialized to the firmware default value.
 
-                // Length is already an int, so the ceiling leaves it unchanged.
-                BaseDefaultValue = combinedBits.ToByteArray((int)Math.Ceiling((double)Length)); // That's our value. Trimming the array to its actual length.
+                BaseDefaultValue = combinedBits.ToByteArray(Length); // That's our value. Trimming the array to its actual length.
 
             }
 

@@ -202,7 +202,7 @@ namespace Calvalin.E3.Model.Model
             fragmentMask.Not(); // fragmentMask is not used elsewhere, no need to make a copy
             negativeMask.And(fragmentMask);
             register.Or(negativeMask);
-            BaseDefaultValue = register.ToByteArray((int)Math.Ceiling((double)Length));
+            BaseDefaultValue = register.ToByteArray(Length);
         }
 
         public byte[] Value

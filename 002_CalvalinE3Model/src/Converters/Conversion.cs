@@ -971,9 +971,9 @@ namespace Calvalin.E3.Model.Converters
             var Kd = linearGain * pz1 * pz2;
             var rPcs = new PidCoeffSet(Kp.Real, Ki.Real, Kd.Real);
             var regCoeffs = PidCoeffSetToShastaRegisterCoeffs(rPcs);
-            var pRange = GetRange(regCoeffs.Kp, 1, (int)UnsignedIntegerMax(6)).ToList();
-            var iRange = GetRange(regCoeffs.Ki, 1, (int)UnsignedIntegerMax(6)).ToList();
-            var dRange = GetRange(regCoeffs.Kd, 2, (int)UnsignedIntegerMax(7)).ToList();
+            var pRange = GetRange(regCoeffs.Kp, 1, UnsignedIntegerMax(6)).ToList();
+            var iRange = GetRange(regCoeffs.Ki, 1, UnsignedIntegerMax(6)).ToList();
+            var dRange = GetRange(regCoeffs.Kd, 2, UnsignedIntegerMax(7)).ToList();
             PidCoeffSet iPcs = ShastaRegisterCoeffsToPidCoeffSet(regCoeffs);
             rPcs = iPcs;
             // The search starts from the directly rounded encoding, then tries neighbouring

@@ -44,7 +44,7 @@ namespace Calvalin.E3.Model.Converters
 
         public static double SignedVOutLinear(IEnumerable<byte> value, sbyte exponent)
         {
-            return Math.Round(Conv.UnserialiseLittleEndianInt16(value) * Math.Pow(2, exponent), 10);
+            return Math.Round(Conv.UnserialiseLittleEndianInt16(value) * Math.Pow(2, exponent), VoutLinearPrec);
         }
 
         public static double SignedVOutLinearMin(sbyte exponent)
@@ -466,7 +466,7 @@ namespace Calvalin.E3.Model.Converters
             }
 
             // The magnitude is computed through the UInt16 cast, and direction restores the sign.
-            double returnValue = (direction) * Math.Round((UInt16)steps * Math.Pow(2, -VoutLinearPrec), 10);
+            double returnValue = (direction) * Math.Round((UInt16)steps * Math.Pow(2, -VoutLinearPrec), VoutLinearPrec);
             return returnValue;
         }
 

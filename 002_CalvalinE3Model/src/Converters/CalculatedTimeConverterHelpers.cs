@@ -85,9 +85,7 @@ namespace Calvalin.E3.Model.Converters
             // closest to t, not t itself.
             double tap = Math.Max(Math.Round(partialTapScale / vin * voltRes / t), 1);
 
-            double result = voltRes / (tap / (partialTapScale / vin));
-
-            return result;
+            return voltRes / (tap / (partialTapScale / vin));
         }
 
         private static double GetPartialTapScale(double vout)

@@ -429,8 +429,7 @@ namespace Calvalin.E3.Model.Converters
             // For example 0x7F becomes 0xFF, which is -1, and 0x3F stays 63.
             exponentByte = (byte)(exponentByte | ((exponentByte & 0x40) << 1)); // Duplicate the sign bit to be a 8 bit signed byte
             sbyte exponent = (sbyte)exponentByte;
-            var returnValue = Math.Round(((1 - (2 * signByte)) * mantissa) * Math.Pow(2, exponent), 10);
-            return returnValue;
+            return Math.Round(((1 - (2 * signByte)) * mantissa) * Math.Pow(2, exponent), 10);
         }
 
         public static double CalculateTps53676VoutLimitOffset(double offset, string name)
@@ -466,8 +465,7 @@ namespace Calvalin.E3.Model.Converters
             }
 
             // The magnitude is computed through the UInt16 cast, and direction restores the sign.
-            double returnValue = (direction) * Math.Round((UInt16)steps * Math.Pow(2, -VoutLinearPrec), VoutLinearPrec);
-            return returnValue;
+            return (direction) * Math.Round((UInt16)steps * Math.Pow(2, -VoutLinearPrec), VoutLinearPrec);
         }
 
         /// <summary>
@@ -1031,8 +1029,7 @@ namespace Calvalin.E3.Model.Converters
             const int nExpBits = 3;
             const int expShift = -13;
             var ru1 = ShastaRegisterCoeffToPidCoeff(coeff, nMantBits, nExpBits, expShift);
-            double alpha = (0.997126187644373 * ru1 + 0.531147706963505 * (Sqr(ru1))) * fs / (2 * Math.PI);
-            return alpha;
+            return (0.997126187644373 * ru1 + 0.531147706963505 * (Sqr(ru1))) * fs / (2 * Math.PI);
         }
 
         public static PidFilter CutoffFrequencyFilterToPidFilter(double tc, CutoffFrequencyFilter cff)

@@ -32,10 +32,9 @@ namespace Calvalin.E3.Model.Converters
         private static double GetBitfieldValue(IConverterParameterData p, string name)
         {
             var bf = p.GetBitFields(name).MaybeFirst();
-            var v = bf
+            return bf
                 .Map(a => a.ModelClass.ToDoubleValue(a.Value))
                 .FromMaybe(0);
-            return v;
         }
 
         private static double GetBitfieldSignedValue(IConverterParameterData p, string name)

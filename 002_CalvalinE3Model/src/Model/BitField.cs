@@ -568,11 +568,10 @@ namespace Calvalin.E3.Model.Model
 		/// <inheritdoc/>
 		public Maybe<String> GetEnumValue()
 		{
-			var result = Value.ToMaybe()
+			return Value.ToMaybe()
 				.Bind(value => ModelClass.BitFieldEnums
 					.MaybeFirst(e => e.Value.SequenceEqual(value)))
 					.Map(e => e.Name);
-			return result;
 		}
 
 		/// <inheritdoc/>

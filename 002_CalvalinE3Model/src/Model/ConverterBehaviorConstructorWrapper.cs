@@ -39,8 +39,7 @@ namespace Calvalin.E3.Model.Model
             // only the same instance reuses Behavior.
             if (_parameter != p)
             {
-                IConverterBehavior converterBehavior = new ConverterBehaviorWrapper<T1>(_parameter);
-                return converterBehavior;
+                return new ConverterBehaviorWrapper<T1>(_parameter);
             }
 
             return Behavior;

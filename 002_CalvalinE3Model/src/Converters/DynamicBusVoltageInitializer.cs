@@ -8,8 +8,6 @@ using Calvalin.E3.Model.Model.Interfaces;
 using Calvalin.E3.Model.Utils;
 using Calvalin.Util;
 
-using IProductInfo = Calvalin.E3.Model.Meta.Interfaces.IProductInfoBase;
-
 #endregion CROSS-PROJECT-IMPORTS
 
 namespace Calvalin.E3.Model.Converters

@@ -167,7 +167,7 @@ namespace Calvalin.E3.Model.Library
             // settings and a second class matches only two of them, the rail gets those two.
             foreach (var s in ovPscs[0].Settings)
             {
-                if (ovPscs.Skip(1).All(psc => dv(psc, s)))
+                if (ovPscs.Skip(1).All(psc => HasMatchingSetting(psc, s)))
                     outputVoltageClass.PinStrapSettings.Add(s);
             }
 
@@ -177,7 +177,7 @@ namespace Calvalin.E3.Model.Library
         /// <summary>
         /// Check if a pinstrap setting is valid for another pinstrap class
         /// </summary>
-        internal static bool dv(IPinStrapClass psc, IPinStrapSetting s) => psc.Settings.Any(s0 => s.Strap.Equals(s0.Strap)
+        internal static bool HasMatchingSetting(IPinStrapClass psc, IPinStrapSetting s) => psc.Settings.Any(s0 => s.Strap.Equals(s0.Strap)
                 && s.StrapUnit.Equals(s0.StrapUnit)
                 && s.Value.Equals(s0.Value)
                 && s.Unit.Equals(s0.Unit));

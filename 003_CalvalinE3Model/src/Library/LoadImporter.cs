@@ -212,12 +212,12 @@ namespace Calvalin.E3.Model.Library
 
                     // The separator alternates so that descriptions are laid out two per line. For
                     // example, "A / B /\nC / D".
-                    current.Add(dq(current) + next);
+                    current.Add(SeparatorBefore(current) + next);
                     return current;
                 }));
         }
 
-        internal static string dq(ICollection<string> list)
+        internal static string SeparatorBefore(ICollection<string> list)
         {
             // This returns "" for the first item. For later items it returns a line break after an
             // even number of items and a plain separator after an odd number.

@@ -165,14 +165,14 @@ namespace Calvalin.E3.Model.Library
 
         /// <summary>
         /// Walks the map recursively, putting deeper entries before direct ones. With B→[A] and
-        /// C→[B], dt("C") yields dt("B") then "B", which is A, B. After Distinct, each name keeps
+        /// C→[B], TransitiveDependencies("C") yields TransitiveDependencies("B") then "B", which is A, B. After Distinct, each name keeps
         /// its first position, so earlier prerequisites come first.
         /// </summary>
-        internal static IEnumerable<string> dt<T>(string key, IDictionary<string, List<string>> dict)
+        internal static IEnumerable<string> TransitiveDependencies(string key, IDictionary<string, List<string>> dict)
         {
             if (dict.ContainsKey(key))
             {
-                return dict[key].SelectMany(v => dt<T>(v, dict)).Concat(dict[key]);
+                return dict[key].SelectMany(v => TransitiveDependencies(v, dict)).Concat(dict[key]);
             }
             return Enumerable.Empty<string>();
         }
@@ -226,12 +226,12 @@ namespace Calvalin.E3.Model.Library
             // expanded earlier are already closures, and Distinct removes the repeats this causes.
             foreach (var input in powerUpDict.Keys.ToList())
             {
-                powerUpDict[input] = dt<T>(input, powerUpDict).Distinct().ToList();
+                powerUpDict[input] = TransitiveDependencies(input, powerUpDict).Distinct().ToList();
             }
 
             foreach (var input in powerDownDict.Keys.ToList())
             {
-                powerDownDict[input] = dt<T>(input, powerDownDict).Distinct().ToList();
+                powerDownDict[input] = TransitiveDependencies(input, powerDownDict).Distinct().ToList();
             }
 
             powerUpDictOut = powerUpDict;

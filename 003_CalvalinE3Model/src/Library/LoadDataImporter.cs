@@ -129,12 +129,12 @@ namespace Calvalin.E3.Model.Library
                     foreach (var loadInputGroup in load.LoadInputGroups.MaybeFirst(lig0 => lig0.Name == cap.Key))
                     {
                         var capacitors =
-                            gv("CAP_1", capInfo.Cap1Count)
-                                .Concat(gv("CAP_10", capInfo.Cap10Count))
-                                .Concat(gv("CAP_22", capInfo.Cap22Count))
-                                .Concat(gv("CAP_47", capInfo.Cap47Count))
-                                .Concat(gv("CAP_100", capInfo.Cap100Count))
-                                .Concat(gv("CAP_330", capInfo.Cap330Count))
+                            MakeCapacitors("CAP_1", capInfo.Cap1Count)
+                                .Concat(MakeCapacitors("CAP_10", capInfo.Cap10Count))
+                                .Concat(MakeCapacitors("CAP_22", capInfo.Cap22Count))
+                                .Concat(MakeCapacitors("CAP_47", capInfo.Cap47Count))
+                                .Concat(MakeCapacitors("CAP_100", capInfo.Cap100Count))
+                                .Concat(MakeCapacitors("CAP_330", capInfo.Cap330Count))
                                 .Where(c => c.Quantity > 0);
 
                         var inputFilterSetting = inputFilterClass.CreateInstance(load.Root);
@@ -151,7 +151,7 @@ namespace Calvalin.E3.Model.Library
             // A capacitor size with no matching class in the filter yields nothing, and sizes with
             // zero count are filtered out above, so a group can end up with an empty capacitor
             // list.
-            IEnumerable<ICapacitor> gv(string capName, int capCount) =>
+            IEnumerable<ICapacitor> MakeCapacitors(string capName, int capCount) =>
                 inputFilterClass.CapacitorClasses
                     .MaybeFirst(cc => cc.Name == capName)
                     .Bind(cc => new Capacitor(load.Root, cc) { Quantity = capCount });

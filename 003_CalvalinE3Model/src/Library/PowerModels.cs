@@ -20,17 +20,17 @@ namespace Calvalin.E3.Model.Library
 			else if (!pi.BinaryChecksums.ContainsKey("PLOSS_MODEL"))
 				return null;
 
-			var acModel = storage.GetObjectData(pi.BinaryChecksums["PLOSS_MODEL"]);
+			var singlePhaseModelData = storage.GetObjectData(pi.BinaryChecksums["PLOSS_MODEL"]);
 
 			if (pi.BinaryChecksums.ContainsKey("PLOSS_MODEL_DUAL_PHASE"))
 			{
-				var dcModel = storage.GetObjectData(pi.BinaryChecksums["PLOSS_MODEL_DUAL_PHASE"]);
-				return new DualOutputPowerDissipationModel(acModel, dcModel);
+				var dualPhaseModelData = storage.GetObjectData(pi.BinaryChecksums["PLOSS_MODEL_DUAL_PHASE"]);
+				return new DualOutputPowerDissipationModel(singlePhaseModelData, dualPhaseModelData);
 			}
-			else if (acModel[0] == 3)
-				return new ByteCodeModel(acModel);
+			else if (singlePhaseModelData[0] == 3)
+				return new ByteCodeModel(singlePhaseModelData);
 			else
-				return new StandardPowerDissipationModel(acModel);
+				return new StandardPowerDissipationModel(singlePhaseModelData);
 		}
 
 		public static IOutputVoltageModel MakeOutputVoltageModel(ContentAddressableStorage storage, IProductInfoBase pi)
@@ -197,10 +197,10 @@ namespace Calvalin.E3.Model.Library
 			private readonly StandardPowerDissipationModel _singlePhaseModel;
 			private readonly StandardPowerDissipationModel _dualPhaseModel;
 
-			public DualOutputPowerDissipationModel(Byte[] data1, Byte[] data2)
+			public DualOutputPowerDissipationModel(Byte[] singlePhaseData, Byte[] dualPhaseData)
 			{
-				_singlePhaseModel = new StandardPowerDissipationModel(data1);
-				_dualPhaseModel = new StandardPowerDissipationModel(data2);
+				_singlePhaseModel = new StandardPowerDissipationModel(singlePhaseData);
+				_dualPhaseModel = new StandardPowerDissipationModel(dualPhaseData);
 			}
 
 			public Double CalcPowerDissipation(IPowerDissipationVars vars)

@@ -50,12 +50,12 @@ namespace Calvalin.E3.Model.Library
         {
             Vin = LoadDataImportHelpers.ParseDouble(vs.voltage).FromMaybe(defaultValue: 0.0),
             IinLow = LoadDataImportHelpers.ParseDouble(vs.iccq).FromMaybe(defaultValue: 0.0),
-            IinHigh = LoadDataImportHelpers.TryParseDouble(vs.icc, out double IinHigh)
-                    ? IinHigh
+            IinHigh = LoadDataImportHelpers.TryParseDouble(vs.icc, out double iinHigh)
+                    ? iinHigh
                     : 0.0,
-            IinNominal = LoadDataImportHelpers.TryParseDouble(vs.powerUp, out double IinNominal) && (IinNominal > IinHigh)
-                    ? IinNominal
-                    : IinHigh,
+            IinNominal = LoadDataImportHelpers.TryParseDouble(vs.powerUp, out double iinNominal) && (iinNominal > iinHigh)
+                    ? iinNominal
+                    : iinHigh,
         });
     }
 }

@@ -240,26 +240,22 @@ namespace Calvalin.E3.Model.Library
 
         private static ILoadFilterDeviceFamilyClass ParseLoadFilterDeviceFamilyClass(ILoadTemplate load, deviceGroup group)
         {
-            var loadFilterDeviceFamilyCls = new LoadFilterDeviceFamilyClass(load.MetaModel)
+            return new LoadFilterDeviceFamilyClass(load.MetaModel)
             {
                 Id = group.id,
                 Devices = group.devices
             };
-
-            return loadFilterDeviceFamilyCls;
         }
 
         private static ILoadPackageClass ParseLoadPackageClass(ILoadTemplate load, package package)
         {
-            var loadPackageClass = new LoadPackageClass(load.MetaModel)
+            return new LoadPackageClass(load.MetaModel)
             {
                 Name = package.id ?? "Unknown",
                 Length = package.designSize?.length ?? 0,
                 Width = package.designSize?.width ?? 0,
                 Height = package.designSize?.heightSpecified == true ? package.designSize?.height ?? 0 : 0
             };
-
-            return loadPackageClass;
         }
 
         private static IPowerConsolidationSchemeClass ParsePowerConsolidationSchemeClass(ILoadTemplate load, powerConsolidationScheme powerConsolidationScheme)
@@ -490,8 +486,7 @@ namespace Calvalin.E3.Model.Library
             // image data gets a null checksum.
             if (!string.IsNullOrEmpty(spec.uiHints?.imageData))
             {
-                var imageStored = storage.StoreBase64(spec.uiHints.imageData);
-                return imageStored.Checksum;
+                return storage.StoreBase64(spec.uiHints.imageData).Checksum;
             }
 
             return null;
@@ -508,7 +503,7 @@ namespace Calvalin.E3.Model.Library
                 throw new FormatException("Unknown Decoupling Capacitor '" + name + "'");
             }
 
-            var capacitorClass = new CapacitorClass(load.MetaModel)
+            return new CapacitorClass(load.MetaModel)
             {
                 Name = spec.name,
                 Value = spec.value,
@@ -517,8 +512,6 @@ namespace Calvalin.E3.Model.Library
                 Esr = spec.esr,
                 Quantities = ParseCapacitorQuantities(quantities).ToList()
             };
-
-            return capacitorClass;
         }
 
         private static IInputFilterSettingClass GetDefaultInputFilterClass(ILoadTemplate load, IEnumerable<capacitor> capacitors)
@@ -530,7 +523,7 @@ namespace Calvalin.E3.Model.Library
             };
             defaultIFS.CapacitorClasses.AddRange(capacitors.Select(cap =>
             {
-                var capacitorClass = new CapacitorClass(load.MetaModel)
+                return new CapacitorClass(load.MetaModel)
                 {
                     Name = cap.name,
                     Value = cap.value,
@@ -539,8 +532,6 @@ namespace Calvalin.E3.Model.Library
                     Esr = cap.esr,
                     Quantities = new ICapacitorQuantity[0]
                 };
-
-                return capacitorClass;
             }));
 
             return defaultIFS;

@@ -120,15 +120,15 @@ namespace Calvalin.LC
 
         public object[] Apply(string methodName, int numArgsOut, params object[] args)
         {
-            // Blocks the caller until the fiber has run the remote call; the server's result is
-            // cast to object[].
-            return _fiber.BlockingEnqueue(() => (object[])_actionHolder.Apply(methodName, numArgsOut, args));
+            // Blocks the caller until the fiber has run the remote call and returns the server's
+            // result.
+            return _fiber.BlockingEnqueue(() => _actionHolder.Apply(methodName, numArgsOut, args));
         }
 
         public Task<object[]> ApplyAsync(string methodName, int numArgsOut, params object[] args)
         {
             // Non-blocking variant; the task completes when the fiber has run the call.
-            return _fiber.EnqueueAsync(() => (object[])_actionHolder.Apply(methodName, numArgsOut, args));
+            return _fiber.EnqueueAsync(() => _actionHolder.Apply(methodName, numArgsOut, args));
         }
 
         private void SendKeepAliveRequestEvent(object source, ElapsedEventArgs e)

@@ -287,7 +287,7 @@ namespace Calvalin.LC
             var gains = new List<double>();
             var nfs = new List<double[]>();
             var dampings = new List<double>();
-            var res = new List<double>();
+            var pidTypes = new List<double>();
 
             // Non-PMU modules send two zero resistors as placeholders.
             var pmuResistors = (module.IsPmu ? module.PmuResistors.ToArray() : new double[2]).ToList();
@@ -305,7 +305,7 @@ namespace Calvalin.LC
                 gains = actRs.Select(rs => rs.Gain).ToList();
                 dampings = actRs.Select(rs => rs.Damping).ToList();
                 // The settings type is encoded as 1 for Real and 2 for any other type.
-                res = actRs.Select(rs => rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2d).ToList();
+                pidTypes = actRs.Select(rs => rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2d).ToList();
 
                 // The Rlo of the first settings is appended to the resistors, or 0 when rss is
                 // empty.
@@ -330,7 +330,7 @@ namespace Calvalin.LC
                 load.Esr[0],
                 load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol, load.EsrTol, load.IndTol, load.Fix, load.Cnum,
                 load.PiFilter,
-                load.Acr, load.Ind, reqs, gains, nfs, dampings, res, iSteps,
+                load.Acr, load.Ind, reqs, gains, nfs, dampings, pidTypes, iSteps,
                 ltp.SlewRate, ltp.StepPeriod, goals, ltp.Droop, ltp.DutyMax, binLimits1, portNumbers, csps);
 
             // A non-zero code throws before any output is read.
@@ -507,7 +507,7 @@ namespace Calvalin.LC
             // With no settings, neutral values are sent: zero frequencies, Real type, and zero
             // damping and gain.
             var frAndDa = rs == null ? new double[3] : rs.NaturalFrequency;
-            var res = rs == null ? 1 : rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
+            var pidType = rs == null ? 1 : rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
             var damp = rs == null ? 0 : rs.Damping;
             var gain = rs == null ? 0 : rs.Gain;
             var il = sysParams.ConstantPower ? -module.IoutMax : sysParams.Iload;
@@ -528,7 +528,7 @@ namespace Calvalin.LC
                 load.Cap[0],
                 load.Cap[1], load.Cap[2], load.Cap[3], load.Esr[0], load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol,
                 load.EsrTol, load.Fix, load.Cnum, load.PiFilter, load.Acr, load.Ind, load.IndTol, reqs,
-                res, frAndDa, damp, gain, rsparam, numPhases, doFA);
+                pidType, frAndDa, damp, gain, rsparam, numPhases, doFA);
 
             CheckReturnCode(GetScalarInteger(result[0]), module);
 
@@ -724,14 +724,14 @@ namespace Calvalin.LC
                 {loopReq.PhaseMargin, loopReq.GainMargin, loopReq.PeakGain, loopReq.MaxFrequency, loopReq.NyquistGain};
             var load = new Load(sysParams);
             var nf = rs.NaturalFrequency;
-            var res = rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
+            var pidType = rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
             var numPhases = module.IsDiCon ? module.MinNumOfPhases : module.NumberOfPhases;
 
             var result = _server.Apply("FunctionRippleSim", 4, module.ModulePath, module.CapDataPath,
                 module.Frequency, sysParams.Vin, sysParams.Vout, sysParams.VinLowLim, ripple.LoadCurrent,
                 sysParams.WireResistance, load.Cap[0], load.Cap[1], load.Cap[2], load.Cap[3], load.Esr[0],
                 load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol, load.EsrTol, load.IndTol, load.Fix, load.Cnum,
-                load.PiFilter, load.Acr, load.Ind, reqs, rs.Gain, nf, rs.Damping, res, numPhases);
+                load.PiFilter, load.Acr, load.Ind, reqs, rs.Gain, nf, rs.Damping, pidType, numPhases);
 
             CheckReturnCode(GetScalarInteger(result[0]), module);
             return new RippleSimResult
@@ -759,7 +759,7 @@ namespace Calvalin.LC
                 {loopReq.PhaseMargin, loopReq.GainMargin, loopReq.PeakGain, loopReq.MaxFrequency, loopReq.NyquistGain};
             var load = new Load(sysParams);
             var nf = rs.NaturalFrequency;
-            var res = rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
+            var pidType = rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
             // The minimum duty is converted to a percentage of 256 steps. For example, MinDuty 127
             // gives 50%.
             var minDuty = 100.0 * (ramp.MinDuty + 1.0) / 256;
@@ -774,7 +774,7 @@ namespace Calvalin.LC
                     sysParams.Vin, sysParams.Vout, sysParams.Iload, sysParams.WireResistance, load.Cap[0], load.Cap[1],
                     load.Cap[2], load.Cap[3], load.Esr[0], load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol,
                     load.EsrTol, load.IndTol, load.Fix, load.Cnum, load.PiFilter, load.Acr, load.Ind, reqs, rs.Gain,
-                    nf, rs.Damping, res, ramp.RiseTime, minDuty, ramp.Tolerance);
+                    nf, rs.Damping, pidType, ramp.RiseTime, minDuty, ramp.Tolerance);
 
             CheckReturnCode(GetScalarInteger(resultRampUp[0]), module);
 
@@ -783,13 +783,13 @@ namespace Calvalin.LC
                     module.Frequency, sysParams.Vin, sysParams.Vout, sysParams.Iload, sysParams.WireResistance,
                     load.Cap[0], load.Cap[1], load.Cap[2], load.Cap[3], load.Esr[0], load.Esr[1], load.Esr[2],
                     load.Esr[3], load.CapTol, load.EsrTol, load.IndTol, load.Fix, load.Cnum, load.PiFilter, load.Acr,
-                    load.Ind, ramp.FallTime, minDuty, ramp.Tolerance, reqs, rs.Gain, nf, rs.Damping, res)
+                    load.Ind, ramp.FallTime, minDuty, ramp.Tolerance, reqs, rs.Gain, nf, rs.Damping, pidType)
                 : _server.Apply("FunctionRampDownSim", 6, module.ModulePath, module.CapDataPath, module.Frequency,
                     sysParams.Vin, sysParams.Vout, sysParams.Iload, sysParams.WireResistance, load.Cap[0],
                     load.Cap[1],
                     load.Cap[2], load.Cap[3], load.Esr[0], load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol,
                     load.EsrTol, load.IndTol, load.Fix, load.Cnum, load.PiFilter, load.Acr, load.Ind, reqs, rs.Gain,
-                    nf, rs.Damping, res, ramp.FallTime, minDuty, ramp.Tolerance);
+                    nf, rs.Damping, pidType, ramp.FallTime, minDuty, ramp.Tolerance);
 
             CheckReturnCode(GetScalarInteger(resultRampDown[0]), module);
 

@@ -506,7 +506,7 @@ namespace Calvalin.LC
                 };
             // With no settings, neutral values are sent: zero frequencies, Real type, and zero
             // damping and gain.
-            var frAndDa = rs == null ? new double[3] : rs.NaturalFrequency;
+            var nf = rs == null ? new double[3] : rs.NaturalFrequency;
             var pidType = rs == null ? 1 : rs.Type == RegulatorSettings.PIDType.Real ? 1 : 2;
             var damp = rs == null ? 0 : rs.Damping;
             var gain = rs == null ? 0 : rs.Gain;
@@ -528,7 +528,7 @@ namespace Calvalin.LC
                 load.Cap[0],
                 load.Cap[1], load.Cap[2], load.Cap[3], load.Esr[0], load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol,
                 load.EsrTol, load.Fix, load.Cnum, load.PiFilter, load.Acr, load.Ind, load.IndTol, reqs,
-                pidType, frAndDa, damp, gain, rsparam, numPhases, doFA);
+                pidType, nf, damp, gain, rsparam, numPhases, doFA);
 
             CheckReturnCode(GetScalarInteger(result[0]), module);
 

@@ -276,13 +276,13 @@ namespace Calvalin.LC
             };
 
             // A null bin-limit list is treated as empty.
-            var gc_dc = binLimits?.ToList() ?? new List<int>();
+            var binLimitList = binLimits?.ToList() ?? new List<int>();
 
             // Bin limits are divided by the voltage-divider gain. An empty list becomes a single 0
             // so the call always receives an array.
-            var binLimits1 = gc_dc.IsEmpty()
+            var binLimits1 = binLimitList.IsEmpty()
                 ? new double[1]
-                : gc_dc.Select(b => b / sysParams.VoltageDividerGain).ToArray();
+                : binLimitList.Select(b => b / sysParams.VoltageDividerGain).ToArray();
 
             var gains = new List<double>();
             var nfs = new List<double[]>();

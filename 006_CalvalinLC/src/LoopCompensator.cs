@@ -280,7 +280,7 @@ namespace Calvalin.LC
 
             // Bin limits are divided by the voltage-divider gain. An empty list becomes a single 0
             // so the call always receives an array.
-            var binLimits1 = binLimitList.IsEmpty()
+            var scaledBinLimits = binLimitList.IsEmpty()
                 ? new double[1]
                 : binLimitList.Select(b => b / sysParams.VoltageDividerGain).ToArray();
 
@@ -331,7 +331,7 @@ namespace Calvalin.LC
                 load.Esr[1], load.Esr[2], load.Esr[3], load.CapTol, load.EsrTol, load.IndTol, load.Fix, load.Cnum,
                 load.PiFilter,
                 load.Acr, load.Ind, reqs, gains, nfs, dampings, pidTypes, iSteps,
-                ltp.SlewRate, ltp.StepPeriod, goals, ltp.Droop, ltp.DutyMax, binLimits1, portNumbers, csps);
+                ltp.SlewRate, ltp.StepPeriod, goals, ltp.Droop, ltp.DutyMax, scaledBinLimits, portNumbers, csps);
 
             // A non-zero code throws before any output is read.
             CheckReturnCode(GetScalarInteger(result[0]), module);

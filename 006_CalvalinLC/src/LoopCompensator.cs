@@ -1088,43 +1088,43 @@ namespace Calvalin.LC
             // The doubling stops at the first point that is no better. The best point was half of
             // it, so [rlo/4, rlo] surrounds it. For example, stopping at 8 gives the bracket [2,
             // 8].
-            var initRlo = rlo * 0.25;
+            var rloLo = rlo * 0.25;
             var rloHi = rlo;
             var bestOverAll = bestSoFar;
             reportSolution(bestSoFar);
 
             // The search stops when the bracket is within 0.04 or 1% of its upper end, whichever
             // is wider.
-            while (!shouldCancel() && rloHi - initRlo > Math.Max(0.04, rloHi * 0.01))
+            while (!shouldCancel() && rloHi - rloLo > Math.Max(0.04, rloHi * 0.01))
             {
-                reportProgress(100 * initRlo / rloHi);
-                rlo = (rloHi + initRlo) * 0.5;
+                reportProgress(100 * rloLo / rloHi);
+                rlo = (rloHi + rloLo) * 0.5;
                 // The probe step is 2% of the bracket width, but at least 0.04.
-                var rLop = Math.Max(0.04, (rloHi - initRlo) * 0.02);
-                var result1 = getResult(rlo);
-                var result0 = getResult(rlo + rLop);
+                var probeStep = Math.Max(0.04, (rloHi - rloLo) * 0.02);
+                var midResult = getResult(rlo);
+                var probeResult = getResult(rlo + probeStep);
 
                 // If the midpoint beats the point just above it, results worsen upwards, so the
                 // minimum lies below.
-                if (result1.CompareTo(result0) < 0)
+                if (midResult.CompareTo(probeResult) < 0)
                 {
                     rloHi = rlo;
                 }
                 else
                 {
-                    initRlo = rlo;
+                    rloLo = rlo;
                 }
 
-                if (result1.CompareTo(bestOverAll) <= 0)
+                if (midResult.CompareTo(bestOverAll) <= 0)
                 {
-                    bestOverAll = result1;
-                    reportSolution(result1);
+                    bestOverAll = midResult;
+                    reportSolution(midResult);
                 }
             }
 
             // The narrowed bracket's ends are compared, rather than the best point seen during
             // narrowing.
-            var resultLo = getResult(initRlo);
+            var resultLo = getResult(rloLo);
             var resultHi = getResult(rloHi);
 
             return resultLo.CompareTo(resultHi) < 0 ? resultLo : resultHi;

@@ -992,7 +992,7 @@ namespace Calvalin.LC
 
             // Progress during the PMU search has no simplex points, so three (0, 0) placeholders
             // are sent.
-            var setProgressInitial = new Action<double>(percent => reporter?.ReportProgress(
+            var reportPercent = new Action<double>(percent => reporter?.ReportProgress(
                 new List<Tuple<double, double>>(Enumerable.Repeat(new Tuple<double, double>(0, 0), 3)),
                 (int) Math.Round(percent)));
 
@@ -1013,14 +1013,14 @@ namespace Calvalin.LC
                     ltp, new ControllerSpecificParameters(null)));
 
             // Reports a value just above zero so the display shows the search has started.
-            setProgressInitial(1e-6);
+            reportPercent(1e-6);
 
             var solution = GetOptimizedPmuSetting(
                 rlo => GetPmuResult(ValidateRegulatorSettings(rlo), r =>
                         ValidateInternal(module, moduleParameters, sysParams, loopReq,
                             ValidateRegulatorSettings(r), null, false), loopReq,
                     getLoadStepResult),
-                percent => setProgressInitial(percent),
+                percent => reportPercent(percent),
                 reportSolution,
                 () => reporter?.Canceled ?? false);
             // The chosen point may have skipped the load step, for example when it was unstable,

@@ -473,18 +473,18 @@ namespace Calvalin.LC
         private static int GetType(RegulatorSettings rs)
         {
             // Floating-point test for the value -1, with a tolerance of 1e-9.
-            Func<double, bool> At = (x) => Math.Abs(x + 1) < 1e-9;
-            if (At(rs.NaturalFrequency[0]) && At(rs.NaturalFrequency[1]))
+            Func<double, bool> IsUnused = (x) => Math.Abs(x + 1) < 1e-9;
+            if (IsUnused(rs.NaturalFrequency[0]) && IsUnused(rs.NaturalFrequency[1]))
             {
                 return 3;
             }
 
-            if (At(rs.NaturalFrequency[1]))
+            if (IsUnused(rs.NaturalFrequency[1]))
             {
                 return 4;
             }
 
-            if (At(rs.NaturalFrequency[0]))
+            if (IsUnused(rs.NaturalFrequency[0]))
             {
                 return 5;
             }

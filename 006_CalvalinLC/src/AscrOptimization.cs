@@ -408,8 +408,8 @@ namespace Calvalin.LC {
 				var zPrev = zn;
 				zn = CalcAscrGoal(validate(b, y), loopReq, b);
 
-				var zLower = zn;
-				var zRight = zPrev;
+				var zAtB = zn;
+				var zAtA = zPrev;
 
 				// Used only to scale progress; for an interval of 64 this is 6.
 				var progRng = Math.Ceiling(Math.Log(b - a, 2));
@@ -422,21 +422,21 @@ namespace Calvalin.LC {
 					y = getResidual(xBest);
 					zBest = CalcAscrGoal(validate(xBest, y), loopReq, xBest);
 
-					if (zBest > zRight) {
-						zRight = zBest;
+					if (zBest > zAtA) {
+						zAtA = zBest;
 						a = xBest;
 					}
-					else if (zBest > zLower) {
-						zLower = zBest;
+					else if (zBest > zAtB) {
+						zAtB = zBest;
 						b = xBest;
 					}
-					else if (zRight > zLower) {
-						zBest = zRight;
+					else if (zAtA > zAtB) {
+						zBest = zAtA;
 						xBest = a;
 						b = a;
 					}
 					else {
-						zBest = zLower;
+						zBest = zAtB;
 						xBest = b;
 						a = b;
 					}

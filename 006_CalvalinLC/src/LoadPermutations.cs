@@ -18,17 +18,17 @@ namespace Calvalin.LC
             int i = 0;
             // The shared index depends on Where visiting elements in order. ToList runs it fully
             // before i is reset.
-            var ts = costs.Where(c => doOptimize[i++]).ToList();
+            var optimizedCosts = costs.Where(c => doOptimize[i++]).ToList();
             i = 0;
             var ws = weights.Where(w => doOptimize[i++]).ToList();
-            var wss = ws.Sum();
-            var relations = ws.Select(w => w / wss);
+            var weightSum = ws.Sum();
+            var relations = ws.Select(w => w / weightSum);
             // The divisor is the cost of one unit of the weighted mix, so nSum is the total count
             // that meets the target. With costs 2 and 3, weights 1 and 1 and a target of 100, nSum
             // is 100 / 2.5 = 40, giving 20 of each.
-            var nSum = targetCost / ts.Select((t, k) => t * relations.ElementAt(k)).Sum();
+            var nSum = targetCost / optimizedCosts.Select((t, k) => t * relations.ElementAt(k)).Sum();
 
-            return GetRoundedPermutation(relations.Select(r => r * nSum).ToList(), ts, targetCost, doOptimize, capacitorCounts);
+            return GetRoundedPermutation(relations.Select(r => r * nSum).ToList(), optimizedCosts, targetCost, doOptimize, capacitorCounts);
         }
 
         private static ILoadPermutation GetRoundedPermutation(IReadOnlyList<double> ns, IReadOnlyList<double> cs, double tc, bool[] doOptimize, int[] capacitorCounts)

@@ -334,8 +334,7 @@ namespace Calvalin.LC.Interfaces
             // Only the first two zeros and first three poles are sent; shorter arrays throw and
             // extra entries are ignored. The gain sent is the sum, so Gain 2 and HiddenGain 0.5
             // send 2.5.
-            var dict = new System.Collections.Generic.Dictionary<string, object> {{"Zeros", new[] {Zeros[0], Zeros[1]}}, {"Poles", new[] {Poles[0], Poles[1], Poles[2]}}, {"Gain", Gain + HiddenGain}};
-            return dict;
+            return new System.Collections.Generic.Dictionary<string, object> {{"Zeros", new[] {Zeros[0], Zeros[1]}}, {"Poles", new[] {Poles[0], Poles[1], Poles[2]}}, {"Gain", Gain + HiddenGain}};
         }
     }
 

@@ -37,8 +37,8 @@ namespace Calvalin.LC.Server
 
         public object[] Apply(string methodName, int numArgsOut, object[] args)
         {
-            var hit = new Action(methodName, numArgsOut, args);
-            var key = hit.ToString();
+            var action = new Action(methodName, numArgsOut, args);
+            var key = action.ToString();
             string region = GetCacheRegion(args);
             MemoryCache cache;
             lock (MemoryCaches)
@@ -61,7 +61,7 @@ namespace Calvalin.LC.Server
                 {
                     return (object[])cache.Get(key);
                 }
-                object[] value = hit.Apply(LcTool).Select(ToDotNetDataType).ToArray();
+                object[] value = action.Apply(LcTool).Select(ToDotNetDataType).ToArray();
                 cache.Add(key, value, new CacheItemPolicy());
                 return value;
             }

@@ -47,7 +47,7 @@ namespace Calvalin.LC.Server
                 _ipcCh.StartListening(null);
             do
             {
-                //ka timeout
+                // keep-alive timeout
             } while (!ShutDown && HeartBeat.WaitOne(30000));
             Environment.Exit(0);
         }

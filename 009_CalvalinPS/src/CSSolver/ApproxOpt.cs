@@ -37,9 +37,9 @@ namespace Calvalin.PS.CSSolver
                 {
                     // The step comes from the first non-zero resolution only; a value that does not divide
                     // 48 gives a coarser, truncated step.
-                    var resolution = 48 / (railOffset.RailFunction.GetResolutions(railOffset.RailFunction.GetNumberOfPhases()).First(r => r > 0));
+                    var resolution = PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots / (railOffset.RailFunction.GetResolutions(railOffset.RailFunction.GetNumberOfPhases()).First(r => r > 0));
                     var bestOffset = railOffset.Offset;
-                    for (var i = resolution; i < 48; i += resolution)
+                    for (var i = resolution; i < PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots; i += resolution)
                     {
                         railOffset.Offset = i;
                         var newsolution = new PhaseSpreadingEvaluationData(result);

@@ -105,7 +105,7 @@ namespace Calvalin.PS.CSolver
             _devices = devices.ToList();
             // Total input current: each device adds Dp/48 times Iout times its device count, e.g.
             // Dp 24, Iout 10, 2 devices gives 10.
-            _iinSum = _devices.Sum(d => (d.Dp / 48) * d.Iout * d.NumCurrentSharingDevices);
+            _iinSum = _devices.Sum(d => (d.Dp / PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots) * d.Iout * d.NumCurrentSharingDevices);
         }
 
         public Task<ISolution> Solve(CancellationToken ct, double startValue, double vCinPeakToPeak, IProgress<ISolution> progress = null)

@@ -23,9 +23,9 @@ namespace Calvalin.PS.Interfaces
             public bool Covers(double x)
             {
                 // A pulse that runs past slot 48 wraps to the start of the period.
-                if (_offset + _dp > 48)
+                if (_offset + _dp > PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots)
                 {
-                    return _offset <= x || (_offset + _dp - 48) > x;
+                    return _offset <= x || (_offset + _dp - PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots) > x;
                 }
                 return _offset <= x && (_offset + _dp) > x;
             }
@@ -60,7 +60,7 @@ namespace Calvalin.PS.Interfaces
             // where the waveform voltage transitions from high to low 
 
             _xValues.Add(0); // lower bound of x values
-            _xValues.Add(48); // upper bound of x values, 48 = numberOfPhaseSlots
+            _xValues.Add(PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots); // upper bound of x values
 
             Action<double> absorb = x =>
             {
@@ -238,7 +238,7 @@ namespace Calvalin.PS.Interfaces
         /// <summary>
         /// Mean over the 48-slot period, then the square root.
         /// </summary>
-        public double CurrentCinRms => Math.Sqrt(ICinSquareSum / 48);
+        public double CurrentCinRms => Math.Sqrt(ICinSquareSum / PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots);
 
         public double ICinSquareSum { get; private set; }
 

@@ -49,7 +49,7 @@ namespace Calvalin.PS
             return Round(railFunction.GetFirstOrDefaultValue<double>("PHASE_OFFSET") * NumberOfVirtualPhaseSlots / 360);
         }
 
-        public static IEnumerable<int> GetCurrenSharingOffsets(this IRailFunction rf, int res)
+        public static IEnumerable<int> GetCurrentSharingOffsets(this IRailFunction rf, int res)
         {
             var numPhases = rf.GetNumberOfPhases();
             var round = GetCurrentSharingRounding(rf);

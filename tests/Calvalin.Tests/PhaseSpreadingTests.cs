@@ -147,7 +147,7 @@ namespace Calvalin.Tests
             Assert.Equal(12, rf.GetResolutionFromOffset(8));
             Assert.Equal(8, rf.GetClosestValidOffset(7));
             Assert.Equal(CurrentSharingMode.Rounding, rf.GetCurrentSharingMode());
-            Assert.Equal(new[] { 0, 15, 33 }, rf.GetCurrenSharingOffsets(16));
+            Assert.Equal(new[] { 0, 15, 33 }, rf.GetCurrentSharingOffsets(16));
         }
 
         [Fact]
@@ -156,7 +156,7 @@ namespace Calvalin.Tests
             var rf = System(3.0).RailFunctions[0];
             Set(rf, "PHASE_PER_DEVICE", 3);
             Set(rf, "CS_TRUNCATING_MODE", true);
-            Assert.Equal(new[] { 0, 15, 30 }, rf.GetCurrenSharingOffsets(16));
+            Assert.Equal(new[] { 0, 15, 30 }, rf.GetCurrentSharingOffsets(16));
             Set(rf, "INTERLEAVE_ENABLED", false);
             Assert.Equal(0, rf.GetClosestValidOffset(7));
         }

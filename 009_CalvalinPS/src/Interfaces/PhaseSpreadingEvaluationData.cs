@@ -75,7 +75,7 @@ namespace Calvalin.PS.Interfaces
                 var railFunction = railOffset.RailFunction;
                 var res = railFunction.GetResolutionFromOffset(railOffset.Offset);
 
-                foreach (var interleavingOffset in railFunction.GetCurrenSharingOffsets(res))
+                foreach (var interleavingOffset in railFunction.GetCurrentSharingOffsets(res))
                 {
                     var iout = railFunction.GetFirstOrDefaultValue<double>("IOUT") / railFunction.GetNumberOfPhases();
                     var dp = railFunction.GetDp();

@@ -82,21 +82,21 @@ namespace Calvalin.PS.Interfaces
                     // This phase's average input current, its share of the DC draw the capacitor
                     // does not supply.
                     var curin = dp / PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots * iout;
-                    double _index = railOffset.Offset + interleavingOffset;
+                    double pulseStart = railOffset.Offset + interleavingOffset;
 
                     if (railFunction.IsCentered())
                     {
                         // Centered pulses move back by half their width, and 48 is added so the
                         // modulo stays non-negative.
-                        _index += PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots - dp / 2;
+                        pulseStart += PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots - dp / 2;
                     }
 
-                    _index = _index % PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots;
+                    pulseStart = pulseStart % PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots;
 
-                    absorb(_index);
-                    absorb((_index + dp) % PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots);
+                    absorb(pulseStart);
+                    absorb((pulseStart + dp) % PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots);
 
-                    _pulses.Add(new Pulse(_index, dp, iout));
+                    _pulses.Add(new Pulse(pulseStart, dp, iout));
                     _currentInSum += curin;
                 }
                 
@@ -140,8 +140,8 @@ namespace Calvalin.PS.Interfaces
                 currentCin[i] = value;
             }
 
-            var _nSum = 0d;
-            var _s = 0d;
+            var chargeSum = 0d;
+            var voltageSum = 0d;
             var min = double.MaxValue;
             var max = double.MinValue;
             const int microSecondsInASecond = (int)1e6;
@@ -157,10 +157,10 @@ namespace Calvalin.PS.Interfaces
                 var dx = x2 - x1;
                 currentCinSquare[i] = Math.Pow(currentCin[i], 2) / dx;
 
-                var _n = currentCin[i] + _nSum;
-                var _v = voltageConstant * currentCin[i] + _s;
-                _nSum = _n;
-                _s = _v;
+                var _n = currentCin[i] + chargeSum;
+                var _v = voltageConstant * currentCin[i] + voltageSum;
+                chargeSum = _n;
+                voltageSum = _v;
                 voltageCin[i] = _v;
 
                 // Peak-to-peak uses the running charge, not voltageCin, so VoltageCinPeakToPeakOpt

@@ -157,16 +157,14 @@ namespace Calvalin.PS.Interfaces
                 var dx = x2 - x1;
                 currentCinSquare[i] = Math.Pow(currentCin[i], 2) / dx;
 
-                var _n = currentCin[i] + chargeSum;
-                var _v = voltageConstant * currentCin[i] + voltageSum;
-                chargeSum = _n;
-                voltageSum = _v;
-                voltageCin[i] = _v;
+                chargeSum = currentCin[i] + chargeSum;
+                voltageSum = voltageConstant * currentCin[i] + voltageSum;
+                voltageCin[i] = voltageSum;
 
                 // Peak-to-peak uses the running charge, not voltageCin, so VoltageCinPeakToPeakOpt
                 // is in slot-amperes.
-                min = Math.Min(_n, min);
-                max = Math.Max(_n, max);
+                min = Math.Min(chargeSum, min);
+                max = Math.Max(chargeSum, max);
                 degree[i] = x2 * 360 / PhaseSpreadingHelpers.NumberOfVirtualPhaseSlots;
             }
 

@@ -28,7 +28,7 @@ namespace Calvalin.PS
                 var numPhases = railFunction.GetNumberOfPhases();
                 // A rail is fixed when interleaving is explicitly disabled; a missing parameter
                 // counts as enabled.
-                var fixed_phases = !railFunction.GetParameterValue<bool>("INTERLEAVE_ENABLED").FromMaybe(true);
+                var isFixed = !railFunction.GetParameterValue<bool>("INTERLEAVE_ENABLED").FromMaybe(true);
 
                 var vout = railFunction.GetFirstOrDefaultValue<double>("VOUT");
 
@@ -41,7 +41,7 @@ namespace Calvalin.PS
 
                 var dp = railFunction.GetDp();
 
-                devices.Add(new Device(vout, iout, dp, efficiency, numPhases, railFunction.GetResolutions(numPhases),railFunction.GetCurrentSharingMode(), railFunction.IsCentered(), fixed_phases));
+                devices.Add(new Device(vout, iout, dp, efficiency, numPhases, railFunction.GetResolutions(numPhases),railFunction.GetCurrentSharingMode(), railFunction.IsCentered(), isFixed));
             }
 
             var localProgress = new ResultProgress(phaseSpreadingFunction, progress);

@@ -1,3 +1,13 @@
+/*
+ * LCDesignTool.cs
+ *
+ * C# interface to the MATLAB functions compiled into LCDesignTool.dll: start-up,
+ * construction and disposal. The overloads of each MATLAB function are in
+ * LCDesignTool.<function name>.cs, e.g. LCDesignTool.FunctionSystemSim.cs.
+ *
+ * MATLAB Compiler: 6.5 (R2017b)
+ */
+
 using System;
 using System.Reflection;
 using System.IO;
@@ -6,6 +16,17 @@ using MathWorks.MATLAB.NET.Utility;
 
 namespace LCDesignTool
 {
+  /// <summary>
+  /// Provides a single class to manage a MATLAB Compiler shared library for the
+  /// MATLAB function(s) compiled into LCDesignTool.dll.
+  /// </summary>
+  /// <remarks>
+  /// Provides a single class to manage a MATLAB Compiler shared library, or
+  /// DLL, for the MATLAB function(s) compiled into LCDesignTool.dll.  This class will be
+  /// responsible for library instantiation and termination and will provide
+  /// a .NET function wrapper(s) for each MATLAB function contained within
+  /// LCDesignTool.dll.
+  /// </remarks>
   public partial class LCDesignTool : IDisposable
   {
     /// <summary>
@@ -106,187 +127,15 @@ namespace LCDesignTool
 
 
     /// <summary>
-    /// Overloads from here on pass exactly the arguments they receive, in the same order, so the
-    /// engine sees only the leading inputs given. A new trailing input needs one more overload that
-    /// keeps this order.
+    /// This method will cause a MATLAB figure window to behave as a modal dialog box.
+    /// The method will not return until all the figure windows associated with this
+    /// component have been closed.
     /// </summary>
-    public MWArray FunctionAutoGain()
+    public void WaitForFiguresToDie()
     {
-      // An empty array calls the engine function with no inputs.
-      return mcr.EvaluateFunction("FunctionAutoGain", new MWArray[]{});
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol, 
-                                    MWArray Cnum)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol, Cnum);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol, 
-                                    MWArray Cnum, MWArray PiFilt)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol, Cnum, 
-                                  PiFilt);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol, 
-                                    MWArray Cnum, MWArray PiFilt, MWArray Rpi)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol, Cnum, 
-                                  PiFilt, Rpi);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol, 
-                                    MWArray Cnum, MWArray PiFilt, MWArray Rpi, MWArray Lpi)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol, Cnum, 
-                                  PiFilt, Rpi, Lpi);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol, 
-                                    MWArray Cnum, MWArray PiFilt, MWArray Rpi, MWArray Lpi, MWArray TolL)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol, Cnum, 
-                                  PiFilt, Rpi, Lpi, TolL);
-    }
-
-
-    public MWArray FunctionAutoGain(MWArray ModulePath, MWArray CapDataPath, MWArray Freq, MWArray Vin, 
-                                    MWArray Vout, MWArray Iload, MWArray WireR, MWArray LoadC1, MWArray LoadC2, 
-                                    MWArray LoadESR1, MWArray LoadESR2, MWArray TolC, MWArray TolESR, MWArray Fix_Tol, 
-                                    MWArray Cnum, MWArray PiFilt, MWArray Rpi, MWArray Lpi, MWArray TolL, 
-                                    MWArray LoadC3)
-    {
-      return mcr.EvaluateFunction("FunctionAutoGain", ModulePath, CapDataPath, Freq, Vin, Vout, Iload, 
-                                  WireR, LoadC1, LoadC2, LoadESR1, LoadESR2, TolC, TolESR, Fix_Tol, Cnum, 
-                                  PiFilt, Rpi, Lpi, TolL, LoadC3);
+      // Blocks the calling thread until every figure window associated with this component has
+      // been closed. It belongs after the FunctionValidate call whose plots should stay up.
+      mcr.WaitForFiguresToDie();
     }
 
 

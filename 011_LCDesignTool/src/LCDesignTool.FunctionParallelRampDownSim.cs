@@ -526,9 +526,9 @@ namespace LCDesignTool
     public MWArray[] FunctionParallelRampDownSim(int numArgsOut, MWArray ModulePath, MWArray CapDataPath, 
                                                  MWArray Freq, MWArray Vin, MWArray Vout, MWArray Iload)
     {
-      // Iload is appended as input 6. The numArgsOut forms in this file stop at six inputs, and
-      // the single-output forms start at 24. A call that needs both several outputs and more than
-      // six inputs has no matching overload here.
+      // Iload is appended as input 6. The numArgsOut forms in this group stop at six inputs, and
+      // the single-output forms above them start at 24. The numArgsOut forms for seven inputs and
+      // more come further down, after the single-output forms from 0 inputs.
       return mcr.EvaluateFunction(numArgsOut, "FunctionParallelRampDownSim", ModulePath, CapDataPath, Freq, 
                                   Vin, Vout, Iload);
     }

@@ -490,12 +490,7 @@ namespace Calvalin.E3.Model.Model {
         public Maybe<int> AddressOffset {
             get
             {
-                var offset = AddressOffsetBitField.Bind(f => f.MValue.Map(v => {
-                    object o = DefaultConverter.FromBitFieldValue(f.ModelClass, v);
-                    // Unsigned fixed-point fields convert to double and are truncated to int;
-                    // other formats are assumed to convert straight to int.
-                    return f.ModelClass.Format != DataFormat.UnsignedFixedPoint ? (int) o : (int) (double) o;
-                }));
+                var offset = RawAddressOffset;
                 // This register behaves "as expected" only above MFR_REV 5.5, see Epm-117388
                 if (ModelClass.IsBmr458R1A()) {
                     bool isMinusOne = offset.Map(v => v == 0xFF).FromMaybe(false);
@@ -523,8 +518,13 @@ namespace Calvalin.E3.Model.Model {
                                    .Map(v => "SA1_AS_SYNC".Equals(v))
                                    .FromMaybe(ModelClass.IsBmr458R1A() && RawAddressOffset.Map(v => v != 0xFF).FromMaybe(false));
 
+        /// <summary>
+        /// The offset field's value before the Bmr458 R1A mapping of AddressOffset.
+        /// </summary>
         private Maybe<int> RawAddressOffset => AddressOffsetBitField.Bind(f => f.MValue.Map(v => {
             object o = DefaultConverter.FromBitFieldValue(f.ModelClass, v);
+            // Unsigned fixed-point fields convert to double and are truncated to int;
+            // other formats are assumed to convert straight to int.
             return f.ModelClass.Format != DataFormat.UnsignedFixedPoint ? (int) o : (int) (double) o;
         }));
 

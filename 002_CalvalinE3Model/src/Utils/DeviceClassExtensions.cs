@@ -168,11 +168,10 @@ namespace Calvalin.E3.Model.Utils
 
         private static Maybe<bool> GetDefaultSa1AsSync(this IDeviceClass dc)
         {
-            // The explicit SA1_AS_SYNC field wins. Without it, the value is inferred from the
-            // offset default before the Bmr458 mapping, as the device does.
+            // Only the explicit SA1_AS_SYNC field gives a default. The device infers sync from an
+            // R1A offset other than 255, but an R1A part's offset default is 255 by definition.
             return dc.GetBitFieldFwDefault<int>("MFR_MULTI_PIN_CONFIG", "SA1_AS_SYNC")
-                .Map(v => v > 0).Coalesce(dc.GetBitFieldFwDefault<object>(dc.PMBusAddressOffsetRegister, "MFR_OFFSET_ADDRESS")
-                    .Map(v => dc.IsBmr458R1A() && (v is double d ? (int)d : (int)v) != Byte.MaxValue));
+                .Map(v => v > 0);
         }
 
         public static IEnumerable<IAddressPinStrapSettings> GetValidAddresses(this IDeviceClass dc, IPMBusAddressVars vars)

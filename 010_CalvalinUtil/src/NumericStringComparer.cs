@@ -8,19 +8,15 @@ namespace Calvalin.Util
     public class NumericStringComparer : IComparer<string>
     {
         /// <summary>
-        /// Advances i past the digit run. char.IsNumber accepts non-ASCII numerics as well, and
-        /// long runs overflow int without a check.
+        /// Advances i past the digit run. char.IsNumber accepts non-ASCII numerics as well.
         /// </summary>
-        private static int ScanNumber(string s, ref int i)
+        private static void ScanNumber(string s, ref int i)
         {
-            int result = 0;
             do
             {
-                result = result * 10 + (s[i] - '0');
+                ++i;
             }
-            while (++i < s.Length && char.IsNumber(s[i]));
-
-            return result;
+            while (i < s.Length && char.IsNumber(s[i]));
         }
 
         /// <summary>
@@ -90,8 +86,8 @@ namespace Calvalin.Util
                 var isNumberX = char.IsNumber(cx);
                 var isNumberY = char.IsNumber(cy);
                 
-                // At every position where both arrays have a number - scan the entire number sequence as an integer, and
-                // compare the results.
+                // At every position where both arrays have a number - scan the entire number sequence, and
+                // compare the digit runs by value.
                 if (isNumberX && isNumberY)
                 {
                     var si = i;

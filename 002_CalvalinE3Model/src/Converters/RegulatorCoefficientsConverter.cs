@@ -29,13 +29,20 @@ namespace Calvalin.E3.Model.Converters
             return new PidTaps(a, b, c);
         }
 
+        /// <summary>
+        /// The trailing number of the parameter name selects the coefficient set: a name ending in
+        /// 0 uses the plain keys, one ending in 2 keys ending in _2. A name without a numeric
+        /// suffix makes the conversion throw.
+        /// </summary>
+        private static string KeySuffix(IConverterParameterData p)
+        {
+            var n = Convert.ToInt32(p.ModelClass.Name.Split('_').Last());
+            return n == 0 ? "" : "_" + n;
+        }
+
         internal static RegulatorCoefficients GetRegulatorCoefficients(IConverterParameterData p)
         {
-            // The trailing number of the parameter name selects the coefficient set: a name ending
-            // in 0 reads the plain keys, one ending in 2 reads keys ending in _2. A name without a
-            // numeric suffix makes the conversion throw.
-            var n = Convert.ToInt32(p.ModelClass.Name.Split('_').Last());
-            var ns = n == 0 ? "" : "_" + n;
+            var ns = KeySuffix(p);
             var po = p.Cast<ParameterObject>().Value;
             var z1 = po.GetDoubleValue("NATURAL_FREQUENCY_1" + ns);
             var z2 = po.GetDoubleValue("NATURAL_FREQUENCY_2" + ns);
@@ -68,10 +75,8 @@ namespace Calvalin.E3.Model.Converters
             {
                 var rc = Conversion.PidTapsToRegulatorCoefficients(f, GetPidTaps(p));
                 var po = new ParameterObject();
-                // Keys are written with the same numeric suffix that GetRegulatorCoefficients reads
-                // for a nonzero set.
-                var n = Convert.ToInt32(p.ModelClass.Name.Split('_').Last());
-                var ns = n == 0 ? "" : "_" + n;
+                // Keys are written with the same suffix that GetRegulatorCoefficients reads.
+                var ns = KeySuffix(p);
                 po = po.SetValue("NATURAL_FREQUENCY_1" + ns, rc.Z1);
                 po = po.SetValue("NATURAL_FREQUENCY_2" + ns, rc.Z2);
                 po = po.SetValue("DAMPING" + ns, rc.D);

@@ -172,17 +172,7 @@ namespace Flex.PopupConverter
                 }
 
                 // Assigned before validation because the range checks read Value.
-                var previousValue = _value;
-                _value = value;
-                try
-                {
-                    ValidateValue();
-                }
-                catch
-                {
-                    _value = previousValue;
-                    throw;
-                }
+                AssignValidated(ref _value, value, ValidateValue);
                 switch (Type)
                 {
                     case FormatType.Linear11:
@@ -279,18 +269,8 @@ namespace Flex.PopupConverter
                     return;
                 }
 
-                var previousMantissa = _mantissaValue;
-                _mantissaValue = value;
                 // After this check, the casts to ushort and short below cannot wrap.
-                try
-                {
-                    ValidateMantissa();
-                }
-                catch
-                {
-                    _mantissaValue = previousMantissa;
-                    throw;
-                }
+                AssignValidated(ref _mantissaValue, value, ValidateMantissa);
                 switch (Type)
                 {
                     case FormatType.Linear11:
@@ -389,18 +369,8 @@ namespace Flex.PopupConverter
                     return;
                 }
 
-                var previousExponent = _exponentValue;
-                _exponentValue = value;
                 // Validated after assignment because the check reads ExponentValue.
-                try
-                {
-                    ValidateExponent();
-                }
-                catch
-                {
-                    _exponentValue = previousExponent;
-                    throw;
-                }
+                AssignValidated(ref _exponentValue, value, ValidateExponent);
                 OnPropertyChanged(nameof(ExponentValue));
                 switch (Type)
                 {
@@ -506,6 +476,25 @@ namespace Flex.PopupConverter
             return hex.Chunk(2)
                 .Select(p => byte.Parse(ToString(p), NumberStyles.HexNumber))
                 .ToArray();
+        }
+
+        /// <summary>
+        /// Assigns before validating, because the checks read the property, and puts the old
+        /// value back when the check throws.
+        /// </summary>
+        private static void AssignValidated<T>(ref T field, T value, Action validate)
+        {
+            var previous = field;
+            field = value;
+            try
+            {
+                validate();
+            }
+            catch
+            {
+                field = previous;
+                throw;
+            }
         }
 
         private static string ToString(char[] chars)

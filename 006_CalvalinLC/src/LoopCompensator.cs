@@ -177,7 +177,7 @@ namespace Calvalin.LC
             var result = new CapOptResult
             {
                 Permutation = bestSoFar,
-                GoalAchieved = true,
+                GoalAchieved = bestSoFar != null,
                 RegOptProgress = 100,
                 CapOptProgress = 100,
                 RegOptResult = finalResult?.RegulatorSettings != null ? finalResult : null

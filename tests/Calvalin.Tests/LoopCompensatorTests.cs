@@ -231,6 +231,11 @@ namespace Calvalin.Tests
             Assert.Equal(new[] { r.Permutation.LoadCap1Count, r.Permutation.LoadCap2Count, 4, 4 }, sys.LoadCapacitor.Select(c => c.NoOfCaps));
             Assert.Contains(reporter.CapResults, c => !c.GoalAchieved);
             Assert.Same(r, reporter.CapResults.Last());
+            // A load step no permutation can meet ends without a permutation and is not reported as met.
+            var tight = new LoadTransientRequirements { PeakVoutPos = 1e-6, PeakVoutNeg = 1e-6, RecoveryTime = 50e-6, RecoveryVoltageLevelPos = 1e-7, RecoveryVoltageLevelNeg = 1e-7 };
+            var none = _lc.CapOptAsync(_module, _noParams, Sys(), _loopReq, tight, Rss, new[] { 0 }, null, _ltp, _csp, Opt(), new Reporter()).Result;
+            Assert.Null(none.Permutation);
+            Assert.False(none.GoalAchieved);
         }
 
         [Fact]

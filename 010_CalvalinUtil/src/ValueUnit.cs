@@ -55,8 +55,8 @@ namespace Calvalin.Util
 
         private static char GetSiPrefix(string unit)
         {
-            // A one-character unit such as "m" counts as a bare unit, not as a prefix.
-            if (unit.Length == 1)
+            // An empty unit, or a one-character unit such as "m", counts as a bare unit, not as a prefix.
+            if (unit.Length <= 1)
             {
                 return '.';
             }

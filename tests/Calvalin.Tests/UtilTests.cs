@@ -88,6 +88,7 @@ namespace Calvalin.Tests
             Assert.Equal("-5V", ValueUnit.GetCorrectUnit(-5, "V"));
             Assert.Equal("50mV", ValueUnit.GetCorrectUnit(0.05, "V"));
             Assert.Equal("1.5kV", ValueUnit.GetCorrectUnit(1500, "V"));
+            Assert.Equal("1.5k", ValueUnit.GetCorrectUnit(1500, ""));
         }
 
         [Fact]

@@ -27,6 +27,8 @@ namespace Calvalin.E3.MSI.CustomBA.Util {
                     return false;
                 } catch (System.IO.PathTooLongException) {
                     return false;
+                } catch (NotSupportedException) {
+                    return false;
                 }
             } catch (ArgumentException) {
                 return false;

@@ -384,6 +384,10 @@ namespace Calvalin.Tests
             Assert.Equal(1.0, p.P(FunctionTypes.OutputVoltageFunction, "VOUT").Value);
             Assert.Equal(new byte[] { 0x00, 0x02 }, p.Reg("VOUT_COMMAND"));
             Assert.Equal((byte)0x20, p.Device.Address.Value);
+            Assert.Equal(11.4, p.Supply.FindValueField<double>("VOUT_MIN").Value.Value, 9);
+            // A supply takes a value field of another type too.
+            using (p.Model.Transaction())
+                p.Supply.ValueFields.Add(new Calvalin.E3.Model.Meta.ValueFieldClass<string>(p.Model.ModelClass, "NOTE", "Note").CreateInstance(p.Model));
         }
 
         [Fact]

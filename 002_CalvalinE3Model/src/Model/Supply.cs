@@ -28,10 +28,9 @@ namespace Calvalin.E3.Model.Model
         
         private void ValueFieldsOnMemberAdded(IAssociation<IValueField> sender, MemberAddedEventArgs<IValueField> args)
         {
-            // The cast throws if a value field is not double-typed, even when it is not VOUT.
-            var vf = (IValueField<double>) args.Member;
             if ("VOUT".Equals(args.Member.ModelClassName))
             {
+                var vf = (IValueField<double>) args.Member;
                 // Any property change on VOUT, not only its value, queues a recalculation at
                 // transaction end.
                 args.Member.PropertyChanged += (s, e) =>

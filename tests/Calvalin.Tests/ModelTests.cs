@@ -125,6 +125,19 @@ namespace Calvalin.Tests
             // A pin strap default naming a register this firmware lacks is skipped.
             var lib = NewLibrary(ProductVariant("registerFwDefault register=\"VOUT_COMMAND\">0x01CD", "registerFwDefault register=\"NO_SUCH\">0x01CD"));
             Assert.Single(lib.GetLatestProductInfos());
+            // Changing the strap setting drops the old setting's defaults that the new one lacks.
+            var model = lib.MetaModel.CreateInstance();
+            IDevice device;
+            using (model.Transaction())
+            {
+                ModelApi.InitModel(model);
+                device = ModelApi.CreateRail(model, lib.GetProduct(lib.GetLatestProductInfos().Single()), 0x20).Phases.First().Device;
+            }
+            var strap = device.FindPinStrap("OUTPUT_VOLTAGE").Value;
+            foreach (var setting in new[] { "VSET_1V2", "VSET_0V9" })
+                using (model.Transaction())
+                    strap.Setting = strap.ModelClass.Settings.Single(s => s.Name == setting);
+            Assert.Null(device.FindRegister("VOUT_COMMAND").Value.PinStrapDefaultValue);
             // A file that is not a definition is ignored; a broken one raises ProductLoadError.
             var errors = new List<string>();
             lib.ProductLoadError += (s, e) => errors.Add(e.Filepath);

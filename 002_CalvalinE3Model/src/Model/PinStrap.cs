@@ -23,10 +23,8 @@ namespace Calvalin.E3.Model.Model
                 // Assigning the same setting again is a no-op, so its defaults are not reapplied.
                 if(ReferenceEquals(_setting,value))
                     return;
-                // The old defaults are removed only when clearing; a new setting is applied over
-                // the old one without removing the old defaults first.
-                if(value==null)
-                    UnsetPinStrapDefaultValues();
+                // The old setting's defaults are removed before the new setting's are applied.
+                UnsetPinStrapDefaultValues();
 
                 var oldval = _setting;
                 _setting = value;

@@ -471,7 +471,8 @@ namespace Calvalin.E3.Model.Library
                     element.Element("matchText") != null ? "matchText" :
                     element.Element("matchData") != null ? "matchData" :
                     null;
-                Matcher = ParseMatch(element.Element(matchName));
+                // An entry without a matcher (Render writes none for a null Matcher) keeps it null.
+                Matcher = matchName == null ? null : ParseMatch(element.Element(matchName));
 
                 foreach (var imgChecksum in
                     element.Element("imageChecksum").ToMaybe()

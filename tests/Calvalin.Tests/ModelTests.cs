@@ -328,13 +328,17 @@ namespace Calvalin.Tests
                 var reloaded = new ModelLibrary(dir).GetLatestProductInfos().Single();
                 Assert.Equal(4.5, reloaded.VinMin);
                 Assert.True(reloaded.Matcher.Match(MatchData("CALV-POL-20A\0", "A")).IsMatch);
-                // A product without a matcher reloads too.
-                var unmatched = ProductVariant("<andMatch>", "<!--");
+                // A product without a matcher reloads too, and a fallback one stays fallback.
+                var unmatched = ProductVariant("<andMatch>", "<fallback/><!--");
                 var variant = Path.Combine(unmatched, "variant.xml");
                 File.WriteAllText(variant, File.ReadAllText(variant).Replace("</andMatch>", "-->"));
                 var libDir = NewDir();
                 new ModelLibrary(libDir).ImportDirectory(unmatched);
                 Assert.Null(new ModelLibrary(libDir).GetLatestProductInfos().Single().Matcher);
+                Assert.True(new ModelLibrary(libDir).GetLatestProductInfos().Single().Fallback);
+                libDir = NewDir();
+                new ModelLibrary(libDir).ImportDirectory(Shipped);
+                Assert.NotNull(new ModelLibrary(libDir).GetGenericLoadTemplate());
             }
             finally
             {

@@ -462,6 +462,7 @@ namespace Calvalin.E3.Model.Library
                 SupportsGcb = element.Element("supportsGcb") != null;
                 SupportsMultiRail = element.Element("supportsMultiRail") != null;
                 SupportsCellDevices = element.Element("supportsCellDevices") != null;
+                Fallback = element.Element("fallback") != null;
 
                 // If several matcher elements exist, the first found in this order wins: noMatch,
                 // orMatch, andMatch, matchText, matchData (the names RenderMatch writes).
@@ -911,6 +912,7 @@ namespace Calvalin.E3.Model.Library
                 DeviceID = element.Element("deviceID").Value.Trim();
                 Name = element.Element("name").Value.Trim();
                 Revision = element.Element("revision").Value.Trim();
+                Fallback = element.Element("fallback") != null;
             }
 
             public IEnumerable<string> GetAllChecksums()

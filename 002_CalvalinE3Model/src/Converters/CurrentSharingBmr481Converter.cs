@@ -522,12 +522,11 @@ namespace Calvalin.E3.Model.Converters
         {
             IConverterRailFunctionData rf = p.RailFunction;
 
-            // Enums live on the shared model class, so they are built once from the first read
-            // device constants and reused for every later call.
-            bool alreadyFilled = p.ModelClass.ParameterEnums.Any();
-            if (alreadyFilled)
+            // Enums live on the shared model class, so they are rebuilt from the device constants
+            // read now, and the entries offered match the current IMONX2 and DCR_INV_COEFF values.
+            while (p.ModelClass.ParameterEnums.Any())
             {
-                return;
+                p.ModelClass.ParameterEnums.Remove(0);
             }
 
             foreach (IConverterParameterData<double> peakParam in rf.GetParameter<double>("OC_PEAK"))

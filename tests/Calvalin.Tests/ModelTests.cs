@@ -220,7 +220,12 @@ namespace Calvalin.Tests
                 g.Name + ": " + string.Join(", ", g.InputFilterSettings.SelectMany(f => f.Capacitors).Select(c => c.ModelClass.Name + " x" + c.Quantity)))));
 
             // Updating from the same data changes nothing; an unknown format or part is refused.
-            Assert.Empty(new LoadDataImporter(Locator(p.Model), Path.Combine(TestData, "kintex.xml"), load).LoadInfo.Inputs);
+            Assert.DoesNotContain(new LoadDataImporter(Locator(p.Model), Path.Combine(TestData, "kintex.xml"), load).LoadInfo.Inputs, i => i.ShouldImport);
+            // Updating one rail keeps its precondition on the unchanged one.
+            var changed = Path.Combine(NewDir(), "changed.xml");
+            File.WriteAllText(changed, File.ReadAllText(Path.Combine(TestData, "kintex.xml")).Replace("total_current=\"0.6\"", "total_current=\"0.9\""));
+            new LoadDataImporter(Locator(p.Model), changed, load).UpdateLoad();
+            Assert.Equal(new[] { "VCCINT" }, load.LoadInputs.Single(li => li.Name == "VCCAUX").PowerUpSequencePreConditions);
             Assert.Throws<UnsupportedFileFormatException>(() => new LoadDataImporter(Locator(p.Model), "power.csv"));
             var other = Path.Combine(NewDir(), "other.xpe");
             File.WriteAllText(other, File.ReadAllText(Path.Combine(TestData, "kintex.xpe")).Replace("xc7k325t", "xcvu9p"));

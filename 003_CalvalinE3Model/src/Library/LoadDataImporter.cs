@@ -88,11 +88,12 @@ namespace Calvalin.E3.Model.Library
                   ? modelInputClass.ParameterClasses.MaybeFirst(pc => @"SLEW_RATE".Equals(pc.Name)).Bind(pc => pc.CreateInstance(loadTemplate.MetaModel.CreateInstance()))
                   : existingInput.GetParameter("SLEW_RATE");
 
-                // Inputs whose imported values match the existing input are left out, so an update
-                // only touches rails that changed.
+                // Inputs whose imported values match the existing input are listed but not
+                // imported, so an update only touches rails that changed, while sequencing and
+                // group capacitors still see every rail.
                 if (!LoadDataImportHelpers.HasNewData(existingInput, inp))
                 {
-                    continue;
+                    inp.ShouldImport = false;
                 }
 
                 loadInfo.Inputs.Add(inp);

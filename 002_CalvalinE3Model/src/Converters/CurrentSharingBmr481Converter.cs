@@ -524,10 +524,7 @@ namespace Calvalin.E3.Model.Converters
 
             // Enums live on the shared model class, so they are rebuilt from the device constants
             // read now, and the entries offered match the current IMONX2 and DCR_INV_COEFF values.
-            while (p.ModelClass.ParameterEnums.Any())
-            {
-                p.ModelClass.ParameterEnums.Remove(0);
-            }
+            p.ModelClass.ParameterEnums.Clear();
 
             foreach (IConverterParameterData<double> peakParam in rf.GetParameter<double>("OC_PEAK"))
             {

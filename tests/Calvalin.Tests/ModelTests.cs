@@ -339,8 +339,9 @@ namespace Calvalin.Tests
                 File.WriteAllText(variant, File.ReadAllText(variant).Replace("</andMatch>", "-->"));
                 var libDir = NewDir();
                 new ModelLibrary(libDir).ImportDirectory(unmatched);
-                Assert.Null(new ModelLibrary(libDir).GetLatestProductInfos().Single().Matcher);
-                Assert.True(new ModelLibrary(libDir).GetLatestProductInfos().Single().Fallback);
+                var unmatchedInfo = new ModelLibrary(libDir).GetLatestProductInfos().Single();
+                Assert.Null(unmatchedInfo.Matcher);
+                Assert.True(unmatchedInfo.Fallback);
                 libDir = NewDir();
                 new ModelLibrary(libDir).ImportDirectory(Shipped);
                 Assert.NotNull(new ModelLibrary(libDir).GetGenericLoadTemplate());
